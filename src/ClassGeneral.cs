@@ -32,7 +32,7 @@ namespace GALVOMEX
         public static DateTime lastConnectTime = DateTime.Now;
 
     
-        public static string FTP_SERVER = "203.0.113.10";
+        public static string FTP_SERVER = ConfigurationManager.AppSettings.Get("FTP_SERVER");
 
 
         public static int CRD_SOFTWARE_ID = 1;

@@ -8,11 +8,9 @@ using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
-using FTPclient;
 using System.Security;
 using System.Security.Principal;
 using GALVOMEX.Properties;
-using GALVOMEX.Classes;
 namespace GALVOMEX
 {
     public partial class frmCases : Form

@@ -115,9 +115,10 @@ namespace GALVOMEX
                             // The default button is No, so pressing Enter cancels the delete.
                             if (drs != DialogResult.Yes)
                                 return;
-                            int.TryParse(gridLookup.Rows[e.RowIndex].Cells["colLookupId"].Value.ToString(), out lookupId);
+                            int deleteLookupId;
+                            int.TryParse(gridLookup.Rows[e.RowIndex].Cells["colLookupId"].Value.ToString(), out deleteLookupId);
                             BRILETECLookup db = new BRILETECLookup();
-                            bool deleted = db.deleteLookup( lookupId);
+                            bool deleted = db.deleteLookup(deleteLookupId);
                             if (!deleted)
                             {
                                 KryptonMessageBox.Show("Error occured! please try agin.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -1,5 +1,4 @@
 using System;
-using CRD.Handler;
 using System.Data;
 using System.Windows.Forms;
 

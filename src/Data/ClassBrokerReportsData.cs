@@ -669,7 +669,7 @@ namespace GALVOMEX.Data
                 var sqlStatementt = string.Empty;
 
                 var casestage = 0;
-                casestage = new CRDLookup().getLookupIdByValue("STAGE", "Case-Lost");
+                casestage = new BRILETECLookup().getLookupIdByValue("STAGE", "Case-Lost");
 
                 sqlStatementt =
                     "Select  concat(c.lname, ' ',c.fname, ' ',c.mname) as name,fc.premium_reviceived_date,cs.case_name,(cs.case_worth) case_worth, sum(d.premium) premium,  sum(d.premium*0.04 *((SELECT fun_get_delta_commission_percent(cs.case_owner,a.lock_in_date))/100)* (Select fun_get_deltapercentage(cs.case_id))/100) as deltacommission, a.funding_date, (select fun_get_primary_contact(cs.case_id)) as primarycontact, cs.case_owner, cs.case_stage_id, cs.circuit_court_id, cs.odds, cs.anticipated_lock_in_date,cs.anticipated_lock_in_date from ms_annuity_details d, ms_annuity_header h,ms_case_financial_company fc, ms_annuity_annuitant a, ms_contact c,  ms_company_list cm , ms_cases cs WHERE h.annuity_header_id=d.annuity_header_id and h.annuity_header_id=a.annuity_header_id and fc.case_id=cs.case_id and a.contact_id=c.contact_id and cm.company_id=a.company_id and h.case_id=cs.case_id and " +

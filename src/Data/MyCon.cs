@@ -29,7 +29,10 @@ namespace GALVOMEX.Data
             CRD,
             UAD,
             DMS,
-            QT
+            QT,
+            // Older names of the CRD and UAD databases, still used by some callers.
+            BRILETEC = CRD,
+            MITEREN = UAD
         }
 
         private MySqlConnection con = null;

@@ -1,5 +1,4 @@
 using System;
-using GALVOMEX.Helpers;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.Windows.Forms;

@@ -1,6 +1,5 @@
 using System;
 
-using GALVOMEX.Helpers;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.Windows.Forms;

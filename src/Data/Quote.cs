@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using MySql.Data;
 using MySql.Data.MySqlClient;
-using GALVOMEX.General;
 
 namespace GALVOMEX.Data
 {

@@ -2,7 +2,6 @@ using System;
 using MySql.Data.MySqlClient;
 using System.Data;
 using System.Windows.Forms;
-using MyConnection;
 namespace GALVOMEX.Data
 {
     class Tasks

@@ -6,7 +6,7 @@ using MySql.Data.MySqlClient;
 
 namespace GALVOMEX.Data
 {
-    class CRDLookup
+    class BRILETECLookup
     {
         /// <summary>
         /// To get all lookup value by looup_type to bind with combobox

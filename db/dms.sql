@@ -1,0 +1,1 @@
+-- app_DMS: case and contact document folders, documents and closing documents.

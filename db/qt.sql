@@ -1,0 +1,1 @@
+-- dev_qt: quote requests for the quote engine and the reports it produced.

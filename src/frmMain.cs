@@ -1,0 +1,190 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using GALVOMEX.Data;
+
+namespace GALVOMEX
+{
+    /// <summary>
+    /// The main window: an MDI container whose menu opens the program's windows. Its status bar
+    /// shows the signed-in user and the created/updated values of the record a window has loaded.
+    /// </summary>
+    public class frmMain : KryptonForm
+    {
+        private MenuStrip menuMain;
+        private ToolStripMenuItem mnuFile;
+        private ToolStripMenuItem mnuLogout;
+        private ToolStripMenuItem mnuSetup;
+        private ToolStripMenuItem mnuLookup;
+        private StatusStrip statusMain;
+        private ToolStripStatusLabel lblUser;
+        private ToolStripStatusLabel lblCreatedBy;
+        private ToolStripStatusLabel lblCreationDate;
+        private ToolStripStatusLabel lblUpdatedBy;
+        private ToolStripStatusLabel lblUpdateDate;
+        private Timer timerIdleConnection;
+        private IContainer components = null;
+
+        public frmMain()
+        {
+            InitializeComponent();
+            lblUser.Text = "User: " + ClassGeneral.userName + " (" + ClassGeneral.UserRole + ")";
+        }
+
+        public void setCreatedBy(string createdBy)
+        {
+            lblCreatedBy.Text = "Created By: " + createdBy;
+        }
+
+        public void setCreationDate(DateTime creationDate)
+        {
+            lblCreationDate.Text = "Creation Date: " + creationDate.ToString("d");
+        }
+
+        public void setUpdatedBy(string updatedBy)
+        {
+            lblUpdatedBy.Text = "Updated By: " + updatedBy;
+        }
+
+        public void setUpdateDate(DateTime updateDate)
+        {
+            lblUpdateDate.Text = "Update Date: " + updateDate.ToString("d");
+        }
+
+        /// <summary>
+        /// Brings forward the open window of that type, or opens a new one as an MDI child.
+        /// </summary>
+        private void showChild<T>() where T : Form, new()
+        {
+            foreach (Form child in this.MdiChildren)
+            {
+                if (child is T)
+                {
+                    child.Activate();
+                    return;
+                }
+            }
+            T frm = new T();
+            frm.MdiParent = this;
+            frm.Show();
+        }
+
+        private void mnuLookup_Click(object sender, EventArgs e)
+        {
+            showChild<frmLookup>();
+        }
+
+        private void mnuLogout_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        private void timerIdleConnection_Tick(object sender, EventArgs e)
+        {
+            new MyCon(MyCon.dataBase.CRD).handleIdelConnection();
+        }
+
+        private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            new LoginHistory().updateLogoutTime();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.menuMain = new MenuStrip();
+            this.mnuFile = new ToolStripMenuItem();
+            this.mnuLogout = new ToolStripMenuItem();
+            this.mnuSetup = new ToolStripMenuItem();
+            this.mnuLookup = new ToolStripMenuItem();
+            this.statusMain = new StatusStrip();
+            this.lblUser = new ToolStripStatusLabel();
+            this.lblCreatedBy = new ToolStripStatusLabel();
+            this.lblCreationDate = new ToolStripStatusLabel();
+            this.lblUpdatedBy = new ToolStripStatusLabel();
+            this.lblUpdateDate = new ToolStripStatusLabel();
+            this.timerIdleConnection = new Timer(this.components);
+            this.menuMain.SuspendLayout();
+            this.statusMain.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuMain
+            // 
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuSetup });
+            this.menuMain.MdiWindowListItem = this.mnuFile;
+            this.menuMain.Name = "menuMain";
+            // 
+            // mnuFile
+            // 
+            this.mnuFile.DropDownItems.AddRange(new ToolStripItem[] { this.mnuLogout });
+            this.mnuFile.Name = "mnuFile";
+            this.mnuFile.Text = "&File";
+            // 
+            // mnuLogout
+            // 
+            this.mnuLogout.Name = "mnuLogout";
+            this.mnuLogout.Text = "&Logout";
+            this.mnuLogout.Click += new EventHandler(this.mnuLogout_Click);
+            // 
+            // mnuSetup
+            // 
+            this.mnuSetup.DropDownItems.AddRange(new ToolStripItem[] { this.mnuLookup });
+            this.mnuSetup.Name = "mnuSetup";
+            this.mnuSetup.Text = "&Setup";
+            // 
+            // mnuLookup
+            // 
+            this.mnuLookup.Name = "mnuLookup";
+            this.mnuLookup.Text = "&Lookups";
+            this.mnuLookup.Click += new EventHandler(this.mnuLookup_Click);
+            // 
+            // statusMain
+            // 
+            this.statusMain.Items.AddRange(new ToolStripItem[] { this.lblUser, this.lblCreatedBy, this.lblCreationDate, this.lblUpdatedBy, this.lblUpdateDate });
+            this.statusMain.Name = "statusMain";
+            this.lblUser.Name = "lblUser";
+            this.lblCreatedBy.Name = "lblCreatedBy";
+            this.lblCreationDate.Name = "lblCreationDate";
+            this.lblUpdatedBy.Name = "lblUpdatedBy";
+            this.lblUpdateDate.Name = "lblUpdateDate";
+            // 
+            // timerIdleConnection
+            // 
+            this.timerIdleConnection.Enabled = true;
+            this.timerIdleConnection.Interval = 60000;
+            this.timerIdleConnection.Tick += new EventHandler(this.timerIdleConnection_Tick);
+            // 
+            // frmMain
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(1200, 800);
+            this.Controls.Add(this.statusMain);
+            this.Controls.Add(this.menuMain);
+            this.IsMdiContainer = true;
+            this.MainMenuStrip = this.menuMain;
+            this.Name = "frmMain";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "GALVOMEX";
+            this.WindowState = FormWindowState.Maximized;
+            this.FormClosed += new FormClosedEventHandler(this.frmMain_FormClosed);
+            this.menuMain.ResumeLayout(false);
+            this.menuMain.PerformLayout();
+            this.statusMain.ResumeLayout(false);
+            this.statusMain.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
