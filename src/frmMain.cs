@@ -169,7 +169,7 @@ namespace GALVOMEX
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(1200, 800);
+            this.ClientSize = new Size(1000, 680);
             this.Controls.Add(this.statusMain);
             this.Controls.Add(this.menuMain);
             this.IsMdiContainer = true;
@@ -177,7 +177,6 @@ namespace GALVOMEX
             this.Name = "frmMain";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "GALVOMEX";
-            this.WindowState = FormWindowState.Maximized;
             this.FormClosed += new FormClosedEventHandler(this.frmMain_FormClosed);
             this.menuMain.ResumeLayout(false);
             this.menuMain.PerformLayout();

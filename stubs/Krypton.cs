@@ -134,8 +134,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteState StateDisabled { get; private set; }
     }
 
-    public class KryptonComboBox : ComboBox
+    public class KryptonComboBox : ComboBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public KryptonComboBox() { StateCommon = new PaletteState(this); StateActive = new PaletteState(this); StateNormal = new PaletteState(this); StateDisabled = new PaletteState(this); }
         public PaletteMode PaletteMode { get; set; }
         public PaletteState StateCommon { get; private set; }
@@ -152,8 +154,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteState StateActive { get; private set; }
     }
 
-    public class KryptonPanel : Panel
+    public class KryptonPanel : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public KryptonPanel() { StateCommon = new PaletteState(this); StateNormal = new PaletteState(this); }
         public PaletteMode PaletteMode { get; set; }
         public PaletteBackStyle PanelBackStyle { get; set; }
@@ -162,8 +166,10 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A bordered group whose Panel is the real child panel that holds the controls.</summary>
-    public class KryptonGroup : Panel
+    public class KryptonGroup : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public KryptonGroup()
         {
             BorderStyle = BorderStyle.FixedSingle;
@@ -179,8 +185,10 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A captioned group box whose Panel is the real child panel that holds the controls.</summary>
-    public class KryptonGroupBox : GroupBox
+    public class KryptonGroupBox : GroupBox, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public KryptonGroupBox()
         {
             Panel = new KryptonPanel { Dock = DockStyle.Fill };
