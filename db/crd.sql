@@ -21,6 +21,81 @@ CREATE TABLE ms_login_history (
   version VARCHAR(50)
 );
 
+-- Core tables shared by the contact, claimant, case and report parts.
+
+CREATE TABLE ms_contact (
+  contact_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fname VARCHAR(50),
+  mname VARCHAR(50),
+  lname VARCHAR(50),
+  contact_type_id INT,
+  company_name VARCHAR(100),
+  address1 VARCHAR(200),
+  apartment_no VARCHAR(50),
+  city VARCHAR(100),
+  state_id INT,
+  zip INT NULL,
+  country_id INT,
+  date_of_birth DATE,
+  sex VARCHAR(10),
+  ssn VARCHAR(20),
+  life_expectancy INT,
+  access VARCHAR(10) NOT NULL DEFAULT 'PUBLIC',
+  group_id INT,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+CREATE TABLE ms_cases (
+  case_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_number INT NOT NULL UNIQUE,
+  case_name VARCHAR(100),
+  long_name VARCHAR(255),
+  formal_case_number VARCHAR(100),
+  circuit_court_id INT,
+  case_stage_id INT,
+  case_type_id INT,
+  case_source_id INT,
+  priority_id INT,
+  filing_date DATE NOT NULL,
+  web_link VARCHAR(255),
+  case_owner INT,
+  odds DOUBLE NOT NULL DEFAULT 0,
+  case_worth DOUBLE NOT NULL DEFAULT 0,
+  structured_amount DOUBLE NOT NULL DEFAULT 0,
+  expected_gross_revenue DOUBLE NOT NULL DEFAULT 0,
+  global_settlement_amount DOUBLE NOT NULL DEFAULT 0,
+  post_structured_amount DOUBLE NOT NULL DEFAULT 0,
+  post_gross_revenue DOUBLE NOT NULL DEFAULT 0,
+  anticipated_lock_in_date DATE,
+  created_by INT,
+  creation_date DATETIME NOT NULL,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+CREATE TABLE ms_case_contact (
+  case_contact_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT NOT NULL,
+  contact_id INT NOT NULL,
+  primary_flag CHAR(1) NOT NULL DEFAULT 'N',
+  case_role INT NULL,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+CREATE TABLE ms_company_list (
+  company_id INT NOT NULL PRIMARY KEY,
+  company_name VARCHAR(100) NOT NULL
+);
+
 DELIMITER $$
 
 CREATE PROCEDURE sp_get_lookup_all()
@@ -95,3 +170,13 @@ INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
   ('ANNUITY_TYPE', 'Joint Life', 'J'),
   ('ANNUITY_TYPE', 'Assignment Fee', 'A'),
   ('ANNUITY_TYPE', 'Temp Life', 'T');
+
+INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
+  ('CONTACT_TYPE', 'Structure Broker', 'Broker'),
+  ('CONTACT_TYPE', 'Attorney', 'Attorney'),
+  ('CONTACT_TYPE', 'Adjuster', 'Adjuster'),
+  ('CONTACT_TYPE', 'Claimant', 'Claimant'),
+  ('CONTACT_TYPE', 'Assistant', 'Assistant');
+
+INSERT INTO ms_company_list (company_id, company_name) VALUES
+  (1, 'Allied Life'), (2, 'Beacon Mutual'), (3, 'Cornerstone Annuity'), (4, 'Delta Assurance');
