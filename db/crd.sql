@@ -96,6 +96,23 @@ CREATE TABLE ms_company_list (
   company_name VARCHAR(100) NOT NULL
 );
 
+CREATE TABLE ms_notes (
+  note_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  note_name VARCHAR(200),
+  note_desc TEXT,
+  case_id INT,
+  contact_id INT,
+  claimant_id INT,
+  note_flag VARCHAR(20),
+  note_type_id INT,
+  submited_date DATE NULL,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
 DELIMITER $$
 
 CREATE PROCEDURE sp_get_lookup_all()

@@ -30,6 +30,28 @@ CREATE TABLE ws_user_groups (
   PRIMARY KEY (user_id, group_id)
 );
 
+CREATE TABLE ws_tasks (
+  task_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  task_name VARCHAR(200) NOT NULL,
+  task_desc TEXT,
+  task_priority VARCHAR(20),
+  assigned_by INT,
+  assigned_to INT,
+  task_creation_date DATETIME NOT NULL,
+  task_due_date DATETIME,
+  task_completion_date DATETIME NULL,
+  case_id INT NULL,
+  contact_id INT,
+  task_status VARCHAR(20),
+  percentage_complete INT,
+  task_type_id INT,
+  application_id INT,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME
+);
+
 DELIMITER $$
 
 CREATE PROCEDURE sp_validate_users(IN userName VARCHAR(50), IN userPassword VARCHAR(100))
