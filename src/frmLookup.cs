@@ -129,6 +129,7 @@ namespace GALVOMEX
                             else
                             {
                                 fillGrid();
+                                db.FillLookupAll();
                             }
 
                             break;
