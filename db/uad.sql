@@ -98,3 +98,16 @@ INSERT INTO ws_users (user_id, user_name, password_hash, first_name, last_name, 
 INSERT INTO ws_user_groups (user_id, group_id, group_level) VALUES
   (1, 1, 1), (2, 1, 2), (3, 1, 2),
   (1, 2, 1), (4, 2, 2);
+
+-- ==== Quoting: brokers of a group (issue 9) ====
+DELIMITER $$
+
+CREATE PROCEDURE sp_get_broker_list(IN groupId INT)
+BEGIN
+  SELECT u.user_id, CONCAT(u.first_name, ' ', u.last_name) AS name
+  FROM ws_user_groups ug JOIN ws_users u ON u.user_id = ug.user_id
+  WHERE ug.group_id = groupId AND u.active = 'Y'
+  ORDER BY name;
+END$$
+
+DELIMITER ;

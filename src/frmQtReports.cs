@@ -81,8 +81,10 @@ namespace GALVOMEX
                     else
                         strFlNm += ".pdf";
                     frmDownloadFile f = new frmDownloadFile();
-                    f.qtFileName = strFlNm;
-                    f.qtReportPath = strPath;
+                    // frmDownloadFile reads a QT report from QT_FTP_PATH + softwareCaseId + "/Quotes/" +
+                    // originalFileName; the engine files a process's reports under its process id.
+                    f.originalFileName = strFlNm;
+                    f.softwareCaseId = processId;
                     f.softwareId = 4;
                     f.ShowDialog();
                 }

@@ -45,6 +45,7 @@ namespace GALVOMEX
 
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
+            Close();
         }
 
         private void fillRatedAgeGrid()
@@ -255,6 +256,7 @@ namespace GALVOMEX
             this.toolStripButton1.Name = "toolStripButton1";
             this.toolStripButton1.Size = new Size(23, 22);
             this.toolStripButton1.Text = "Close";
+            this.toolStripButton1.Click += new EventHandler(this.toolStripButton1_Click);
             // 
             // errorProvider1
             // 
