@@ -197,3 +197,693 @@ INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
 
 INSERT INTO ms_company_list (company_id, company_name) VALUES
   (1, 'Allied Life'), (2, 'Beacon Mutual'), (3, 'Cornerstone Annuity'), (4, 'Delta Assurance');
+
+-- ==== The case window: cases, case contacts, LOP headers, case data, post settlements, invoices, rated ages, tracking (issue 7) ====
+-- Deletes end-date the row (end_date set); readers keep rows whose end_date is NULL or zero.
+-- User names come from UAD (app_UADData.ws_users). ms_case_financial_company is also created,
+-- if still missing, by the annuity section: both definitions are the same.
+
+CREATE TABLE ms_case_document_header (
+  case_doc_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT NOT NULL,
+  sent_start_date DATE NULL,
+  sent_end_date DATE NULL,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME
+);
+
+CREATE TABLE ms_lop_case_headers (
+  id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT NOT NULL,
+  insurance_amount INT NOT NULL DEFAULT 0,
+  funding_form_attorney CHAR(1) NOT NULL DEFAULT 'N',
+  lien_form_attorney CHAR(1) NOT NULL DEFAULT 'N',
+  lien_form_patient CHAR(1) NOT NULL DEFAULT 'N',
+  lien_form_nl_auth CHAR(1) NOT NULL DEFAULT 'N',
+  uw_form_nl_authorized CHAR(1) NOT NULL DEFAULT 'N',
+  accident_report CHAR(1) NOT NULL DEFAULT 'N',
+  eval_submitted_attorney CHAR(1) NOT NULL DEFAULT 'N',
+  eval_completed CHAR(1) NOT NULL DEFAULT 'N',
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME
+);
+
+CREATE TABLE case_data (
+  case_data_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT NOT NULL,
+  loss_date DATE,
+  accident_location VARCHAR(255),
+  estate VARCHAR(50),
+  trust_guardian INT,
+  medicare VARCHAR(50),
+  mediation_date DATE,
+  lien_resolution VARCHAR(255),
+  cms_approved VARCHAR(50),
+  demand_amt INT NOT NULL DEFAULT 0,
+  offer_amt INT NOT NULL DEFAULT 0,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME
+);
+
+CREATE TABLE IF NOT EXISTS ms_case_financial_company (
+  case_financial_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT,
+  company_id INT,
+  premium_reviceived_date DATE,
+  commission_received_date DATE,
+  policy_due_date DATE,
+  policy_received_id INT,
+  annuity_funding_date DATE,
+  commission_paid DOUBLE,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+CREATE TABLE ms_invoice_details (
+  invoice_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT NOT NULL,
+  company_id INT,
+  quickbook_reconciliation VARCHAR(50),
+  case_reference_no INT,
+  invoice_date DATE,
+  invoice_amount INT NOT NULL DEFAULT 0,
+  check_no INT NULL,
+  check_date DATE,
+  commission_received CHAR(1) NOT NULL DEFAULT 'N',
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+-- One claimant row per annuitant (ms_annuitant) whose rated ages are kept.
+CREATE TABLE ms_claimant (
+  claimant_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  annuitant_id INT NOT NULL UNIQUE,
+  case_id INT,
+  date_medicals_sent DATE,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME
+);
+
+CREATE TABLE ms_claimant_rated_age (
+  claimant_company_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  claimant_id INT NOT NULL,
+  company_id INT NOT NULL,
+  rated_age INT,
+  date_received DATE,
+  revised_rated_age1 INT,
+  revision_date1 DATE,
+  revised_rated_age2 INT,
+  revision_date2 DATE,
+  expiration_date DATE,
+  start_date DATETIME,
+  created_by INT,
+  last_update_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+-- Audit trail; case rows carry the case number in primary_column_value (the actively-worked
+-- report joins on it).
+CREATE TABLE ms_tracking (
+  tracking_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  table_name VARCHAR(100) NOT NULL,
+  primary_column VARCHAR(100),
+  primary_column_value INT,
+  action_type VARCHAR(50),
+  created_by INT,
+  creation_date DATETIME
+);
+
+DELIMITER $$
+
+-- Cases. searchBy: CASE_NUMBER, CASE_NAME, CONTACT (a linked contact's name) or anything else
+-- for all three; searchValue is a LIKE pattern ('%' lists every case). userLevel LOW = the
+-- user's own cases, MEDIUM = cases owned by anyone in the user's groups, HIGH = all.
+CREATE PROCEDURE sp_search_cases(IN searchBy VARCHAR(20), IN searchValue VARCHAR(100), IN userLevel VARCHAR(10), IN userId INT)
+BEGIN
+  SELECT cs.case_id, cs.case_number, cs.case_name, cs.long_name, st.lookup_value AS stage, ss.lookup_value AS status,
+    ct.lookup_value AS case_type, CONCAT(u.first_name, ' ', u.last_name) AS owner, cs.case_owner, cs.filing_date,
+    fun_get_primary_contact(cs.case_id) AS primary_contact
+  FROM ms_cases cs
+    LEFT JOIN ms_lookup st ON st.lookup_id = cs.case_stage_id
+    LEFT JOIN ms_lookup ss ON ss.lookup_id = cs.circuit_court_id
+    LEFT JOIN ms_lookup ct ON ct.lookup_id = cs.case_type_id
+    LEFT JOIN app_UADData.ws_users u ON u.user_id = cs.case_owner
+  WHERE (cs.end_date IS NULL OR cs.end_date = '0000-00-00')
+    AND CASE UPPER(searchBy)
+      WHEN 'CASE_NUMBER' THEN cs.case_number LIKE searchValue
+      WHEN 'CASE_NAME' THEN cs.case_name LIKE searchValue OR cs.long_name LIKE searchValue
+      WHEN 'CONTACT' THEN EXISTS (SELECT 1 FROM ms_case_contact cc JOIN ms_contact c ON c.contact_id = cc.contact_id
+        WHERE cc.case_id = cs.case_id AND (cc.end_date IS NULL OR cc.end_date = '0000-00-00')
+          AND (CONCAT_WS(' ', c.fname, c.lname) LIKE searchValue OR c.lname LIKE searchValue OR c.company_name LIKE searchValue))
+      ELSE cs.case_number LIKE searchValue OR cs.case_name LIKE searchValue OR cs.long_name LIKE searchValue END
+    AND CASE userLevel
+      WHEN 'LOW' THEN cs.case_owner = userId
+      WHEN 'MEDIUM' THEN cs.case_owner IN (SELECT g2.user_id FROM app_UADData.ws_user_groups g1
+        JOIN app_UADData.ws_user_groups g2 ON g2.group_id = g1.group_id WHERE g1.user_id = userId)
+      ELSE TRUE END
+  ORDER BY cs.case_number;
+END$$
+
+CREATE PROCEDURE sp_get_case_basic_info_by_number(IN caseId INT)
+BEGIN
+  SELECT cs.case_id, cs.case_number, cs.case_name, cs.long_name, cs.formal_case_number, cs.filing_date, cs.web_link,
+    cs.case_owner, cs.case_source_id, cs.case_type_id, cs.case_stage_id, cs.circuit_court_id, cs.priority_id, cs.odds,
+    cs.case_worth, cs.structured_amount, cs.expected_gross_revenue, cs.anticipated_lock_in_date,
+    cs.global_settlement_amount, cs.post_structured_amount, cs.post_gross_revenue,
+    CONCAT(cu.first_name, ' ', cu.last_name) AS createdUser, cs.creation_date,
+    CONCAT(uu.first_name, ' ', uu.last_name) AS updatedUser, cs.last_update_date
+  FROM ms_cases cs
+    LEFT JOIN app_UADData.ws_users cu ON cu.user_id = cs.created_by
+    LEFT JOIN app_UADData.ws_users uu ON uu.user_id = cs.last_updated_by
+  WHERE cs.case_id = caseId AND (cs.end_date IS NULL OR cs.end_date = '0000-00-00');
+END$$
+
+-- New case: the next case number (from 1001), the primary contact's link, then the new id.
+CREATE PROCEDURE sp_insert_case_info(IN caseShortName VARCHAR(100), IN caseLongName VARCHAR(255), IN formalCaseNumber VARCHAR(100),
+  IN statusId INT, IN stageId INT, IN caseTypeId INT, IN caseSourceId INT, IN fillingDate DATE, IN caseUrl VARCHAR(255),
+  IN caseOwnerId INT, IN oddsPercent DOUBLE, IN priorityId INT, IN primaryContactId INT, IN userId INT)
+BEGIN
+  DECLARE newCaseId INT;
+  INSERT INTO ms_cases (case_number, case_name, long_name, formal_case_number, circuit_court_id, case_stage_id, case_type_id,
+    case_source_id, priority_id, filing_date, web_link, case_owner, odds, anticipated_lock_in_date, created_by, creation_date)
+  SELECT GREATEST(IFNULL(MAX(case_number), 1000), 1000) + 1, caseShortName, caseLongName, formalCaseNumber, statusId, stageId,
+    caseTypeId, caseSourceId, priorityId, fillingDate, caseUrl, caseOwnerId, IFNULL(oddsPercent, 0), '0000-00-00', userId, NOW()
+  FROM ms_cases;
+  SET newCaseId = LAST_INSERT_ID();
+  IF primaryContactId > 0 THEN
+    INSERT INTO ms_case_contact (case_id, contact_id, primary_flag, created_by, creation_date)
+    VALUES (newCaseId, primaryContactId, 'Y', userId, NOW());
+  END IF;
+  SELECT newCaseId;
+END$$
+
+CREATE PROCEDURE sp_update_case_info(IN caseShortName VARCHAR(100), IN caseLongName VARCHAR(255), IN formalCaseNumber VARCHAR(100),
+  IN statusId INT, IN stageId INT, IN caseTypeId INT, IN caseSourceId INT, IN fillingDate DATE, IN caseUrl VARCHAR(255),
+  IN caseOwnerId INT, IN oddsPercent DOUBLE, IN priorityId INT, IN caseWorth DOUBLE, IN structuredAmount DOUBLE,
+  IN expGrossRevenue DOUBLE, IN anticipatedLockInDate DATE, IN globalSettlementAmount DOUBLE, IN postStructureAmount DOUBLE,
+  IN postGrossRevenue DOUBLE, IN caseId INT, IN userId INT)
+BEGIN
+  UPDATE ms_cases SET case_name = caseShortName, long_name = caseLongName, formal_case_number = formalCaseNumber,
+    circuit_court_id = statusId, case_stage_id = stageId, case_type_id = caseTypeId, case_source_id = caseSourceId,
+    filing_date = fillingDate, web_link = caseUrl, case_owner = caseOwnerId, odds = IFNULL(oddsPercent, 0),
+    priority_id = priorityId, case_worth = IFNULL(caseWorth, 0), structured_amount = IFNULL(structuredAmount, 0),
+    expected_gross_revenue = IFNULL(expGrossRevenue, 0), anticipated_lock_in_date = anticipatedLockInDate,
+    global_settlement_amount = IFNULL(globalSettlementAmount, 0), post_structured_amount = IFNULL(postStructureAmount, 0),
+    post_gross_revenue = IFNULL(postGrossRevenue, 0), last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_delete_case_data(IN caseId INT, IN userId INT)
+BEGIN
+  UPDATE ms_cases SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+-- Case contacts with their email and phone (Telephone before Cell, primary points first).
+CREATE PROCEDURE sp_get_case_contact(IN caseId INT)
+BEGIN
+  SELECT cc.contact_id, cc.primary_flag, IFNULL(t.lookup_value, '') AS contact_type,
+    COALESCE(NULLIF(CONCAT_WS(' ', c.fname, NULLIF(c.mname, ''), c.lname), ''), c.company_name, '') AS name,
+    IFNULL((SELECT p.email_address FROM ms_contact_point p JOIN ms_lookup l ON l.lookup_id = p.contact_point_type_id
+      WHERE p.contact_id = cc.contact_id AND l.lookup_value = 'Email'
+      ORDER BY p.set_primary = 'Y' DESC, p.contact_point_id LIMIT 1), '') AS email,
+    IFNULL((SELECT p.telephone_number FROM ms_contact_point p JOIN ms_lookup l ON l.lookup_id = p.contact_point_type_id
+      WHERE p.contact_id = cc.contact_id AND l.lookup_value IN ('Telephone', 'Cell')
+      ORDER BY l.lookup_value = 'Telephone' DESC, p.set_primary = 'Y' DESC, p.contact_point_id LIMIT 1), '') AS phone,
+    cc.case_role
+  FROM ms_case_contact cc
+    JOIN ms_contact c ON c.contact_id = cc.contact_id
+    LEFT JOIN ms_lookup t ON t.lookup_id = c.contact_type_id
+  WHERE cc.case_id = caseId AND (cc.end_date IS NULL OR cc.end_date = '0000-00-00')
+  ORDER BY cc.primary_flag = 'Y' DESC, cc.case_contact_id;
+END$$
+
+CREATE PROCEDURE sp_insert_case_contact(IN caseId INT, IN contactId INT, IN isPrimary CHAR(1), IN userId INT)
+BEGIN
+  INSERT INTO ms_case_contact (case_id, contact_id, primary_flag, created_by, creation_date)
+  VALUES (caseId, contactId, isPrimary, userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_update_case_primary_contact(IN caseId INT, IN contactId INT, IN userId INT)
+BEGIN
+  UPDATE ms_case_contact SET primary_flag = 'N', last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND contact_id <> contactId AND primary_flag <> 'N' AND (end_date IS NULL OR end_date = '0000-00-00');
+  UPDATE ms_case_contact SET primary_flag = 'Y', last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND contact_id = contactId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_update_case_contact_role(IN caseId INT, IN contactId INT, IN roleId INT, IN userId INT)
+BEGIN
+  UPDATE ms_case_contact SET case_role = roleId, last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND contact_id = contactId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_delete_case_contact(IN caseId INT, IN contactId INT, IN userId INT)
+BEGIN
+  UPDATE ms_case_contact SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND contact_id = contactId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+-- Case document header (one per case, written when the case is created).
+CREATE PROCEDURE sp_get_case_document_header_by_case_id(IN caseId INT)
+BEGIN
+  SELECT case_doc_id, case_id, sent_start_date, sent_end_date FROM ms_case_document_header WHERE case_id = caseId;
+END$$
+
+CREATE PROCEDURE sp_insert_case_document_header(IN caseId INT, IN userId INT)
+BEGIN
+  INSERT INTO ms_case_document_header (case_id, created_by, creation_date) VALUES (caseId, userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_update_case_document_header(IN caseDocId INT, IN userId INT, IN startDate DATE, IN endDate DATE)
+BEGIN
+  UPDATE ms_case_document_header SET sent_start_date = startDate, sent_end_date = endDate,
+    last_updated_by = userId, last_update_date = NOW()
+  WHERE case_doc_id = caseDocId;
+END$$
+
+-- LOP checklist: one row per case, so a second insert for the case updates that row.
+CREATE PROCEDURE sp_get_lop_case_headers_by_case(IN caseId INT)
+BEGIN
+  SELECT id, case_id, insurance_amount, funding_form_attorney, lien_form_attorney, lien_form_patient, lien_form_nl_auth,
+    uw_form_nl_authorized, accident_report, eval_submitted_attorney, eval_completed
+  FROM ms_lop_case_headers WHERE case_id = caseId ORDER BY id LIMIT 1;
+END$$
+
+CREATE PROCEDURE sp_insert_lop_case_headers(IN caseId INT, IN insuranceAmount INT, IN fundingAttorney CHAR(1),
+  IN lienFormAttorney CHAR(1), IN lienFormPatient CHAR(1), IN lientNLAuth CHAR(1), IN uwNLAuth CHAR(1),
+  IN accidentReport CHAR(1), IN evalSubmittedAttorney CHAR(1), IN evalCompleted CHAR(1), IN userId INT)
+BEGIN
+  IF EXISTS (SELECT 1 FROM ms_lop_case_headers WHERE case_id = caseId) THEN
+    UPDATE ms_lop_case_headers SET insurance_amount = insuranceAmount, funding_form_attorney = fundingAttorney,
+      lien_form_attorney = lienFormAttorney, lien_form_patient = lienFormPatient, lien_form_nl_auth = lientNLAuth,
+      uw_form_nl_authorized = uwNLAuth, accident_report = accidentReport, eval_submitted_attorney = evalSubmittedAttorney,
+      eval_completed = evalCompleted, last_updated_by = userId, last_update_date = NOW()
+    WHERE id = (SELECT MIN(h.id) FROM (SELECT id FROM ms_lop_case_headers WHERE case_id = caseId) h);
+  ELSE
+    INSERT INTO ms_lop_case_headers (case_id, insurance_amount, funding_form_attorney, lien_form_attorney, lien_form_patient,
+      lien_form_nl_auth, uw_form_nl_authorized, accident_report, eval_submitted_attorney, eval_completed, created_by, creation_date)
+    VALUES (caseId, insuranceAmount, fundingAttorney, lienFormAttorney, lienFormPatient, lientNLAuth, uwNLAuth, accidentReport,
+      evalSubmittedAttorney, evalCompleted, userId, NOW());
+  END IF;
+END$$
+
+CREATE PROCEDURE sp_update_lop_case_headers(IN caseId INT, IN insuranceAmount INT, IN fundingAttorney CHAR(1),
+  IN lienFormAttorney CHAR(1), IN lienFormPatient CHAR(1), IN lientNLAuth CHAR(1), IN uwNLAuth CHAR(1),
+  IN accidentReport CHAR(1), IN evalSubmittedAttorney CHAR(1), IN evalCompleted CHAR(1), IN userId INT, IN lopHeaderId INT)
+BEGIN
+  UPDATE ms_lop_case_headers SET insurance_amount = insuranceAmount, funding_form_attorney = fundingAttorney,
+    lien_form_attorney = lienFormAttorney, lien_form_patient = lienFormPatient, lien_form_nl_auth = lientNLAuth,
+    uw_form_nl_authorized = uwNLAuth, accident_report = accidentReport, eval_submitted_attorney = evalSubmittedAttorney,
+    eval_completed = evalCompleted, last_updated_by = userId, last_update_date = NOW()
+  WHERE id = lopHeaderId AND case_id = caseId;
+END$$
+
+-- Case data (loss, mediation, lien and offer details); medicationDate is the mediation date.
+CREATE PROCEDURE sp_get_case_data_by_case_id(IN caseId INT)
+BEGIN
+  SELECT case_data_id, case_id, loss_date, accident_location, estate, trust_guardian, medicare, mediation_date,
+    lien_resolution, cms_approved, demand_amt, offer_amt
+  FROM case_data WHERE case_id = caseId ORDER BY case_data_id LIMIT 1;
+END$$
+
+CREATE PROCEDURE sp_insert_case_data(IN caseId INT, IN lossDate DATE, IN accidentLocation VARCHAR(255), IN estate VARCHAR(50),
+  IN trustGuardian INT, IN medicare VARCHAR(50), IN medicationDate DATE, IN lienResolution VARCHAR(255),
+  IN cmsApproved VARCHAR(50), IN demandAmt INT, IN offerAmt INT, IN userId INT)
+BEGIN
+  INSERT INTO case_data (case_id, loss_date, accident_location, estate, trust_guardian, medicare, mediation_date,
+    lien_resolution, cms_approved, demand_amt, offer_amt, created_by, creation_date)
+  VALUES (caseId, lossDate, accidentLocation, estate, trustGuardian, medicare, medicationDate, lienResolution, cmsApproved,
+    IFNULL(demandAmt, 0), IFNULL(offerAmt, 0), userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_update_case_data(IN caseId INT, IN lossDate DATE, IN accidentLocation VARCHAR(255), IN estate VARCHAR(50),
+  IN trustGuardian INT, IN medicare VARCHAR(50), IN medicationDate DATE, IN lienResolution VARCHAR(255),
+  IN cmsApproved VARCHAR(50), IN demandAmt INT, IN offerAmt INT, IN caseDataId INT, IN userId INT)
+BEGIN
+  UPDATE case_data SET loss_date = lossDate, accident_location = accidentLocation, estate = estate,
+    trust_guardian = trustGuardian, medicare = medicare, mediation_date = medicationDate, lien_resolution = lienResolution,
+    cms_approved = cmsApproved, demand_amt = IFNULL(demandAmt, 0), offer_amt = IFNULL(offerAmt, 0),
+    last_updated_by = userId, last_update_date = NOW()
+  WHERE case_data_id = caseDataId AND case_id = caseId;
+END$$
+
+-- Post settlement: one row per life company of the case, with the premiums of its annuities.
+-- policy_received_id holds the POLICY_RECEIVED lookup id (197 Yes, 198 No).
+CREATE PROCEDURE sp_get_post_settlement_details(IN caseId INT)
+BEGIN
+  SELECT cm.company_name, MIN(a.lock_in_date) AS lock_in_date, IFNULL(SUM(d.premium), 0) AS amount,
+    MIN(a.funding_date) AS funding_date, fc.premium_reviceived_date,
+    IFNULL(fc.commission_paid, ROUND(IFNULL(SUM(d.premium), 0) * 0.04, 2)) AS commission_paid, fc.policy_due_date,
+    IF(fc.policy_received_id = 197, 'Yes', 'No') AS policyReceived, fc.company_id,
+    MIN(h.annuity_header_id) AS annuity_header_id, fc.commission_received_date
+  FROM ms_case_financial_company fc
+    JOIN ms_company_list cm ON cm.company_id = fc.company_id
+    LEFT JOIN (ms_annuity_header h
+      JOIN ms_annuity_annuitant a ON a.annuity_header_id = h.annuity_header_id AND (a.end_date IS NULL OR a.end_date = '0000-00-00')
+      JOIN ms_annuity_details d ON d.annuity_header_id = h.annuity_header_id)
+      ON h.case_id = fc.case_id AND a.company_id = fc.company_id AND (h.end_date IS NULL OR h.end_date = '0000-00-00')
+  WHERE fc.case_id = caseId AND (fc.end_date IS NULL OR fc.end_date = '0000-00-00')
+  GROUP BY fc.case_financial_id
+  ORDER BY cm.company_name;
+END$$
+
+CREATE PROCEDURE sp_update_premium_received_date(IN caseId INT, IN userId INT, IN companyId INT, IN premiumReceivedDate DATE)
+BEGIN
+  UPDATE ms_case_financial_company SET premium_reviceived_date = premiumReceivedDate, last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND company_id = companyId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_update_commission_received_date(IN caseId INT, IN userId INT, IN companyId INT, IN commissionReceivedDate DATE)
+BEGIN
+  UPDATE ms_case_financial_company SET commission_received_date = commissionReceivedDate, last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND company_id = companyId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_update_policy_due_date(IN caseId INT, IN userId INT, IN companyId INT, IN policyDueDate DATE)
+BEGIN
+  UPDATE ms_case_financial_company SET policy_due_date = policyDueDate, last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND company_id = companyId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_update_policy_received_status(IN caseId INT, IN userId INT, IN companyId INT, IN policyReceived CHAR(1))
+BEGIN
+  UPDATE ms_case_financial_company SET policy_received_id = IF(policyReceived = 'Y', 197, 198),
+    last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND company_id = companyId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+-- Invoices.
+CREATE PROCEDURE sp_get_invoice_details(IN caseId INT)
+BEGIN
+  SELECT i.invoice_id, i.quickbook_reconciliation, i.case_reference_no, i.invoice_date, IFNULL(i.check_no, 0) AS check_no,
+    i.check_date, i.invoice_amount, IFNULL(cm.company_name, '') AS company_name, i.company_id,
+    i.commission_received AS commissionReceived
+  FROM ms_invoice_details i LEFT JOIN ms_company_list cm ON cm.company_id = i.company_id
+  WHERE i.case_id = caseId AND (i.end_date IS NULL OR i.end_date = '0000-00-00')
+  ORDER BY i.invoice_date, i.invoice_id;
+END$$
+
+CREATE PROCEDURE sp_insert_invoice_details(IN quickBookRecon VARCHAR(50), IN caseReferenceNo INT, IN caseId INT, IN userId INT,
+  IN invoiceDate DATE, IN invoiceAmt INT, IN checkNumber INT, IN checkDate DATE, IN commissionReceived CHAR(1), IN companyId INT)
+BEGIN
+  INSERT INTO ms_invoice_details (case_id, company_id, quickbook_reconciliation, case_reference_no, invoice_date, invoice_amount,
+    check_no, check_date, commission_received, created_by, creation_date)
+  VALUES (caseId, companyId, quickBookRecon, caseReferenceNo, invoiceDate, IFNULL(invoiceAmt, 0), checkNumber, checkDate,
+    commissionReceived, userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_update_invoice_details(IN quickBookRecon VARCHAR(50), IN caseReferenceNo INT, IN caseId INT, IN userId INT,
+  IN invoiceDate DATE, IN invoiceAmt INT, IN checkNumber INT, IN checkDate DATE, IN commissionReceived CHAR(1), IN companyId INT,
+  IN invoiceDetailsId INT)
+BEGIN
+  UPDATE ms_invoice_details SET company_id = companyId, quickbook_reconciliation = quickBookRecon,
+    case_reference_no = caseReferenceNo, invoice_date = invoiceDate, invoice_amount = IFNULL(invoiceAmt, 0),
+    check_no = checkNumber, check_date = checkDate, commission_received = commissionReceived,
+    last_updated_by = userId, last_update_date = NOW()
+  WHERE invoice_id = invoiceDetailsId AND case_id = caseId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_delete_invoice_details(IN caseId INT, IN userId INT, IN invoiceId INT)
+BEGIN
+  UPDATE ms_invoice_details SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
+  WHERE invoice_id = invoiceId AND case_id = caseId AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+-- Claimants and rated ages: a claimant is an annuitant (ms_annuitant) with medicals sent; each
+-- claimant has one rated-age row per life company.
+CREATE FUNCTION fun_get_claimant_id_by_annuitant_id(annuitantId INT) RETURNS INT
+READS SQL DATA
+BEGIN
+  RETURN IFNULL((SELECT claimant_id FROM ms_claimant WHERE annuitant_id = annuitantId), 0);
+END$$
+
+CREATE FUNCTION fun_get_date_medical_sent_by_annuitant_id(annuitantId INT) RETURNS DATE
+READS SQL DATA
+BEGIN
+  RETURN (SELECT date_medicals_sent FROM ms_claimant WHERE annuitant_id = annuitantId);
+END$$
+
+CREATE PROCEDURE sp_insert_claimant_details(IN annuitantId INT, IN userId INT, IN caseId INT, IN dateMedicalSent DATE)
+BEGIN
+  INSERT INTO ms_claimant (annuitant_id, case_id, date_medicals_sent, created_by, creation_date)
+  VALUES (annuitantId, caseId, dateMedicalSent, userId, NOW());
+END$$
+
+-- Writes the date on the annuitant's claimant row, creating the row when it is missing.
+CREATE PROCEDURE sp_update_date_medical_sent(IN annuitantId INT, IN userId INT, IN dateMedicalSent DATE, IN caseId INT)
+BEGIN
+  INSERT INTO ms_claimant (annuitant_id, case_id, date_medicals_sent, created_by, creation_date)
+  VALUES (annuitantId, caseId, dateMedicalSent, userId, NOW())
+  ON DUPLICATE KEY UPDATE date_medicals_sent = dateMedicalSent, last_updated_by = userId, last_update_date = NOW();
+END$$
+
+-- Adds a blank rated-age row for each life company the claimant has none for.
+CREATE PROCEDURE sp_insert_ms_claimant_rated_age_empty(IN annuitantId INT, IN pcreated_by INT)
+BEGIN
+  INSERT INTO ms_claimant_rated_age (claimant_id, company_id, start_date, created_by, last_update_by, last_update_date)
+  SELECT cl.claimant_id, cm.company_id, NOW(), pcreated_by, pcreated_by, NOW()
+  FROM ms_claimant cl JOIN ms_company_list cm
+  WHERE cl.annuitant_id = annuitantId
+    AND NOT EXISTS (SELECT 1 FROM ms_claimant_rated_age r WHERE r.claimant_id = cl.claimant_id AND r.company_id = cm.company_id
+      AND (r.end_date IS NULL OR r.end_date = '0000-00-00'))
+  ORDER BY cm.company_name;
+END$$
+
+CREATE PROCEDURE sp_get_rated_ages_by_case_id(IN caseId INT, IN annuitantId INT)
+BEGIN
+  SELECT cm.company_name, r.rated_age, r.date_received, r.revised_rated_age1, r.revision_date1, r.revised_rated_age2,
+    r.revision_date2, r.expiration_date, r.claimant_company_id, r.company_id, cl.date_medicals_sent
+  FROM ms_claimant cl
+    JOIN ms_claimant_rated_age r ON r.claimant_id = cl.claimant_id AND (r.end_date IS NULL OR r.end_date = '0000-00-00')
+    JOIN ms_company_list cm ON cm.company_id = r.company_id
+  WHERE cl.annuitant_id = annuitantId AND (cl.case_id = caseId OR cl.case_id IS NULL)
+  ORDER BY cm.company_name, r.claimant_company_id;
+END$$
+
+-- One grid cell: colName names the column; ages use intValue (0 clears), dates dateVal (a
+-- year before 1000, i.e. no date, clears).
+CREATE PROCEDURE sp_update_ms_claimant_rated_age_async(IN companyClaimantId INT, IN userId INT, IN colName VARCHAR(20),
+  IN intValue INT, IN dateVal DATETIME)
+BEGIN
+  DECLARE ageVal INT DEFAULT NULLIF(intValue, 0);
+  DECLARE dayVal DATE DEFAULT IF(YEAR(dateVal) < 1000, NULL, DATE(dateVal));
+  UPDATE ms_claimant_rated_age SET
+    rated_age = IF(colName = 'RATED_AGE', ageVal, rated_age),
+    date_received = IF(colName = 'RATED_AGE_DATE', dayVal, date_received),
+    revised_rated_age1 = IF(colName = 'RATED_AGE1', ageVal, revised_rated_age1),
+    revision_date1 = IF(colName = 'RATED_AGE_DATE1', dayVal, revision_date1),
+    revised_rated_age2 = IF(colName = 'RATED_AGE2', ageVal, revised_rated_age2),
+    revision_date2 = IF(colName = 'RATED_AGE_DATE2', dayVal, revision_date2),
+    expiration_date = IF(colName = 'EXPIRATION_DATE', dayVal, expiration_date),
+    last_update_by = userId, last_update_date = NOW()
+  WHERE claimant_company_id = companyClaimantId;
+END$$
+
+CREATE PROCEDURE sp_insert_ms_claimant_rated_age(IN plast_update_by INT, IN pclaimant_id INT, IN pcompany_id INT, IN prated_age INT,
+  IN plast_update_date DATETIME, IN pstart_date DATETIME, IN pdate_received DATE, IN prevision_date1 DATE,
+  IN prevised_rated_age1 INT, IN pexpiration_date DATE, IN prevised_rated_age2 INT, IN prevision_date2 DATE)
+BEGIN
+  INSERT INTO ms_claimant_rated_age (claimant_id, company_id, rated_age, date_received, revised_rated_age1, revision_date1,
+    revised_rated_age2, revision_date2, expiration_date, start_date, created_by, last_update_by, last_update_date)
+  VALUES (pclaimant_id, pcompany_id, prated_age, pdate_received, prevised_rated_age1, prevision_date1, prevised_rated_age2,
+    prevision_date2, pexpiration_date, pstart_date, plast_update_by, plast_update_by, plast_update_date);
+END$$
+
+CREATE PROCEDURE sp_update_ms_claimant_rated_age(IN pclaimant_company_id INT, IN plast_update_by INT, IN pclaimant_id INT,
+  IN pcompany_id INT, IN prated_age INT, IN plast_update_date DATETIME, IN pdate_received DATE, IN prevision_date1 DATE,
+  IN prevised_rated_age1 INT, IN pexpiration_date DATE, IN prevised_rated_age2 INT, IN prevision_date2 DATE)
+BEGIN
+  UPDATE ms_claimant_rated_age SET claimant_id = pclaimant_id, company_id = pcompany_id, rated_age = prated_age,
+    date_received = pdate_received, revised_rated_age1 = prevised_rated_age1, revision_date1 = prevision_date1,
+    revised_rated_age2 = prevised_rated_age2, revision_date2 = prevision_date2, expiration_date = pexpiration_date,
+    last_update_by = plast_update_by, last_update_date = plast_update_date
+  WHERE claimant_company_id = pclaimant_company_id;
+END$$
+
+CREATE PROCEDURE sp_delete_ms_claimant_rated_age(IN pclaimant_company_id INT, IN userId INT)
+BEGIN
+  UPDATE ms_claimant_rated_age SET end_date = CURDATE(), last_update_by = userId, last_update_date = NOW()
+  WHERE claimant_company_id = pclaimant_company_id AND (end_date IS NULL OR end_date = '0000-00-00');
+END$$
+
+CREATE PROCEDURE sp_delete_rated_ages(IN annuitantId INT, IN userId INT)
+BEGIN
+  UPDATE ms_claimant_rated_age r JOIN ms_claimant cl ON cl.claimant_id = r.claimant_id
+  SET r.end_date = CURDATE(), r.last_update_by = userId, r.last_update_date = NOW()
+  WHERE cl.annuitant_id = annuitantId AND (r.end_date IS NULL OR r.end_date = '0000-00-00');
+END$$
+
+-- Tracking (ClassTracking): table_name holds the form name (case_form) for the case window.
+CREATE PROCEDURE sp_track_user_actions(IN table_name VARCHAR(100), IN user_id INT, IN primary_column VARCHAR(100),
+  IN primary_column_value INT, IN action_type VARCHAR(50))
+BEGIN
+  INSERT INTO ms_tracking (table_name, primary_column, primary_column_value, action_type, created_by, creation_date)
+  VALUES (table_name, primary_column, primary_column_value, action_type, user_id, NOW());
+END$$
+
+CREATE PROCEDURE sp_select_tracking_by_user(IN user_id INT, IN from_date DATE, IN to_date DATE)
+BEGIN
+  SELECT t.tracking_id, t.table_name, t.primary_column, t.primary_column_value, t.action_type, t.created_by,
+    app_UADData.fun_get_user_name_by_id(t.created_by) AS user_name, t.creation_date
+  FROM ms_tracking t
+  WHERE t.created_by = user_id AND DATE(t.creation_date) BETWEEN from_date AND to_date
+  ORDER BY t.creation_date DESC, t.tracking_id DESC;
+END$$
+
+CREATE PROCEDURE sp_select_tracking_by_form(IN form_name VARCHAR(100), IN from_date DATE, IN to_date DATE)
+BEGIN
+  SELECT t.tracking_id, t.table_name, t.primary_column, t.primary_column_value, t.action_type, t.created_by,
+    app_UADData.fun_get_user_name_by_id(t.created_by) AS user_name, t.creation_date
+  FROM ms_tracking t
+  WHERE t.table_name = form_name AND DATE(t.creation_date) BETWEEN from_date AND to_date
+  ORDER BY t.creation_date DESC, t.tracking_id DESC;
+END$$
+
+-- Functions that the broker-report SQL calls.
+CREATE FUNCTION fun_get_primary_contact(caseId INT) RETURNS VARCHAR(255)
+READS SQL DATA
+BEGIN
+  RETURN IFNULL((SELECT CONCAT_WS(' ', c.fname, c.lname) FROM ms_case_contact cc JOIN ms_contact c ON c.contact_id = cc.contact_id
+                 WHERE cc.case_id = caseId AND cc.primary_flag = 'Y' AND (cc.end_date IS NULL OR cc.end_date = '0000-00-00')
+                 ORDER BY cc.case_contact_id LIMIT 1), '');
+END$$
+
+-- Delta's share of a case: 100 less the co-brokers' split.
+CREATE FUNCTION fun_get_deltapercentage(caseId INT) RETURNS DOUBLE
+READS SQL DATA
+BEGIN
+  RETURN 100 - IFNULL((SELECT SUM(broker_percentage) FROM ms_case_co_broker
+                       WHERE case_id = caseId AND (end_date IS NULL OR end_date = '0000-00-00')), 0);
+END$$
+
+-- The broker's commission percent in force on a date (ms_user_commission history), and Delta's
+-- share, the rest of it.
+CREATE FUNCTION fun_get_broker_commission_percent(agentId INT, onDate DATE) RETURNS DOUBLE
+READS SQL DATA
+BEGIN
+  RETURN IFNULL((SELECT commission FROM ms_user_commission WHERE agent_id = agentId AND start_date <= IFNULL(onDate, NOW())
+                 ORDER BY start_date DESC, user_commission_id DESC LIMIT 1), 0);
+END$$
+
+CREATE FUNCTION fun_get_delta_commission_percent(agentId INT, onDate DATE) RETURNS DOUBLE
+READS SQL DATA
+BEGIN
+  RETURN 100 - fun_get_broker_commission_percent(agentId, onDate);
+END$$
+
+CREATE FUNCTION fun_premium_received(caseId INT, companyId INT) RETURNS CHAR(1)
+READS SQL DATA
+BEGIN
+  IF EXISTS (SELECT 1 FROM ms_case_financial_company WHERE case_id = caseId AND company_id = companyId
+             AND (end_date IS NULL OR end_date = '0000-00-00')
+             AND premium_reviceived_date IS NOT NULL AND premium_reviceived_date <> '0000-00-00') THEN
+    RETURN 'Y';
+  END IF;
+  RETURN 'N';
+END$$
+
+DELIMITER ;
+
+-- Life-company policy received (the late-policy report looks for 198).
+INSERT INTO ms_lookup (lookup_id, lookup_type, lookup_value, lookup_meaning) VALUES
+  (197, 'POLICY_RECEIVED', 'Yes', 'Y'),
+  (198, 'POLICY_RECEIVED', 'No', 'N');
+
+-- Seed cases 1001-1007 of users 3 and 4 (one of user 2), linked by name to the contact section's
+-- seed contacts.
+INSERT INTO ms_cases (case_number, case_name, long_name, formal_case_number, circuit_court_id, case_stage_id, case_type_id,
+  case_source_id, priority_id, filing_date, web_link, case_owner, odds, case_worth, structured_amount, expected_gross_revenue,
+  anticipated_lock_in_date, created_by, creation_date, last_updated_by, last_update_date)
+SELECT s.num, s.name, s.lname, s.formal, ss.lookup_id, st.lookup_id, ct.lookup_id, so.lookup_id, pr.lookup_id, s.filed,
+  s.url, s.owner, s.odds, s.worth, s.structured, s.structured * 0.04, s.lockin, s.owner, s.filed, s.owner, s.filed + INTERVAL 30 DAY
+FROM (
+  SELECT 1001 num, 'Walker v. Atlantic' name, 'James Walker v. Atlantic Casualty Insurance' lname, 'CA-2024-0314' formal,
+    'Open' status, 'Negotiation' stage, 'Structured Settlement' ctype, 'Attorney' source, 'High' priority, DATE('2024-03-14') filed,
+    'http://www.example.com/cases/1001' url, 3 owner, 75 odds, 250000 worth, 120000 structured, DATE('2025-02-01') lockin
+  UNION ALL SELECT 1002, 'Brooks Estate', 'Estate of Nancy Brooks', 'CA-2024-0602', 'Open', 'Prospect', 'LOP', 'Referral',
+    'Medium', '2024-06-02', '', 4, 50, 80000, 40000, '0000-00-00'
+  UNION ALL SELECT 1003, 'Denton Trucking', 'Walker v. Denton Trucking Co.', 'CA-2023-1120', 'Pending', 'Locked-In',
+    'Structured Settlement', 'Attorney', 'High', '2023-11-20', '', 3, 90, 500000, 300000, '2024-01-15'
+  UNION ALL SELECT 1004, 'Harbor Slip and Fall', 'Price v. Harbor Marina', 'CA-2023-0109', 'Closed', 'Funded', 'Workers Comp',
+    'Web', 'Low', '2023-01-09', '', 4, 100, 60000, 45000, '2023-03-01'
+  UNION ALL SELECT 1005, 'Miles Workers Comp', 'Miles v. Sterling Structures', '', 'Closed', 'Case-Lost', 'Workers Comp',
+    'Referral', 'Low', '2022-08-15', '', 3, 10, 30000, 0, '0000-00-00'
+  UNION ALL SELECT 1006, 'Carter Med Mal', 'Brooks v. Bayside Medical Center', 'CA-2024-0930', 'Pending', 'Negotiation',
+    'Structured Settlement', 'Attorney', 'Medium', '2024-09-30', '', 2, 60, 750000, 400000, '2025-06-30'
+  UNION ALL SELECT 1007, 'Price Auto Claim', 'Brooks v. Price', '', 'Open', 'Prospect', 'LOP', 'Web', 'High', '2025-01-05',
+    '', 4, 25, 45000, 20000, '0000-00-00'
+) s
+  JOIN ms_lookup ss ON ss.lookup_type = 'STATUS' AND ss.lookup_value = s.status
+  JOIN ms_lookup st ON st.lookup_type = 'STAGE' AND st.lookup_value = s.stage
+  JOIN ms_lookup ct ON ct.lookup_type = 'CASE_TYPE' AND ct.lookup_value = s.ctype
+  JOIN ms_lookup so ON so.lookup_type = 'SOURCES' AND so.lookup_value = s.source
+  JOIN ms_lookup pr ON pr.lookup_type = 'CASE_PRIORITY' AND pr.lookup_value = s.priority
+ORDER BY s.num;
+
+INSERT INTO ms_case_contact (case_id, contact_id, primary_flag, case_role, created_by, creation_date)
+SELECT cs.case_id, c.contact_id, s.pf, r.lookup_id, cs.case_owner, cs.creation_date
+FROM (
+  SELECT 1001 num, 'James' fname, 'Walker' lname, 'Y' pf, 'Claimant' role
+  UNION ALL SELECT 1001, 'Michael', 'Carter', 'N', 'Plaintiff Attorney' UNION ALL SELECT 1001, 'Susan', 'Price', 'N', 'Case-Adjuster'
+  UNION ALL SELECT 1001, 'Robert', 'Sterling', 'N', NULL
+  UNION ALL SELECT 1002, 'Nancy', 'Brooks', 'Y', 'Claimant' UNION ALL SELECT 1002, 'Paul', 'Denton', 'N', 'Plaintiff Attorney'
+  UNION ALL SELECT 1002, 'Linda', 'Hayes', 'N', NULL
+  UNION ALL SELECT 1003, 'Paul', 'Denton', 'Y', 'Plaintiff Attorney' UNION ALL SELECT 1003, 'James', 'Walker', 'N', 'Claimant'
+  UNION ALL SELECT 1003, 'Robert', 'Sterling', 'N', NULL
+  UNION ALL SELECT 1004, 'Susan', 'Price', 'Y', 'Case-Adjuster' UNION ALL SELECT 1004, 'Linda', 'Hayes', 'N', NULL
+  UNION ALL SELECT 1005, 'Karen', 'Miles', 'Y', 'Claimant'
+  UNION ALL SELECT 1006, 'Michael', 'Carter', 'Y', 'Plaintiff Attorney' UNION ALL SELECT 1006, 'Nancy', 'Brooks', 'N', 'Claimant'
+  UNION ALL SELECT 1006, 'Susan', 'Price', 'N', 'Case-Adjuster' UNION ALL SELECT 1006, 'Robert', 'Sterling', 'N', NULL
+  UNION ALL SELECT 1007, 'Susan', 'Price', 'Y', 'Case-Adjuster' UNION ALL SELECT 1007, 'Nancy', 'Brooks', 'N', 'Claimant'
+) s
+  JOIN ms_cases cs ON cs.case_number = s.num
+  JOIN ms_contact c ON c.fname = s.fname AND c.lname = s.lname
+  LEFT JOIN ms_lookup r ON r.lookup_type = 'CASE_ROLE' AND r.lookup_value = s.role;
+
+INSERT INTO ms_case_document_header (case_id, created_by, creation_date)
+SELECT case_id, created_by, creation_date FROM ms_cases WHERE case_number BETWEEN 1001 AND 1007;
+
+INSERT INTO ms_lop_case_headers (case_id, insurance_amount, funding_form_attorney, lien_form_attorney, lien_form_patient,
+  lien_form_nl_auth, uw_form_nl_authorized, accident_report, eval_submitted_attorney, eval_completed, created_by, creation_date)
+SELECT case_id, 25000, 'Y', 'Y', 'N', 'N', 'Y', 'Y', 'N', 'N', case_owner, creation_date FROM ms_cases WHERE case_number = 1002;
+
+INSERT INTO case_data (case_id, loss_date, accident_location, estate, trust_guardian, medicare, mediation_date, lien_resolution,
+  cms_approved, demand_amt, offer_amt, created_by, creation_date)
+SELECT case_id, '2023-07-04', 'I-95, Miami', 'No', 0, 'No', '2024-11-12', 'Pending', 'No', 300000, 180000, case_owner, creation_date
+FROM ms_cases WHERE case_number = 1001;
+
+INSERT INTO ms_case_financial_company (case_id, company_id, premium_reviceived_date, commission_received_date, policy_due_date,
+  policy_received_id, annuity_funding_date, created_by, creation_date)
+SELECT cs.case_id, s.company, s.premium, s.commission, s.due, s.policy, s.funded, cs.case_owner, cs.creation_date
+FROM (
+  SELECT 1003 num, 1 company, DATE('2024-02-20') premium, DATE('2024-03-25') commission, DATE('2024-05-20') due, 197 policy,
+    DATE('2024-02-15') funded
+  UNION ALL SELECT 1003, 2, '2024-02-22', NULL, '2024-05-22', 198, '2024-02-15'
+  UNION ALL SELECT 1004, 3, '2023-03-10', '2023-04-12', '2023-06-10', 197, '2023-03-05'
+) s JOIN ms_cases cs ON cs.case_number = s.num;
+
+INSERT INTO ms_invoice_details (case_id, company_id, quickbook_reconciliation, case_reference_no, invoice_date, invoice_amount,
+  check_no, check_date, commission_received, created_by, creation_date)
+SELECT cs.case_id, s.company, s.qb, s.ref, s.inv_date, s.amount, s.check_no, s.check_date, s.received, cs.case_owner, cs.creation_date
+FROM (
+  SELECT 1003 num, 1 company, 'Yes' qb, 3001 ref, DATE('2024-03-01') inv_date, 6000 amount, 5521 check_no,
+    DATE('2024-03-25') check_date, 'Y' received
+  UNION ALL SELECT 1003, 2, 'No', 3002, '2024-03-01', 6000, 0, '0000-00-00', 'N'
+  UNION ALL SELECT 1004, 3, 'Yes', 3003, '2023-03-20', 1800, 4410, '2023-04-12', 'Y'
+) s JOIN ms_cases cs ON cs.case_number = s.num;

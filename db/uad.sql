@@ -98,3 +98,14 @@ INSERT INTO ws_users (user_id, user_name, password_hash, first_name, last_name, 
 INSERT INTO ws_user_groups (user_id, group_id, group_level) VALUES
   (1, 1, 1), (2, 1, 2), (3, 1, 2),
   (1, 2, 1), (4, 2, 2);
+
+-- ==== The case window: case owners (issue 7) ====
+
+DELIMITER $$
+
+CREATE PROCEDURE sp_get_case_owners()
+BEGIN
+  SELECT user_id, CONCAT(first_name, ' ', last_name) AS name FROM ws_users WHERE active = 'Y' ORDER BY name;
+END$$
+
+DELIMITER ;
