@@ -200,6 +200,8 @@ INSERT INTO ms_company_list (company_id, company_name) VALUES
 
 -- ==== The case window: cases, case contacts, LOP headers, case data, post settlements, invoices, rated ages, tracking (issue 7) ====
 -- Deletes end-date the row (end_date set); readers keep rows whose end_date is NULL or zero.
+-- Readers return a zero date the window only shows as NULL: the driver prints a zero date in the
+-- UI culture's pattern, so the window's "0/0/0000" test does not hold under every culture.
 -- User names come from UAD (app_UADData.ws_users). ms_case_financial_company is also created,
 -- if still missing, by the annuity section: both definitions are the same.
 
@@ -363,7 +365,8 @@ CREATE PROCEDURE sp_get_case_basic_info_by_number(IN caseId INT)
 BEGIN
   SELECT cs.case_id, cs.case_number, cs.case_name, cs.long_name, cs.formal_case_number, cs.filing_date, cs.web_link,
     cs.case_owner, cs.case_source_id, cs.case_type_id, cs.case_stage_id, cs.circuit_court_id, cs.priority_id, cs.odds,
-    cs.case_worth, cs.structured_amount, cs.expected_gross_revenue, cs.anticipated_lock_in_date,
+    cs.case_worth, cs.structured_amount, cs.expected_gross_revenue,
+    NULLIF(cs.anticipated_lock_in_date, '0000-00-00') AS anticipated_lock_in_date,
     cs.global_settlement_amount, cs.post_structured_amount, cs.post_gross_revenue,
     CONCAT(cu.first_name, ' ', cu.last_name) AS createdUser, cs.creation_date,
     CONCAT(uu.first_name, ' ', uu.last_name) AS updatedUser, cs.last_update_date
@@ -517,8 +520,8 @@ END$$
 -- Case data (loss, mediation, lien and offer details); medicationDate is the mediation date.
 CREATE PROCEDURE sp_get_case_data_by_case_id(IN caseId INT)
 BEGIN
-  SELECT case_data_id, case_id, loss_date, accident_location, estate, trust_guardian, medicare, mediation_date,
-    lien_resolution, cms_approved, demand_amt, offer_amt
+  SELECT case_data_id, case_id, NULLIF(loss_date, '0000-00-00') AS loss_date, accident_location, estate, trust_guardian, medicare,
+    NULLIF(mediation_date, '0000-00-00') AS mediation_date, lien_resolution, cms_approved, demand_amt, offer_amt
   FROM case_data WHERE case_id = caseId ORDER BY case_data_id LIMIT 1;
 END$$
 
@@ -547,8 +550,8 @@ END$$
 -- policy_received_id holds the POLICY_RECEIVED lookup id (197 Yes, 198 No).
 CREATE PROCEDURE sp_get_post_settlement_details(IN caseId INT)
 BEGIN
-  SELECT cm.company_name, MIN(a.lock_in_date) AS lock_in_date, IFNULL(SUM(d.premium), 0) AS amount,
-    MIN(a.funding_date) AS funding_date, fc.premium_reviceived_date,
+  SELECT cm.company_name, MIN(NULLIF(a.lock_in_date, '0000-00-00')) AS lock_in_date, IFNULL(SUM(d.premium), 0) AS amount,
+    MIN(NULLIF(a.funding_date, '0000-00-00')) AS funding_date, fc.premium_reviceived_date,
     IFNULL(fc.commission_paid, ROUND(IFNULL(SUM(d.premium), 0) * 0.04, 2)) AS commission_paid, fc.policy_due_date,
     IF(fc.policy_received_id = 197, 'Yes', 'No') AS policyReceived, fc.company_id,
     MIN(h.annuity_header_id) AS annuity_header_id, fc.commission_received_date
@@ -592,7 +595,7 @@ END$$
 CREATE PROCEDURE sp_get_invoice_details(IN caseId INT)
 BEGIN
   SELECT i.invoice_id, i.quickbook_reconciliation, i.case_reference_no, i.invoice_date, IFNULL(i.check_no, 0) AS check_no,
-    i.check_date, i.invoice_amount, IFNULL(cm.company_name, '') AS company_name, i.company_id,
+    NULLIF(i.check_date, '0000-00-00') AS check_date, i.invoice_amount, IFNULL(cm.company_name, '') AS company_name, i.company_id,
     i.commission_received AS commissionReceived
   FROM ms_invoice_details i LEFT JOIN ms_company_list cm ON cm.company_id = i.company_id
   WHERE i.case_id = caseId AND (i.end_date IS NULL OR i.end_date = '0000-00-00')
@@ -648,9 +651,13 @@ END$$
 -- Writes the date on the annuitant's claimant row, creating the row when it is missing.
 CREATE PROCEDURE sp_update_date_medical_sent(IN annuitantId INT, IN userId INT, IN dateMedicalSent DATE, IN caseId INT)
 BEGIN
-  INSERT INTO ms_claimant (annuitant_id, case_id, date_medicals_sent, created_by, creation_date)
-  VALUES (annuitantId, caseId, dateMedicalSent, userId, NOW())
-  ON DUPLICATE KEY UPDATE date_medicals_sent = dateMedicalSent, last_updated_by = userId, last_update_date = NOW();
+  IF EXISTS (SELECT 1 FROM ms_claimant WHERE annuitant_id = annuitantId) THEN
+    UPDATE ms_claimant SET date_medicals_sent = dateMedicalSent, last_updated_by = userId, last_update_date = NOW()
+    WHERE annuitant_id = annuitantId;
+  ELSE
+    INSERT INTO ms_claimant (annuitant_id, case_id, date_medicals_sent, created_by, creation_date)
+    VALUES (annuitantId, caseId, dateMedicalSent, userId, NOW());
+  END IF;
 END$$
 
 -- Adds a blank rated-age row for each life company the claimant has none for.
