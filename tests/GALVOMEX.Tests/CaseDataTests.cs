@@ -84,6 +84,7 @@ namespace GALVOMEX.Tests
             Assert.True(cases.deleteCase(caseId));
             Assert.Empty(cases.getCaseBasicInfo(caseId).Rows);
             Assert.False(cases.deleteCase(caseId));
+            crd("delete from ms_contact where contact_id=" + contactId);
         }
 
         [Fact]
