@@ -332,9 +332,10 @@ CREATE TABLE ms_tracking (
 
 DELIMITER $$
 
--- Cases. searchBy: CASE_NUMBER, CASE_NAME, CONTACT (a linked contact's name) or anything else
--- for all three; searchValue is a LIKE pattern ('%' lists every case). userLevel LOW = the
--- user's own cases, MEDIUM = cases owned by anyone in the user's groups, HIGH = all.
+-- Cases. searchBy: CASE_NUMBER, CASE_NAME, CONTACT or CONTACT_NAME (a linked contact's name) or
+-- anything else for number and names; the field contains searchValue, a LIKE pattern ('%'
+-- lists every case). userLevel LOW = the user's own cases, MEDIUM = cases owned by anyone in the
+-- user's groups, HIGH = all.
 CREATE PROCEDURE sp_search_cases(IN searchBy VARCHAR(20), IN searchValue VARCHAR(100), IN userLevel VARCHAR(10), IN userId INT)
 BEGIN
   SELECT cs.case_id, cs.case_number, cs.case_name, cs.long_name, st.lookup_value AS stage, ss.lookup_value AS status,
@@ -346,13 +347,16 @@ BEGIN
     LEFT JOIN ms_lookup ct ON ct.lookup_id = cs.case_type_id
     LEFT JOIN app_UADData.ws_users u ON u.user_id = cs.case_owner
   WHERE (cs.end_date IS NULL OR cs.end_date = '0000-00-00')
-    AND CASE UPPER(searchBy)
-      WHEN 'CASE_NUMBER' THEN cs.case_number LIKE searchValue
-      WHEN 'CASE_NAME' THEN cs.case_name LIKE searchValue OR cs.long_name LIKE searchValue
-      WHEN 'CONTACT' THEN EXISTS (SELECT 1 FROM ms_case_contact cc JOIN ms_contact c ON c.contact_id = cc.contact_id
+    AND CASE
+      WHEN UPPER(searchBy) = 'CASE_NUMBER' THEN cs.case_number LIKE CONCAT('%', searchValue, '%')
+      WHEN UPPER(searchBy) = 'CASE_NAME' THEN cs.case_name LIKE CONCAT('%', searchValue, '%')
+        OR cs.long_name LIKE CONCAT('%', searchValue, '%')
+      WHEN UPPER(searchBy) IN ('CONTACT', 'CONTACT_NAME') THEN EXISTS (SELECT 1 FROM ms_case_contact cc
+        JOIN ms_contact c ON c.contact_id = cc.contact_id
         WHERE cc.case_id = cs.case_id AND (cc.end_date IS NULL OR cc.end_date = '0000-00-00')
-          AND (CONCAT_WS(' ', c.fname, c.lname) LIKE searchValue OR c.lname LIKE searchValue OR c.company_name LIKE searchValue))
-      ELSE cs.case_number LIKE searchValue OR cs.case_name LIKE searchValue OR cs.long_name LIKE searchValue END
+          AND CONCAT_WS(' ', c.fname, c.lname, c.company_name) LIKE CONCAT('%', searchValue, '%'))
+      ELSE cs.case_number LIKE CONCAT('%', searchValue, '%') OR cs.case_name LIKE CONCAT('%', searchValue, '%')
+        OR cs.long_name LIKE CONCAT('%', searchValue, '%') END
     AND CASE userLevel
       WHEN 'LOW' THEN cs.case_owner = userId
       WHEN 'MEDIUM' THEN cs.case_owner IN (SELECT g2.user_id FROM app_UADData.ws_user_groups g1

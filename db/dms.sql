@@ -65,13 +65,15 @@ BEGIN
   ORDER BY l.lookup_id;
 END$$
 
--- completeStatus '1' (or 'Y') marks the document completed, anything else not.
+-- completeStatus '1' (or 'Y') marks the document completed, anything else not. uploadingDocId is
+-- the uploaded document's id or its folder (case_details_id), as the grid holds only the folder.
 CREATE PROCEDURE sp_update_document_type_complete(IN caseId INT, IN userId INT, IN uploadingDocId INT, IN documentTypeId INT,
   IN completeStatus VARCHAR(5))
 BEGIN
   UPDATE ms_uploading_document SET completed = IF(completeStatus IN ('1', 'Y', 'true'), '1', '0'),
     last_updated_by = userId, last_update_date = NOW()
-  WHERE uploading_doc_id = uploadingDocId AND case_id = caseId AND uploading_document_type_id = documentTypeId;
+  WHERE (uploading_doc_id = uploadingDocId OR case_details_id = uploadingDocId) AND case_id = caseId
+    AND uploading_document_type_id = documentTypeId AND (end_date IS NULL OR end_date = '0000-00-00');
 END$$
 
 CREATE PROCEDURE sp_update_closing_doc_sent_date(IN caseDetailsId INT, IN userId INT, IN sentDate DATE)
