@@ -200,8 +200,8 @@ INSERT INTO ms_company_list (company_id, company_name) VALUES
 
 -- ==== The case window: cases, case contacts, LOP headers, case data, post settlements, invoices, rated ages, tracking (issue 7) ====
 -- Deletes end-date the row (end_date set); readers keep rows whose end_date is NULL or zero.
--- Readers return a zero date the window only shows as NULL: the driver prints a zero date in the
--- UI culture's pattern, so the window's "0/0/0000" test does not hold under every culture.
+-- Dates that the window shows without parsing come back NULL, not zero: the driver prints a zero
+-- date in the UI culture's pattern, so the window's "0/0/0000" test fails outside en-US.
 -- User names come from UAD (app_UADData.ws_users). ms_case_financial_company is also created,
 -- if still missing, by the annuity section: both definitions are the same.
 
