@@ -111,3 +111,14 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- ==== The case window: case owners (issue 7) ====
+
+DELIMITER $$
+
+CREATE PROCEDURE sp_get_case_owners()
+BEGIN
+  SELECT user_id, CONCAT(first_name, ' ', last_name) AS name FROM ws_users WHERE active = 'Y' ORDER BY name;
+END$$
+
+DELIMITER ;
