@@ -122,3 +122,64 @@ BEGIN
 END$$
 
 DELIMITER ;
+
+-- ==== Task list and task calendar of a user (issue 8) ====
+-- Tasks assigned to the user, with the case and contact names from CRD, ordered by due date (the
+-- calendar starts a new date header whenever the due date changes).
+
+DELIMITER $$
+
+CREATE PROCEDURE sp_get_tasks_by_users(IN userId INT, IN startDate DATE, IN endDate DATE)
+BEGIN
+  SELECT t.task_id, t.task_name, t.task_desc, t.task_priority, tt.lookup_value AS taskType,
+         CONCAT(ut.first_name, ' ', ut.last_name) AS assignedTo, CONCAT(ub.first_name, ' ', ub.last_name) AS assignedBy,
+         t.task_creation_date, t.task_due_date, t.case_id, t.contact_id, cs.case_name AS caseName,
+         CONCAT_WS(' ', c.fname, c.lname) AS contactName
+  FROM ws_tasks t
+  LEFT JOIN app_crdcom.ms_lookup tt ON tt.lookup_id = t.task_type_id
+  LEFT JOIN ws_users ut ON ut.user_id = t.assigned_to
+  LEFT JOIN ws_users ub ON ub.user_id = t.assigned_by
+  LEFT JOIN app_crdcom.ms_cases cs ON cs.case_id = t.case_id
+  LEFT JOIN app_crdcom.ms_contact c ON c.contact_id = t.contact_id
+  WHERE t.assigned_to = userId AND DATE(t.task_due_date) BETWEEN startDate AND endDate
+  ORDER BY t.task_due_date, t.task_id;
+END$$
+
+CREATE PROCEDURE sp_get_users_task(IN userId INT, IN displayMode VARCHAR(10))
+BEGIN
+  CASE displayMode
+    WHEN 'DAY' THEN CALL sp_get_tasks_by_users(userId, CURDATE(), CURDATE() + INTERVAL 1 DAY);
+    WHEN 'WEEK' THEN CALL sp_get_tasks_by_users(userId, CURDATE() - INTERVAL 3 DAY, CURDATE() + INTERVAL 4 DAY);
+    WHEN 'MONTH' THEN CALL sp_get_tasks_by_users(userId, CURDATE() - INTERVAL 15 DAY, CURDATE() + INTERVAL 15 DAY);
+    ELSE CALL sp_get_tasks_by_users(userId, '1000-01-01', '9999-12-31');
+  END CASE;
+END$$
+
+CREATE PROCEDURE sp_get_task_list(IN userId INT)
+BEGIN
+  CALL sp_get_tasks_by_users(userId, '1000-01-01', '9999-12-31');
+END$$
+
+DELIMITER ;
+
+-- Seed tasks for the agents, due around today, some on a case and some on a contact only.
+INSERT INTO ws_tasks (task_name, task_desc, task_priority, assigned_by, assigned_to, task_creation_date, task_due_date,
+  case_id, contact_id, task_status, percentage_complete, task_type_id, application_id, created_by, creation_date,
+  last_updated_by, last_update_date)
+SELECT s.name, s.descr, s.priority, s.by_user, s.to_user, NOW() - INTERVAL 7 DAY, CURDATE() + INTERVAL s.due DAY + INTERVAL 10 HOUR,
+  cs.case_id, s.contact, st.lookup_id, 0, tt.lookup_id, 1, s.by_user, NOW() - INTERVAL 7 DAY, s.by_user, NOW() - INTERVAL 7 DAY
+FROM (
+  SELECT 'Call the adjuster' name, 'Ask for the settlement offer' descr, 'High' priority, 2 by_user, 3 to_user, 0 due, 1001 case_number, 4 contact, 'Call' task_type
+  UNION ALL SELECT 'Send the quote', 'Email the best quote to the attorney', 'Medium', 3, 3, 0, 1002, 3, 'Follow-up'
+  UNION ALL SELECT 'Collect medical records', 'Records for the rated ages', 'Low', 2, 3, 2, 1001, 5, 'Paperwork'
+  UNION ALL SELECT 'Welcome call', 'First call to the new broker', 'Medium', 3, 3, 1, NULL, 1, 'Call'
+  UNION ALL SELECT 'Birthday card', 'Send a card to the claimant', 'Low', 3, 3, -2, NULL, 5, 'Follow-up'
+  UNION ALL SELECT 'Review the closing documents', 'Check the signed releases', 'High', 2, 3, 10, 1002, 3, 'Paperwork'
+  UNION ALL SELECT 'Lunch with the broker', 'Discuss new referrals', 'Low', 3, 3, -12, NULL, 1, 'Call'
+  UNION ALL SELECT 'Call the claimant', 'Confirm the payment schedule', 'High', 1, 4, 0, 1003, 6, 'Call'
+  UNION ALL SELECT 'File the invoice', 'Invoice the life company', 'Medium', 1, 4, 5, 1004, 2, 'Paperwork'
+  UNION ALL SELECT 'Follow up with the attorney', 'Contact-only follow-up', 'Medium', 2, 4, 3, NULL, 7, 'Follow-up'
+) s
+LEFT JOIN app_crdcom.ms_cases cs ON cs.case_number = s.case_number
+JOIN app_crdcom.ms_lookup tt ON tt.lookup_type = 'TASK_TYPE' AND tt.lookup_value = s.task_type
+JOIN app_crdcom.ms_lookup st ON st.lookup_type = 'TASK_STATUS' AND st.lookup_value = 'Open';
