@@ -18,6 +18,10 @@ namespace GALVOMEX
         private ToolStripMenuItem mnuLogout;
         private ToolStripMenuItem mnuSetup;
         private ToolStripMenuItem mnuLookup;
+        private ToolStripMenuItem mnuReports;
+        private ToolStripMenuItem mnuBrokerReports;
+        private ToolStripMenuItem mnuBrokerCommission;
+        private ToolStripMenuItem mnuActivity;
         private StatusStrip statusMain;
         private ToolStripStatusLabel lblUser;
         private ToolStripStatusLabel lblCreatedBy;
@@ -76,6 +80,21 @@ namespace GALVOMEX
             showChild<frmLookup>();
         }
 
+        private void mnuBrokerReports_Click(object sender, EventArgs e)
+        {
+            showChild<frmBrokerReports>();
+        }
+
+        private void mnuBrokerCommission_Click(object sender, EventArgs e)
+        {
+            showChild<frmBrokerCommission>();
+        }
+
+        private void mnuActivity_Click(object sender, EventArgs e)
+        {
+            showChild<frmActivity>();
+        }
+
         private void mnuLogout_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -108,6 +127,10 @@ namespace GALVOMEX
             this.mnuLogout = new ToolStripMenuItem();
             this.mnuSetup = new ToolStripMenuItem();
             this.mnuLookup = new ToolStripMenuItem();
+            this.mnuReports = new ToolStripMenuItem();
+            this.mnuBrokerReports = new ToolStripMenuItem();
+            this.mnuBrokerCommission = new ToolStripMenuItem();
+            this.mnuActivity = new ToolStripMenuItem();
             this.statusMain = new StatusStrip();
             this.lblUser = new ToolStripStatusLabel();
             this.lblCreatedBy = new ToolStripStatusLabel();
@@ -121,7 +144,7 @@ namespace GALVOMEX
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuSetup });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuSetup, this.mnuReports });
             this.menuMain.MdiWindowListItem = this.mnuFile;
             this.menuMain.Name = "menuMain";
             // 
@@ -148,6 +171,21 @@ namespace GALVOMEX
             this.mnuLookup.Name = "mnuLookup";
             this.mnuLookup.Text = "&Lookups";
             this.mnuLookup.Click += new EventHandler(this.mnuLookup_Click);
+            // 
+            // mnuReports
+            // 
+            this.mnuReports.DropDownItems.AddRange(new ToolStripItem[] { this.mnuBrokerReports, this.mnuBrokerCommission, this.mnuActivity });
+            this.mnuReports.Name = "mnuReports";
+            this.mnuReports.Text = "&Reports";
+            this.mnuBrokerReports.Name = "mnuBrokerReports";
+            this.mnuBrokerReports.Text = "&Broker Reports";
+            this.mnuBrokerReports.Click += new EventHandler(this.mnuBrokerReports_Click);
+            this.mnuBrokerCommission.Name = "mnuBrokerCommission";
+            this.mnuBrokerCommission.Text = "Broker &Commission";
+            this.mnuBrokerCommission.Click += new EventHandler(this.mnuBrokerCommission_Click);
+            this.mnuActivity.Name = "mnuActivity";
+            this.mnuActivity.Text = "&Activity";
+            this.mnuActivity.Click += new EventHandler(this.mnuActivity_Click);
             // 
             // statusMain
             // 
