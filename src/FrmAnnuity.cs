@@ -302,6 +302,7 @@ namespace GALVOMEX
                         cmbMonth.Text=string.Empty;
                     }
                     cmbJointAnnuitant.Enabled = false;
+                    cmbJointAnnuitant.SelectedValue = -1;
                     break;
                 default:
                     txtFirstPayDate.Enabled = true;
@@ -318,6 +319,7 @@ namespace GALVOMEX
                         cmbMonth.Text=string.Empty;
                     }
                     cmbJointAnnuitant.Enabled = false;
+                    cmbJointAnnuitant.SelectedValue = -1;
                     break;
             }
             // Recalculated after fields are blanked so the totals match what will be saved.
@@ -453,7 +455,7 @@ namespace GALVOMEX
         }
         /// <summary>
         /// The end date is the date of the last payment. It is the first pay date plus years plus
-        /// months, then back one payment interval when years are given. Example: first pay 01/01 of
+        /// months, then back one payment interval when a term is given. Example: first pay 01/01 of
         /// year Y, 10 years, Monthly gives 01/01 of Y+10, then minus one month, which is 12/01 of
         /// Y+9.
         /// </summary>
@@ -473,9 +475,8 @@ namespace GALVOMEX
                     {
                         newDt = newDt.AddMonths(Convert.ToInt32(cmbMonth.Text));
                     }
-                    // The step back applies only when years are entered; a term of months alone is
-                    // added in full.
-                    if (cmbYear.Text != string.Empty)
+                    // The step back applies whenever a term (years or months) is entered.
+                    if (cmbYear.Text != string.Empty || cmbMonth.Text != string.Empty)
                     {
                         switch (cmbPaymentMode.Text)
                         {
@@ -1032,7 +1033,7 @@ namespace GALVOMEX
                 // DateTime.MinValue means the text was empty or did not parse.
                 if (cmbAnnuityType.Text != "Assignment Fee" && firstPayDate == DateTime.MinValue)
                 {
-                    KryptonMessageBox.Show("First payment date is not valid!", "BENEFIT AMOUNT", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    KryptonMessageBox.Show("First payment date is not valid!", "FIRST PAYMENT DATE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     errorProvider1.SetError(txtFirstPayDate, "Invalid date!");
                     txtFirstPayDate.Focus();
                     return false;
@@ -1064,7 +1065,7 @@ namespace GALVOMEX
             // Lump Sum and Assignment Fee are the only types saved without a payment mode.
             if (cmbAnnuityType.Text != "Lump Sum" && cmbPaymentMode.Text == string.Empty && cmbAnnuityType.Text!="Assignment Fee")
             {
-                KryptonMessageBox.Show("Please select mode of payment!", "PREMIUM AMOUNT", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                KryptonMessageBox.Show("Please select mode of payment!", "PAYMENT MODE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 errorProvider1.SetError(cmbPaymentMode, "Please select mode of payment!");
                 cmbPaymentMode.Focus();
                 return false;
@@ -1450,7 +1451,7 @@ namespace GALVOMEX
             else
             {
                 errorProvider1.SetError(txtBenefitAmount, "");
-                txtBenefitAmount.Text = string.Format("{0:c}", txtBenefitAmount.Text);
+                txtBenefitAmount.Text = string.Format("{0:c}", premiumAmount);
             }
         }
 
@@ -1464,13 +1465,13 @@ namespace GALVOMEX
             double.TryParse(txtPremium.Text.Replace("$", string.Empty).Replace(",", string.Empty), out premiumAmount);
             if (premiumAmount == 0 && cmbAnnuityType.Text!="Assignment Fee")
             {
-                errorProvider1.SetError(txtPremium, "Please enter benefit amount!");
+                errorProvider1.SetError(txtPremium, "Please enter premium amount!");
                 return;
             }
             else
             {
                 errorProvider1.SetError(txtPremium, "");
-                txtPremium.Text = string.Format("{0:c}", txtPremium.Text);
+                txtPremium.Text = string.Format("{0:c}", premiumAmount);
             }
         }
 
