@@ -455,7 +455,7 @@ CREATE TABLE case_data (
   last_update_date DATETIME
 );
 
-CREATE TABLE IF NOT EXISTS ms_case_financial_company (
+CREATE TABLE ms_case_financial_company (
   case_financial_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   case_id INT,
   company_id INT,
@@ -1119,23 +1119,6 @@ CREATE TABLE IF NOT EXISTS ms_contact_point (
   creation_date DATETIME,
   last_updated_by INT,
   last_update_date DATETIME
-);
-
-CREATE TABLE IF NOT EXISTS ms_case_financial_company (
-  case_financial_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
-  case_id INT,
-  company_id INT,
-  premium_reviceived_date DATE,
-  commission_received_date DATE,
-  policy_due_date DATE,
-  policy_received_id INT,
-  annuity_funding_date DATE,
-  commission_paid DOUBLE,
-  created_by INT,
-  creation_date DATETIME,
-  last_updated_by INT,
-  last_update_date DATETIME,
-  end_date DATE NULL
 );
 
 CREATE TABLE ms_annuitant (
