@@ -98,3 +98,85 @@ INSERT INTO ws_users (user_id, user_name, password_hash, first_name, last_name, 
 INSERT INTO ws_user_groups (user_id, group_id, group_level) VALUES
   (1, 1, 1), (2, 1, 2), (3, 1, 2),
   (1, 2, 1), (4, 2, 2);
+
+-- ==== Tasks of a case or a contact (issue 4) ====
+-- Task types and statuses are CRD lookups (TASK_TYPE, TASK_STATUS; task_status holds the id as
+-- text); case and contact names come from CRD. A contact task has no case: case_id stays NULL.
+
+DELIMITER $$
+
+CREATE PROCEDURE sp_get_users_by_group_id(IN groupId INT)
+BEGIN
+  SELECT u.user_id, CONCAT(u.first_name, ' ', u.last_name) AS name
+  FROM ws_user_groups ug JOIN ws_users u ON u.user_id = ug.user_id
+  WHERE ug.group_id = groupId AND u.active = 'Y' ORDER BY name;
+END$$
+
+CREATE PROCEDURE sp_get_task_by_case_id(IN caseId INT)
+BEGIN
+  SELECT t.task_id, t.task_name, t.task_desc, t.task_priority, tt.lookup_value AS taskType, ts.lookup_value AS taskStatus,
+         CONCAT(ut.first_name, ' ', ut.last_name) AS assignedTo, CONCAT(ub.first_name, ' ', ub.last_name) AS assignedBy,
+         t.task_creation_date, t.task_due_date,
+         IFNULL(DATE_FORMAT(t.task_completion_date, '%Y-%m-%d %H:%i:%s'), '0000-00-00 00:00:00') AS task_completion_date,
+         t.percentage_complete, t.case_id, t.contact_id, cs.case_name AS caseName, CONCAT_WS(' ', c.fname, c.lname) AS contactName
+  FROM ws_tasks t
+  LEFT JOIN app_crdcom.ms_lookup tt ON tt.lookup_id = t.task_type_id
+  LEFT JOIN app_crdcom.ms_lookup ts ON ts.lookup_id = t.task_status
+  LEFT JOIN ws_users ut ON ut.user_id = t.assigned_to
+  LEFT JOIN ws_users ub ON ub.user_id = t.assigned_by
+  LEFT JOIN app_crdcom.ms_cases cs ON cs.case_id = t.case_id
+  LEFT JOIN app_crdcom.ms_contact c ON c.contact_id = t.contact_id
+  WHERE t.case_id = caseId ORDER BY t.task_due_date, t.task_id;
+END$$
+
+CREATE PROCEDURE sp_get_task_by_contact_id(IN contactId INT)
+BEGIN
+  SELECT t.task_id, t.task_name, t.task_desc, t.task_priority, tt.lookup_value AS taskType, ts.lookup_value AS taskStatus,
+         CONCAT(ut.first_name, ' ', ut.last_name) AS assignedTo, CONCAT(ub.first_name, ' ', ub.last_name) AS assignedBy,
+         t.task_creation_date, t.task_due_date,
+         IFNULL(DATE_FORMAT(t.task_completion_date, '%Y-%m-%d %H:%i:%s'), '0000-00-00 00:00:00') AS task_completion_date,
+         t.percentage_complete, t.case_id, t.contact_id, cs.case_name AS caseName, CONCAT_WS(' ', c.fname, c.lname) AS contactName
+  FROM ws_tasks t
+  LEFT JOIN app_crdcom.ms_lookup tt ON tt.lookup_id = t.task_type_id
+  LEFT JOIN app_crdcom.ms_lookup ts ON ts.lookup_id = t.task_status
+  LEFT JOIN ws_users ut ON ut.user_id = t.assigned_to
+  LEFT JOIN ws_users ub ON ub.user_id = t.assigned_by
+  LEFT JOIN app_crdcom.ms_cases cs ON cs.case_id = t.case_id
+  LEFT JOIN app_crdcom.ms_contact c ON c.contact_id = t.contact_id
+  WHERE t.contact_id = contactId AND t.case_id IS NULL ORDER BY t.task_due_date, t.task_id;
+END$$
+
+CREATE PROCEDURE sp_get_task_by_id(IN taskId INT)
+BEGIN
+  SELECT task_id, task_name, task_desc, task_priority, assigned_by, assigned_to, task_creation_date, task_due_date,
+         task_completion_date, case_id, contact_id, task_status, percentage_complete, task_type_id, application_id
+  FROM ws_tasks WHERE task_id = taskId;
+END$$
+
+CREATE PROCEDURE sp_insert_task(IN ptask_name VARCHAR(200), IN ptask_desc TEXT, IN ptask_priority VARCHAR(20), IN passigned_by INT,
+  IN passigned_to INT, IN ptask_creation_date DATETIME, IN ptask_due_date DATETIME, IN ptask_completion_date DATETIME,
+  IN pcreation_date DATETIME, IN pcreated_by INT, IN plast_update_date DATETIME, IN plast_updated_by INT, IN pcase_id INT,
+  IN ptask_status VARCHAR(20), IN ppercentage_complete INT, IN pcontact_id INT, IN ptask_type_id INT, IN papplication_id INT)
+BEGIN
+  INSERT INTO ws_tasks (task_name, task_desc, task_priority, assigned_by, assigned_to, task_creation_date, task_due_date,
+    task_completion_date, case_id, contact_id, task_status, percentage_complete, task_type_id, application_id,
+    created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (ptask_name, ptask_desc, ptask_priority, passigned_by, passigned_to, ptask_creation_date, ptask_due_date,
+    ptask_completion_date, NULLIF(pcase_id, 0), pcontact_id, ptask_status, ppercentage_complete, ptask_type_id, papplication_id,
+    pcreated_by, pcreation_date, plast_updated_by, plast_update_date);
+END$$
+
+CREATE PROCEDURE sp_update_task(IN ptask_id INT, IN ptask_name VARCHAR(200), IN ptask_desc TEXT, IN ptask_priority VARCHAR(20),
+  IN passigned_by INT, IN passigned_to INT, IN ptask_due_date DATETIME, IN ptask_completion_date DATETIME,
+  IN plast_update_date DATETIME, IN plast_updated_by INT, IN pcase_id INT, IN ptask_status VARCHAR(20),
+  IN ppercentage_complete INT, IN pcontact_id INT, IN ptask_type_id INT)
+BEGIN
+  UPDATE ws_tasks SET task_name = ptask_name, task_desc = ptask_desc, task_priority = ptask_priority,
+    assigned_by = passigned_by, assigned_to = passigned_to, task_due_date = ptask_due_date,
+    task_completion_date = ptask_completion_date, case_id = NULLIF(pcase_id, 0), task_status = ptask_status,
+    percentage_complete = ppercentage_complete, contact_id = pcontact_id, task_type_id = ptask_type_id,
+    last_updated_by = plast_updated_by, last_update_date = plast_update_date
+  WHERE task_id = ptask_id;
+END$$
+
+DELIMITER ;

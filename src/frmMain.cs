@@ -18,6 +18,8 @@ namespace GALVOMEX
         private ToolStripMenuItem mnuLogout;
         private ToolStripMenuItem mnuSetup;
         private ToolStripMenuItem mnuLookup;
+        private ToolStripMenuItem mnuContacts;
+        private ToolStripMenuItem mnuContactSearch;
         private StatusStrip statusMain;
         private ToolStripStatusLabel lblUser;
         private ToolStripStatusLabel lblCreatedBy;
@@ -76,6 +78,11 @@ namespace GALVOMEX
             showChild<frmLookup>();
         }
 
+        private void mnuContactSearch_Click(object sender, EventArgs e)
+        {
+            showChild<frmContactSearch>();
+        }
+
         private void mnuLogout_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -108,6 +115,8 @@ namespace GALVOMEX
             this.mnuLogout = new ToolStripMenuItem();
             this.mnuSetup = new ToolStripMenuItem();
             this.mnuLookup = new ToolStripMenuItem();
+            this.mnuContacts = new ToolStripMenuItem();
+            this.mnuContactSearch = new ToolStripMenuItem();
             this.statusMain = new StatusStrip();
             this.lblUser = new ToolStripStatusLabel();
             this.lblCreatedBy = new ToolStripStatusLabel();
@@ -121,7 +130,7 @@ namespace GALVOMEX
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuSetup });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuContacts, this.mnuSetup });
             this.menuMain.MdiWindowListItem = this.mnuFile;
             this.menuMain.Name = "menuMain";
             // 
@@ -136,6 +145,18 @@ namespace GALVOMEX
             this.mnuLogout.Name = "mnuLogout";
             this.mnuLogout.Text = "&Logout";
             this.mnuLogout.Click += new EventHandler(this.mnuLogout_Click);
+            // 
+            // mnuContacts
+            // 
+            this.mnuContacts.DropDownItems.AddRange(new ToolStripItem[] { this.mnuContactSearch });
+            this.mnuContacts.Name = "mnuContacts";
+            this.mnuContacts.Text = "&Contacts";
+            // 
+            // mnuContactSearch
+            // 
+            this.mnuContactSearch.Name = "mnuContactSearch";
+            this.mnuContactSearch.Text = "Contact &Search";
+            this.mnuContactSearch.Click += new EventHandler(this.mnuContactSearch_Click);
             // 
             // mnuSetup
             // 
