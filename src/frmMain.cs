@@ -22,6 +22,8 @@ namespace GALVOMEX
         private ToolStripMenuItem mnuBrokerReports;
         private ToolStripMenuItem mnuBrokerCommission;
         private ToolStripMenuItem mnuActivity;
+        private ToolStripMenuItem mnuContacts;
+        private ToolStripMenuItem mnuContactSearch;
         private StatusStrip statusMain;
         private ToolStripStatusLabel lblUser;
         private ToolStripStatusLabel lblCreatedBy;
@@ -95,6 +97,11 @@ namespace GALVOMEX
             showChild<frmActivity>();
         }
 
+        private void mnuContactSearch_Click(object sender, EventArgs e)
+        {
+            showChild<frmContactSearch>();
+        }
+
         private void mnuLogout_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -131,6 +138,8 @@ namespace GALVOMEX
             this.mnuBrokerReports = new ToolStripMenuItem();
             this.mnuBrokerCommission = new ToolStripMenuItem();
             this.mnuActivity = new ToolStripMenuItem();
+            this.mnuContacts = new ToolStripMenuItem();
+            this.mnuContactSearch = new ToolStripMenuItem();
             this.statusMain = new StatusStrip();
             this.lblUser = new ToolStripStatusLabel();
             this.lblCreatedBy = new ToolStripStatusLabel();
@@ -144,7 +153,7 @@ namespace GALVOMEX
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuSetup, this.mnuReports });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuContacts, this.mnuSetup, this.mnuReports });
             this.menuMain.MdiWindowListItem = this.mnuFile;
             this.menuMain.Name = "menuMain";
             // 
@@ -159,6 +168,18 @@ namespace GALVOMEX
             this.mnuLogout.Name = "mnuLogout";
             this.mnuLogout.Text = "&Logout";
             this.mnuLogout.Click += new EventHandler(this.mnuLogout_Click);
+            // 
+            // mnuContacts
+            // 
+            this.mnuContacts.DropDownItems.AddRange(new ToolStripItem[] { this.mnuContactSearch });
+            this.mnuContacts.Name = "mnuContacts";
+            this.mnuContacts.Text = "&Contacts";
+            // 
+            // mnuContactSearch
+            // 
+            this.mnuContactSearch.Name = "mnuContactSearch";
+            this.mnuContactSearch.Text = "Contact &Search";
+            this.mnuContactSearch.Click += new EventHandler(this.mnuContactSearch_Click);
             // 
             // mnuSetup
             // 
