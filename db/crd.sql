@@ -567,9 +567,6 @@ CREATE PROCEDURE sp_insert_annuity(IN caseId INT, IN userId INT, IN contactId IN
   IN expectedAmt DOUBLE, IN description TEXT, IN fundingDate DATE, IN lockInDate DATE)
 BEGIN
   DECLARE headerId INT;
-  INSERT INTO ms_case_financial_company (case_id, company_id, annuity_funding_date, created_by, creation_date, last_updated_by, last_update_date)
-  SELECT caseId, companyId, fundingDate, userId, NOW(), userId, NOW() FROM DUAL
-  WHERE NOT EXISTS (SELECT 1 FROM ms_case_financial_company f WHERE f.case_id = caseId AND f.company_id = companyId AND f.end_date IS NULL);
   INSERT INTO ms_annuity_header (case_id, created_by, creation_date, last_updated_by, last_update_date)
   VALUES (caseId, userId, NOW(), userId, NOW());
   SET headerId = LAST_INSERT_ID();
@@ -580,6 +577,7 @@ BEGIN
     incr, premium, benefit_amount, guaranteed_amount, expected_amount, description, created_by, creation_date, last_updated_by, last_update_date)
   VALUES (headerId, annuityType, IFNULL(paymentMode, ''), firstPayDate, endPayDate, payYears, payMonths, incrPercent, premiumAmt,
     benefitAmt, guaranteedAmt, expectedAmt, description, userId, NOW(), userId, NOW());
+  CALL sp_update_case_financial_company(userId, caseId);
 END$$
 
 CREATE PROCEDURE sp_update_annuity(IN caseId INT, IN userId INT, IN contactId INT, IN jointAnnuitantId INT, IN companyId INT,
@@ -599,19 +597,18 @@ BEGIN
   WHERE d.annuity_details_id = annuityDetailsId AND h.case_id = caseId;
 END$$
 
--- Ends the annuity; companyCount 1 means it was the case's last annuity with that life company,
--- so the case's financial row for the company is ended as well.
+-- Ends the annuity by ending its header; every read of annuities filters the header's end_date.
+-- For CALL, MariaDB reports the rows changed by all the statements run (triggers and called
+-- procedures included), and Annuity.deleteAnnuity wants exactly 1, so the annuitant row and the
+-- case's financial row are left: sp_update_case_financial_company ends a company's row once no
+-- active annuity uses it, at the next insert or update. companyCount is therefore not used.
 CREATE PROCEDURE sp_delete_annuity(IN userId INT, IN annuityHeaderId INT, IN annuitantSno INT, IN annuityDetailsId INT,
   IN caseId INT, IN companyId INT, IN companyCount INT)
 BEGIN
-  IF companyCount = 1 THEN
-    UPDATE ms_case_financial_company SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
-    WHERE case_id = caseId AND company_id = companyId AND end_date IS NULL;
+  IF EXISTS (SELECT 1 FROM ms_annuity_annuitant WHERE annuitant_sno = annuitantSno AND annuity_header_id = annuityHeaderId) THEN
+    UPDATE ms_annuity_header SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
+    WHERE annuity_header_id = annuityHeaderId AND case_id = caseId AND end_date IS NULL;
   END IF;
-  UPDATE ms_annuity_annuitant SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
-  WHERE annuitant_sno = annuitantSno AND annuity_header_id = annuityHeaderId;
-  UPDATE ms_annuity_header SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
-  WHERE annuity_header_id = annuityHeaderId AND case_id = caseId AND end_date IS NULL;
 END$$
 
 -- Life-contingent annuities (those paid while someone lives) of the case.

@@ -302,7 +302,6 @@ namespace GALVOMEX
                         cmbMonth.Text=string.Empty;
                     }
                     cmbJointAnnuitant.Enabled = false;
-                    cmbJointAnnuitant.SelectedValue = -1;
                     break;
                 default:
                     txtFirstPayDate.Enabled = true;
@@ -319,7 +318,6 @@ namespace GALVOMEX
                         cmbMonth.Text=string.Empty;
                     }
                     cmbJointAnnuitant.Enabled = false;
-                    cmbJointAnnuitant.SelectedValue = -1;
                     break;
             }
             // Recalculated after fields are blanked so the totals match what will be saved.
@@ -736,9 +734,10 @@ namespace GALVOMEX
             int contact_id;
             // validateForm requires an annuitant before this runs.
             int.TryParse(cmbAnnuitant.SelectedValue.ToString(), out contact_id);
-            // 0 stands for no joint annuitant.
+            // 0 stands for no joint annuitant. The combo is enabled only for Joint Life, so a
+            // joint annuitant left in it after switching type is not saved.
             int joint_annuitant_id = 0;
-            if (cmbJointAnnuitant.Text!=string.Empty)
+            if (cmbJointAnnuitant.Enabled && cmbJointAnnuitant.Text!=string.Empty)
             {
                 int.TryParse(cmbJointAnnuitant.SelectedValue.ToString(), out joint_annuitant_id);
             }
