@@ -22,6 +22,13 @@ namespace GALVOMEX
         public object oldMedicalSentDate = null;
         public string contactFormEmail { get; set; }
         public string contactFormPhone { get; set; }
+
+        public enum SaveMode
+        {
+            Insert,
+            Update
+        }
+
         public frmCases()
         {
             InitializeComponent();
@@ -435,6 +442,29 @@ namespace GALVOMEX
             }
         }
         #endregion
+        /// <summary>
+        /// Puts the contact handed in by the caller into the grid as the primary contact of the new
+        /// case, the same way cmdAddContact_Click adds the first contact of an unsaved case.
+        /// </summary>
+        private void fillContactDetailsFromContactForm()
+        {
+            BRILETECLookup cLook = new BRILETECLookup();
+            DataTable roleTable = cLook.getLookupValuesByType("CASE_ROLE");
+            gridCaseContacts.Rows.Add();
+            DataGridViewRow row = gridCaseContacts.Rows[gridCaseContacts.Rows.Count - 1];
+            row.Cells["contactId"].Value = contactFormId;
+            row.Cells["colContactName"].Value = contactFormName;
+            row.Cells["colContactType"].Value = contactFormType;
+            row.Cells["colPrimary"].Value = 1;
+            row.Cells["colIsPrimary"].Value = "Y";
+            row.Cells["colEmail"].Value = contactFormEmail;
+            row.Cells["colPhone"].Value = contactFormPhone;
+            DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)row.Cells["colCaseRole"];
+            cell.DataSource = roleTable;
+            cell.ValueMember = "lookup_id";
+            cell.DisplayMember = "lookup_value";
+        }
+
         #region Portal Case Summary
         private void kryptonButton2_Click(object sender, EventArgs e)
         {
@@ -670,13 +700,66 @@ namespace GALVOMEX
                 }
                 else
                 {
-                    // After this insert lopCaseHeaderId stays 0, so a second save on the same form
-                    // inserts the header again.
                     insertLopCaseHeader();
                 }
             }
         }
 
+        #endregion
+
+        /// <summary>
+        /// Records the save of an existing case in the audit trail, keyed by the case number.
+        /// </summary>
+        private void TrackUser()
+        {
+            ClassTracking tracking = new ClassTracking();
+            tracking.InsertTrackingData(ClassTracking.form_name.case_form.ToString(), "case_number", Convert.ToInt32(txtCaseNumber.Text), "update");
+        }
+
+        #region Case Buttons
+        private void cmdNewCase_Click(object sender, EventArgs e)
+        {
+            frmCases newCase = new frmCases();
+            newCase.MdiParent = this.MdiParent;
+            newCase.WindowState = FormWindowState.Maximized;
+            newCase.Show();
+        }
+
+        private void cmdDelete_Click(object sender, EventArgs e)
+        {
+            if (caseId > 0)
+            {
+                DialogResult dr = ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("This will delete the case permanently.\n Do you want to continue?", "Delete Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                if (dr == DialogResult.Yes)
+                {
+                    deleteCase();
+                }
+            }
+        }
+
+        private void deleteCase()
+        {
+            Cases c = new Cases();
+            if (c.deleteCase(caseId))
+            {
+                this.Close();
+            }
+        }
+
+        private void cmdList_Click(object sender, EventArgs e)
+        {
+            frmCaseList caseList = new frmCaseList();
+            caseList.MdiParent = this.MdiParent;
+            caseList.Show();
+        }
+
+        private void btnOpenUrl_Click(object sender, EventArgs e)
+        {
+            if (ClassGeneral.isValidURL(txtCaseURL.Text.Trim()))
+            {
+                Process.Start(txtCaseURL.Text.Trim());
+            }
+        }
         #endregion
 
         #region CaseDataUpdate
@@ -754,6 +837,12 @@ namespace GALVOMEX
                 // The insert returns the new id, which becomes caseId. The primary contact is read
                 // from whatever rows the contact grid holds at this point.
                 caseId = c.insertCaseInfo(txtCaseShortName.Text.Trim(), txtCaseLongName.Text.Trim(), formalCaseNumber.Text.Trim(), Convert.ToInt32(cmbStatus.SelectedValue), Convert.ToInt32(cmbStage.SelectedValue), Convert.ToInt32(cmbCaseType.SelectedValue), Convert.ToInt32(cmbCaseSource.SelectedValue), txtFilingDate.Value, txtCaseURL.Text.Trim(), Convert.ToInt32(cmbCaseOwner.SelectedValue), odds, aLockInDate, getPrimaryContactId());
+                // A failed insert (0 or -1) leaves the form a new, unsaved case.
+                if (caseId <= 0)
+                {
+                    caseId = 0;
+                    return;
+                }
                 CaseDocument cDoc = new CaseDocument();
                 // A document record is created for each new case right after the case row exists.
                 cDoc.inserCaseDocument(caseId);
@@ -777,6 +866,8 @@ namespace GALVOMEX
             int intInsuranceAmount;
             int.TryParse(txtInsuranceRepAmount.Text,out intInsuranceAmount);
             cData.insertLOPCaseHeaders(caseId, intInsuranceAmount, chkMFAttorney.Checked, chkMedicalLienAttorney.Checked, chkMedicalLienPatient.Checked, chkMedicalLienNLAuthorized.Checked, chkNLAuthorized.Checked, chkAccidentReport.Checked, chkCESubmittedAtty.Checked, chkCECompleted.Checked);
+            // Reads the new header back so that lopCaseHeaderId is set and the next save updates it.
+            fillLopCaseInfo();
         }
         #endregion
         #region UpdateLOPCase

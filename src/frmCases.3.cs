@@ -316,6 +316,54 @@ namespace GALVOMEX
             }
         }
 
+        private void btnAddAdmitData_Click(object sender, EventArgs e)
+        {
+            if (caseId <= 0)
+            {
+                ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("Please save the case first.", "SAVE CASE", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
+            openAdmitDetails(0);
+        }
+
+        private void gridAdmitData_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (gridAdmitData.Rows.Count > 0 && e.RowIndex >= 0)
+            {
+                int admitId = Convert.ToInt32(gridAdmitData.Rows[e.RowIndex].Cells["colAdmitId"].Value);
+                switch (gridAdmitData.Columns[e.ColumnIndex].Name)
+                {
+                    case "colAdmitEdit":
+                        openAdmitDetails(admitId);
+                        break;
+                    case "colAdmitDelete":
+                        DialogResult dr = ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("This will delete the record permanently.\n Do you want to continue?", "Delete Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                        if (dr == DialogResult.Yes)
+                        {
+                            GALVOMEX.Data.AdmitDetails admitData = new Data.AdmitDetails();
+                            admitData.deleteAdmitDetails(admitId);
+                            showAdmitDetails();
+                        }
+                        break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the admit-details dialog for a new admit (0) or an existing one, and reloads the
+        /// grid and total after a save.
+        /// </summary>
+        private void openAdmitDetails(int admitId)
+        {
+            frmAdmitDetails admitForm = new frmAdmitDetails();
+            admitForm.caseId = caseId;
+            admitForm.admitId = admitId;
+            if (admitForm.ShowDialog() == DialogResult.OK)
+            {
+                showAdmitDetails();
+            }
+        }
+
         /// <summary>
         /// Tasks need a case id, so they are blocked until the case has been saved.
         /// </summary>
@@ -793,7 +841,7 @@ namespace GALVOMEX
 
         private void gridAnnuity_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (gridCaseContacts.Rows.Count > 0)
+            if (gridAnnuity.Rows.Count > 0 && e.RowIndex >= 0)
             {
                 switch (gridAnnuity.Columns[e.ColumnIndex].Name)
                 {
@@ -874,11 +922,12 @@ namespace GALVOMEX
             {
                 foreach (DataRow dr in annuitantTable.Rows)
                 {
-                    if (dr["contact_id"] == cmbClaimant.SelectedValue)
+                    if (dr["contact_id"].ToString() == cmbClaimant.SelectedValue.ToString())
                     {
-                        // life_expectancy is read as a date, and CalculateAge turns it into a
-                        // number of years.
-                        return ClassGeneral.CalculateAge(Convert.ToDateTime(dr["life_expectancy"]));
+                        // life_expectancy holds the claimant's expected years (blank gives 0).
+                        int lifeExpectancy;
+                        int.TryParse(dr["life_expectancy"].ToString(), out lifeExpectancy);
+                        return lifeExpectancy;
                     }
                 }
             }

@@ -5,7 +5,7 @@ using ComponentFactory.Krypton.Toolkit;
 using System.Configuration;
 
 using GALVOMEX.Data;
-using GALVOMEX.Data.QuoteReports;
+using static GALVOMEX.Data.QuoteReports;
 
 namespace GALVOMEX
 {
@@ -63,6 +63,8 @@ namespace GALVOMEX
                             {
                                 fileVersion = gridDocuments.SelectedRows[0].Cells["colDocumentVersion"].Value.ToString();
                             }
+                            int intSoftCaseId = 0;
+                            int.TryParse(Convert.ToString(gridDocuments.SelectedRows[0].Cells["colSoftwareCaseId"].Value), out intSoftCaseId);
 
 
                             frmDownloadFile objDownload = new frmDownloadFile();
@@ -74,6 +76,7 @@ namespace GALVOMEX
                             // dialog never opens.
                             objDownload.caseNumber = Convert.ToInt32(txtCaseNumber.Text);
                             objDownload.softwareId = intSoftId;
+                            objDownload.softwareCaseId = intSoftCaseId;
                             objDownload.documentCategory = intDocCategory;
                             objDownload.docFor = frmDownloadFile.DocumentFor.CASE;
                             objDownload.fileVersion = fileVersion;
@@ -511,6 +514,24 @@ namespace GALVOMEX
 
             }
             report.insuranceDataTable = objInsuranceDataTable;
+
+            DateTime reportDate;
+            DateTime.TryParse(txtDateOfLoss.Text, out reportDate);
+            report.dateOfLoss = reportDate;
+            report.accidentLocation = txtAccidentLocation.Text;
+            report.statusOfCase = cmbStatus.Text;
+            DateTime.TryParse(txtMediationDate.Text, out reportDate);
+            report.mediationDate = reportDate;
+            int reportAmount;
+            int.TryParse(txtDemand.Text, out reportAmount);
+            report.demandAmount = reportAmount;
+            int.TryParse(txtOffer.Text, out reportAmount);
+            report.offerAmount = reportAmount;
+            report.estateInvolved = cmbEstateInvolved.Text;
+            report.trust = cmbTrustGuardian.Text;
+            report.lienResolution = txtLienResolution.Text;
+            report.cmsApproved = cmbCmsApproved.Text;
+            report.showReport();
         }
         #endregion
 
@@ -751,7 +772,36 @@ namespace GALVOMEX
 
                         }
                         break;
+                    case "colClosindDocCompleted":
+                        // Only a row with an uploaded document (a case-detail id) has a status to
+                        // save; the click has not yet committed the cell, so the edited value is read.
+                        if (e.RowIndex >= 0 && gridClosingDocument.Rows[e.RowIndex].Cells["colClosingCaseDetailId"].Value != null)
+                        {
+                            int.TryParse(gridClosingDocument.Rows[e.RowIndex].Cells["colClosingCaseDetailId"].Value.ToString(), out intCaseDetailId);
+                            int intDocTypeId = Convert.ToInt32(gridClosingDocument.Rows[e.RowIndex].Cells["colClosingDocTypeId"].Value);
+                            bool completed = Convert.ToBoolean(gridClosingDocument.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue);
+                            ClosingDocument objClosing = new ClosingDocument();
+                            objClosing.saveDocumentCompleteStatus(intCaseDetailId, intDocTypeId, caseId, completed ? "1" : "0");
+                        }
+                        break;
                 }
+            }
+        }
+        #endregion
+
+        #region Quoting
+        /// <summary>
+        /// The case's quotes, found in the quoting database by the case number.
+        /// </summary>
+        private void showQuotingData()
+        {
+            int caseNumber;
+            int.TryParse(txtCaseNumber.Text, out caseNumber);
+            Quote quote = new Quote();
+            DataTable dt = quote.getQuoteDataByCaseNumber(caseNumber);
+            if (dt != null)
+            {
+                gridQuote.DataSource = dt;
             }
         }
         #endregion

@@ -18,6 +18,9 @@ namespace GALVOMEX
         private ToolStripMenuItem mnuLogout;
         private ToolStripMenuItem mnuSetup;
         private ToolStripMenuItem mnuLookup;
+        private ToolStripMenuItem mnuCases;
+        private ToolStripMenuItem mnuNewCase;
+        private ToolStripMenuItem mnuCaseList;
         private StatusStrip statusMain;
         private ToolStripStatusLabel lblUser;
         private ToolStripStatusLabel lblCreatedBy;
@@ -76,6 +79,19 @@ namespace GALVOMEX
             showChild<frmLookup>();
         }
 
+        private void mnuNewCase_Click(object sender, EventArgs e)
+        {
+            frmCases frm = new frmCases();
+            frm.MdiParent = this;
+            frm.WindowState = FormWindowState.Maximized;
+            frm.Show();
+        }
+
+        private void mnuCaseList_Click(object sender, EventArgs e)
+        {
+            showChild<frmCaseList>();
+        }
+
         private void mnuLogout_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -108,6 +124,9 @@ namespace GALVOMEX
             this.mnuLogout = new ToolStripMenuItem();
             this.mnuSetup = new ToolStripMenuItem();
             this.mnuLookup = new ToolStripMenuItem();
+            this.mnuCases = new ToolStripMenuItem();
+            this.mnuNewCase = new ToolStripMenuItem();
+            this.mnuCaseList = new ToolStripMenuItem();
             this.statusMain = new StatusStrip();
             this.lblUser = new ToolStripStatusLabel();
             this.lblCreatedBy = new ToolStripStatusLabel();
@@ -121,7 +140,7 @@ namespace GALVOMEX
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuSetup });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuCases, this.mnuSetup });
             this.menuMain.MdiWindowListItem = this.mnuFile;
             this.menuMain.Name = "menuMain";
             // 
@@ -136,6 +155,18 @@ namespace GALVOMEX
             this.mnuLogout.Name = "mnuLogout";
             this.mnuLogout.Text = "&Logout";
             this.mnuLogout.Click += new EventHandler(this.mnuLogout_Click);
+            // 
+            // mnuCases
+            // 
+            this.mnuCases.DropDownItems.AddRange(new ToolStripItem[] { this.mnuNewCase, this.mnuCaseList });
+            this.mnuCases.Name = "mnuCases";
+            this.mnuCases.Text = "&Cases";
+            this.mnuNewCase.Name = "mnuNewCase";
+            this.mnuNewCase.Text = "&New Case";
+            this.mnuNewCase.Click += new EventHandler(this.mnuNewCase_Click);
+            this.mnuCaseList.Name = "mnuCaseList";
+            this.mnuCaseList.Text = "Case &List";
+            this.mnuCaseList.Click += new EventHandler(this.mnuCaseList_Click);
             // 
             // mnuSetup
             // 

@@ -82,7 +82,7 @@ namespace GALVOMEX.Data
 
         public class RatedAgeDataTable : ReportTable<RatedAgeRow>
         {
-            public RatedAgeDataTable() : base("RatedAge", typeof(string), "LifeCompany", "RatedAge", "DateReceived", "RevisedRatedAge", "DateRevised") { }
+            public RatedAgeDataTable() : base("RatedAge", typeof(string), "LifeCompany", "RatedAge", "DateReceived", "RevisedRatedAge", "DateRevised", "RevisedRatedAge2", "DateRevised2", "ExpirationDate") { }
 
             public RatedAgeRow NewRatedAgeRow() { return NewTypedRow(); }
         }
@@ -95,6 +95,9 @@ namespace GALVOMEX.Data
             public string DateReceived { get { return this["DateReceived"].ToString(); } set { this["DateReceived"] = value; } }
             public string RevisedRatedAge { get { return this["RevisedRatedAge"].ToString(); } set { this["RevisedRatedAge"] = value; } }
             public string DateRevised { get { return this["DateRevised"].ToString(); } set { this["DateRevised"] = value; } }
+            public string RevisedRatedAge2 { get { return this["RevisedRatedAge2"].ToString(); } set { this["RevisedRatedAge2"] = value; } }
+            public string DateRevised2 { get { return this["DateRevised2"].ToString(); } set { this["DateRevised2"] = value; } }
+            public string ExpirationDate { get { return this["ExpirationDate"].ToString(); } set { this["ExpirationDate"] = value; } }
         }
 
         public class RatedAgeNoteDataTable : ReportTable<RatedAgeNoteRow>
