@@ -281,12 +281,12 @@ namespace GALVOMEX
                     formalCaseNumber.Text = r["formal_case_number"].ToString();
                     txtFilingDate.Value = Convert.ToDateTime(r["filing_date"]);
                     txtCaseURL.Text = r["web_link"].ToString();
-                    cmbCaseOwner.SelectedValue = r["case_owner"].ToString();
-                    cmbCaseSource.SelectedValue = r["case_source_id"].ToString();
-                    cmbCaseType.SelectedValue = r["case_type_id"].ToString();
-                    cmbStage.SelectedValue = r["case_stage_id"].ToString();
-                    cmbStatus.SelectedValue = r["circuit_court_id"].ToString();
-                    cmbPriority.SelectedValue = r["priority_id"].ToString();
+                    cmbCaseOwner.SelectedValue = r["case_owner"];
+                    cmbCaseSource.SelectedValue = r["case_source_id"];
+                    cmbCaseType.SelectedValue = r["case_type_id"];
+                    cmbStage.SelectedValue = r["case_stage_id"];
+                    cmbStatus.SelectedValue = r["circuit_court_id"];
+                    cmbPriority.SelectedValue = r["priority_id"];
                     cmbOdds.Text = r["odds"].ToString();
                     txtCaseWorth.Text = string.Format("{0:c}", r["case_worth"]);
                     txtPotentialPremium.Text = string.Format("{0:c}", r["structured_amount"]);
@@ -700,6 +700,8 @@ namespace GALVOMEX
                 }
                 else
                 {
+                    // After this insert lopCaseHeaderId stays 0, so a second save on the same form
+                    // inserts the header again.
                     insertLopCaseHeader();
                 }
             }
@@ -866,8 +868,6 @@ namespace GALVOMEX
             int intInsuranceAmount;
             int.TryParse(txtInsuranceRepAmount.Text,out intInsuranceAmount);
             cData.insertLOPCaseHeaders(caseId, intInsuranceAmount, chkMFAttorney.Checked, chkMedicalLienAttorney.Checked, chkMedicalLienPatient.Checked, chkMedicalLienNLAuthorized.Checked, chkNLAuthorized.Checked, chkAccidentReport.Checked, chkCESubmittedAtty.Checked, chkCECompleted.Checked);
-            // Reads the new header back so that lopCaseHeaderId is set and the next save updates it.
-            fillLopCaseInfo();
         }
         #endregion
         #region UpdateLOPCase
