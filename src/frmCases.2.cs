@@ -323,7 +323,6 @@ namespace GALVOMEX
                         }
                     }
 
-                    calculateRevenue();
                     fillLopCaseInfo();
                 }
             }

@@ -387,11 +387,50 @@ namespace GALVOMEX
 
         private void showCaseData()
         {
+            CaseData cData = new CaseData();
+            DataTable dt = cData.getCaseDataByCaseId(caseId);
+            if (dt.Rows.Count > 0)
+            {
+                DataRow r = dt.Rows[0];
+                CaseDataId = Convert.ToInt32(r["case_data_id"]);
+                txtDateOfLoss.Text = string.Format("{0:d}", r["loss_date"]);
+                txtAccidentLocation.Text = r["accident_location"].ToString();
+                cmbEstateInvolved.Text = r["estate"].ToString();
+                cmbTrustGuardian.SelectedIndex = Convert.ToInt32(r["trust_guardian"]);
+                cmbMedicare.Text = r["medicare"].ToString();
+                txtMediationDate.Text = string.Format("{0:d}", r["mediation_date"]);
+                txtLienResolution.Text = r["lien_resolution"].ToString();
+                cmbCmsApproved.Text = r["cms_approved"].ToString();
+                txtDemand.Text = r["demand_amt"].ToString();
+                txtOffer.Text = r["offer_amt"].ToString();
+            }
         }
 
-
+        /// <summary>
+        /// Blank or unreadable dates are saved as no date and amounts as 0; the trust/guardian
+        /// answer is saved as its index (0 No, 1 Yes).
+        /// </summary>
         private void saveCaseData()
         {
+            DateTime lossDate;
+            DateTime.TryParse(txtDateOfLoss.Text, out lossDate);
+            DateTime mediationDate;
+            DateTime.TryParse(txtMediationDate.Text, out mediationDate);
+            int demand;
+            int.TryParse(txtDemand.Text, out demand);
+            int offer;
+            int.TryParse(txtOffer.Text, out offer);
+            int trust = Math.Max(cmbTrustGuardian.SelectedIndex, 0);
+            CaseData cData = new CaseData();
+            if (CaseDataId > 0)
+            {
+                cData.updateCaseData(lossDate, txtAccidentLocation.Text.Trim(), cmbEstateInvolved.Text, trust, cmbMedicare.Text, mediationDate, txtLienResolution.Text.Trim(), cmbCmsApproved.Text, demand, offer, caseId, CaseDataId);
+            }
+            else if (cData.insertCaseData(lossDate, txtAccidentLocation.Text.Trim(), cmbEstateInvolved.Text, trust, cmbMedicare.Text, mediationDate, txtLienResolution.Text.Trim(), cmbCmsApproved.Text, demand, offer, caseId))
+            {
+                // Reads the new row back for its id, so the next save updates it.
+                showCaseData();
+            }
         }
         #endregion
 
