@@ -601,6 +601,8 @@ namespace GALVOMEX
                  }
              }
              clearInvoiceValues();
+             // The boxes are cleared, so no invoice is selected any more (a deleted one included).
+             selectedInvoiceId = 0;
              invoiceRowUpdateSet = false;
         }
 

@@ -207,6 +207,9 @@ namespace GALVOMEX
         private void showRatedAgeClaimantInformation()
         {
             fillRatedAgeClaimantCombo();
+            // Mono raises no SelectedIndexChanged for the first claimant once the combo's members
+            // are set, so the first claimant is shown here.
+            cmbRatedAgeClaimant_SelectedIndexChanged(cmbRatedAgeClaimant, EventArgs.Empty);
             // The case owner label copies whatever the case owner combo shows at this moment, so
             // it does not track later changes to that combo.
             lblCaseOwner.Text = cmbCaseOwner.Text;

@@ -85,11 +85,6 @@ namespace GALVOMEX.Data
             if (!(caseDetailsId > 0))
                 return false;
 
-            // DateTime.MinValue is treated as "no date" and rejected. Unlike the other dates,
-            // sentDate is bound as a DateTime without getMysqlDate.
-            if (sentDate == DateTime.MinValue)
-                return false;
-
             int result = 0;
             MyCon _con = new MyCon(MyCon.dataBase.DMS);
 
@@ -99,7 +94,8 @@ namespace GALVOMEX.Data
                 com.CommandType = CommandType.StoredProcedure;
                 com.Parameters.Add(new MySqlParameter("caseDetailsId", caseDetailsId));
                 com.Parameters.Add(new MySqlParameter("userId", ClassGeneral.userId));
-                com.Parameters.Add(new MySqlParameter("sentDate", sentDate));                
+                // DateTime.MinValue (a cleared date) is sent as the zero date, which clears it.
+                com.Parameters.Add(new MySqlParameter("sentDate", sentDate == DateTime.MinValue ? (object)"0000-00-00" : sentDate));                
                 result = com.ExecuteNonQuery();
                 _con.closeConnection();
             }
