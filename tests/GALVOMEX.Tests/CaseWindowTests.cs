@@ -310,8 +310,10 @@ namespace GALVOMEX.Tests
             int caseId = frm.caseId;
             int annuitantId = Convert.ToInt32(Scalar("app_crdcom", "INSERT INTO ms_annuitant (case_id, contact_id, contact_type_id, created_by, creation_date) " +
                 "VALUES (@p0, @p1, 0, 3, NOW()); SELECT LAST_INSERT_ID();", caseId, contactId));
+            Assert.True(new Notes().insertNotesForBroker("Broker note", "Note " + tag, caseId, contactId, annuitantId, new DateTime(2024, 2, 1)));
             Select(frm, "tabRatedAge");
             Assert.Equal("05/01/1960", Text(frm, "lblClaimantDob"));
+            Assert.NotNull(Row(frm, "gridRatedAgeNote", "colBrokerNote", "Note " + tag));
             DataGridView grid = Get<DataGridView>(frm, "gridRatedAge");
             Assert.Null(grid.Rows[0].Cells["colCompanyClaimantId"].Value);
 
@@ -328,8 +330,58 @@ namespace GALVOMEX.Tests
             Call(frm, "txtDateMedicalSent_Validated", null, EventArgs.Empty);
             WaitFor(() => "2024-04-05" == Convert.ToString(Scalar("app_crdcom", "SELECT CAST(date_medicals_sent AS CHAR) FROM ms_claimant WHERE annuitant_id = @p0", annuitantId)));
 
+            Call(frm, "cmdPrintRatedAge_Click", null, EventArgs.Empty);
+            Reports.frmReportViewer viewer = null;
+            foreach (Form open in Application.OpenForms)
+            {
+                viewer = open as Reports.frmReportViewer ?? viewer;
+            }
+            Assert.Equal("72", ((DataTable)viewer.report.DataSource).Rows[0]["RatedAge"]);
+            viewer.Close();
+
             Call(frm, "cmdDeleteRatedAge_Click", null, EventArgs.Empty);
             Assert.Null(grid.Rows[0].Cells["colCompanyClaimantId"].Value);
+            Call(frm, "deleteCase");
+        }
+    
+        [Fact]
+        public void ContactsShowThePrimaryAndRoleStoredAndLoseARemovedContact()
+        {
+            frmCases frm = NewSavedCase();
+            Cases cases = new Cases();
+            Assert.True(cases.insertCaseContact(frm.caseId, 1, false));
+            cases.updateCasePrimaryContact(frm.caseId, 1);
+            int role = new BRILETECLookup().getLookupIdByValue("CASE_ROLE", "Case-Adjuster");
+            Assert.True(cases.upateCaseContactRole(frm.caseId, contactId, role));
+            Call(frm, "fillCaseContacts", false);
+            DataGridView grid = Get<DataGridView>(frm, "gridCaseContacts");
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("Y", Row(frm, "gridCaseContacts", "contactId", 1).Cells["colIsPrimary"].Value);
+            Assert.Equal(1, Row(frm, "gridCaseContacts", "contactId", 1).Cells["colPrimary"].Value);
+            Assert.Equal(role.ToString(), Row(frm, "gridCaseContacts", "contactId", contactId).Cells["colCaseRoleId"].Value);
+            Assert.Equal(1, Call(frm, "getPrimaryContactId"));
+
+            Assert.True(cases.removeCaseContact(frm.caseId, contactId));
+            Call(frm, "fillCaseContacts", false);
+            Assert.Null(Row(frm, "gridCaseContacts", "contactId", contactId));
+            Call(frm, "deleteCase");
+        }
+
+        [Fact]
+        public void PostSettlementEditsAreSavedPerLifeCompany()
+        {
+            frmCases frm = NewSavedCase();
+            Scalar("app_crdcom", "INSERT INTO ms_case_financial_company (case_id, company_id, created_by, creation_date) VALUES (@p0, 2, 3, NOW())", frm.caseId);
+            Select(frm, "tabFinancial");
+            DataGridView grid = Get<DataGridView>(frm, "gridPostSettlements");
+            Assert.Equal(1, grid.Rows.Count);
+            grid.Rows[0].Cells["colPremiumReceivedDate"].Value = "3/1/2024";
+            Call(frm, "gridPostSettlements_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["colPremiumReceivedDate"].Index, 0));
+            grid.Rows[0].Cells["colPoicyReceived"].Value = true;
+            Call(frm, "gridPostSettlements_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["colPoicyReceived"].Index, 0));
+            Call(frm, "showPostSettlementDetails");
+            Assert.Equal("3/1/2024", grid.Rows[0].Cells["colPremiumReceivedDate"].Value);
+            Assert.Equal(true, grid.Rows[0].Cells["colPoicyReceived"].Value);
             Call(frm, "deleteCase");
         }
     }
