@@ -24,6 +24,9 @@ namespace GALVOMEX
         private ToolStripMenuItem mnuActivity;
         private ToolStripMenuItem mnuContacts;
         private ToolStripMenuItem mnuContactSearch;
+        private ToolStripMenuItem mnuCases;
+        private ToolStripMenuItem mnuNewCase;
+        private ToolStripMenuItem mnuCaseList;
         private StatusStrip statusMain;
         private ToolStripStatusLabel lblUser;
         private ToolStripStatusLabel lblCreatedBy;
@@ -102,6 +105,19 @@ namespace GALVOMEX
             showChild<frmContactSearch>();
         }
 
+        private void mnuNewCase_Click(object sender, EventArgs e)
+        {
+            frmCases frm = new frmCases();
+            frm.MdiParent = this;
+            frm.WindowState = FormWindowState.Maximized;
+            frm.Show();
+        }
+
+        private void mnuCaseList_Click(object sender, EventArgs e)
+        {
+            showChild<frmCaseList>();
+        }
+
         private void mnuLogout_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -140,6 +156,9 @@ namespace GALVOMEX
             this.mnuActivity = new ToolStripMenuItem();
             this.mnuContacts = new ToolStripMenuItem();
             this.mnuContactSearch = new ToolStripMenuItem();
+            this.mnuCases = new ToolStripMenuItem();
+            this.mnuNewCase = new ToolStripMenuItem();
+            this.mnuCaseList = new ToolStripMenuItem();
             this.statusMain = new StatusStrip();
             this.lblUser = new ToolStripStatusLabel();
             this.lblCreatedBy = new ToolStripStatusLabel();
@@ -153,7 +172,7 @@ namespace GALVOMEX
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuContacts, this.mnuSetup, this.mnuReports });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuCases, this.mnuContacts, this.mnuSetup, this.mnuReports });
             this.menuMain.MdiWindowListItem = this.mnuFile;
             this.menuMain.Name = "menuMain";
             // 
@@ -180,6 +199,17 @@ namespace GALVOMEX
             this.mnuContactSearch.Name = "mnuContactSearch";
             this.mnuContactSearch.Text = "Contact &Search";
             this.mnuContactSearch.Click += new EventHandler(this.mnuContactSearch_Click);
+            // mnuCases
+            // 
+            this.mnuCases.DropDownItems.AddRange(new ToolStripItem[] { this.mnuNewCase, this.mnuCaseList });
+            this.mnuCases.Name = "mnuCases";
+            this.mnuCases.Text = "&Cases";
+            this.mnuNewCase.Name = "mnuNewCase";
+            this.mnuNewCase.Text = "&New Case";
+            this.mnuNewCase.Click += new EventHandler(this.mnuNewCase_Click);
+            this.mnuCaseList.Name = "mnuCaseList";
+            this.mnuCaseList.Text = "Case &List";
+            this.mnuCaseList.Click += new EventHandler(this.mnuCaseList_Click);
             // 
             // mnuSetup
             // 
