@@ -198,6 +198,207 @@ INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
 INSERT INTO ms_company_list (company_id, company_name) VALUES
   (1, 'Allied Life'), (2, 'Beacon Mutual'), (3, 'Cornerstone Annuity'), (4, 'Delta Assurance');
 
+-- ==== Contacts: search, contact points, relationships, case and contact notes (issue 4) ====
+
+-- One row per e-mail address, fax, telephone or mobile number of a contact; the type is a
+-- CONTACT_POINT_TYPE lookup. A fax number is kept in area_code, telephone and mobile numbers in
+-- telephone_number.
+CREATE TABLE ms_contact_point (
+  contact_point_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  contact_id INT NOT NULL,
+  contact_point_type_id INT NOT NULL,
+  email_address VARCHAR(100),
+  area_code VARCHAR(50),
+  telephone_number VARCHAR(50),
+  set_primary CHAR(1) NOT NULL DEFAULT 'N',
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME
+);
+
+-- A contact linked to another (an assistant) under a CONTACT_RELATIONSHIP lookup id.
+CREATE TABLE ms_contact_relationship (
+  contact_relationship_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  relationship_id INT NOT NULL,
+  contact_id INT NOT NULL,
+  related_contact_id INT NOT NULL,
+  created_by INT,
+  creation_date DATETIME
+);
+
+DELIMITER $$
+
+CREATE PROCEDURE sp_search_contact(IN searchBy VARCHAR(20), IN searchValue VARCHAR(100))
+BEGIN
+  SELECT c.contact_id, CONCAT_WS(' ', c.fname, c.lname) AS name, c.company_name, c.city,
+         l.lookup_value AS contact_type, c.access, c.group_id, c.created_by
+  FROM ms_contact c LEFT JOIN ms_lookup l ON l.lookup_id = c.contact_type_id
+  WHERE c.end_date IS NULL
+    AND CASE searchBy WHEN 'FirstName' THEN c.fname WHEN 'LastName' THEN c.lname
+                      WHEN 'CompanyName' THEN c.company_name ELSE c.city END LIKE searchValue
+  ORDER BY c.lname, c.fname;
+END$$
+
+CREATE PROCEDURE sp_get_contact_points_by_contact_id(IN contactId INT)
+BEGIN
+  SELECT p.contact_point_id, l.lookup_value, p.email_address, p.area_code, p.telephone_number, p.set_primary
+  FROM ms_contact_point p JOIN ms_lookup l ON l.lookup_id = p.contact_point_type_id
+  WHERE p.contact_id = contactId ORDER BY p.contact_point_id;
+END$$
+
+CREATE PROCEDURE sp_get_contact_point_value(IN contactId INT, IN contactPointType VARCHAR(20))
+BEGIN
+  SELECT IF(l.lookup_value = 'Email', p.email_address, p.telephone_number)
+  FROM ms_contact_point p JOIN ms_lookup l ON l.lookup_id = p.contact_point_type_id
+  WHERE p.contact_id = contactId AND l.lookup_type = 'CONTACT_POINT_TYPE' AND l.lookup_value = contactPointType
+  ORDER BY p.set_primary = 'Y' DESC, p.contact_point_id LIMIT 1;
+END$$
+
+CREATE PROCEDURE sp_insert_contact_point(IN contactId INT, IN fax VARCHAR(50), IN telephone VARCHAR(50), IN email VARCHAR(100),
+  IN mobile VARCHAR(50), IN isPrimary CHAR(1), IN contactPointType VARCHAR(20), IN userId INT)
+BEGIN
+  INSERT INTO ms_contact_point (contact_id, contact_point_type_id, email_address, area_code, telephone_number, set_primary,
+    created_by, creation_date, last_updated_by, last_update_date)
+  SELECT contactId, lookup_id, NULLIF(email, ''), NULLIF(fax, ''), COALESCE(NULLIF(telephone, ''), NULLIF(mobile, '')), isPrimary,
+    userId, NOW(), userId, NOW()
+  FROM ms_lookup WHERE lookup_type = 'CONTACT_POINT_TYPE' AND lookup_value = contactPointType LIMIT 1;
+END$$
+
+CREATE PROCEDURE sp_update_contact_point(IN contactPointId INT, IN fax VARCHAR(50), IN telephone VARCHAR(50), IN email VARCHAR(100),
+  IN mobile VARCHAR(50), IN isPrimary CHAR(1), IN userId INT)
+BEGIN
+  UPDATE ms_contact_point SET email_address = NULLIF(email, ''), area_code = NULLIF(fax, ''),
+    telephone_number = COALESCE(NULLIF(telephone, ''), NULLIF(mobile, '')), set_primary = isPrimary,
+    last_updated_by = userId, last_update_date = NOW()
+  WHERE contact_point_id = contactPointId;
+END$$
+
+CREATE PROCEDURE sp_delete_contact_point(IN contactPointId INT)
+BEGIN
+  DELETE FROM ms_contact_point WHERE contact_point_id = contactPointId;
+END$$
+
+CREATE PROCEDURE sp_insert_contact_relationship(IN relationShipId INT, IN contactId INT, IN relatedContactId INT, IN userId INT)
+BEGIN
+  INSERT INTO ms_contact_relationship (relationship_id, contact_id, related_contact_id, created_by, creation_date)
+  VALUES (relationShipId, contactId, relatedContactId, userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_get_contact_relationship_by_contact_id(IN contactId INT)
+BEGIN
+  SELECT r.contact_relationship_id, l.lookup_value AS relationship, r.related_contact_id,
+         CONCAT_WS(' ', c.fname, c.lname) AS name, c.company_name, c.city
+  FROM ms_contact_relationship r JOIN ms_contact c ON c.contact_id = r.related_contact_id
+  LEFT JOIN ms_lookup l ON l.lookup_id = r.relationship_id
+  WHERE r.contact_id = contactId ORDER BY r.contact_relationship_id;
+END$$
+
+-- The contacts of a case, for a combo (value contact_id, text name).
+CREATE PROCEDURE sp_get_case_contact_names(IN caseId INT)
+BEGIN
+  SELECT c.contact_id, CONCAT_WS(' ', c.fname, c.lname) AS name
+  FROM ms_case_contact cc JOIN ms_contact c ON c.contact_id = cc.contact_id
+  WHERE cc.case_id = caseId AND cc.end_date IS NULL
+  ORDER BY cc.primary_flag = 'Y' DESC, name;
+END$$
+
+-- Case notes carry note_flag 'CASE', contact notes 'CONTACT'; broker notes are left out of both lists.
+CREATE PROCEDURE sp_get_notes_for_case_id(IN caseId INT)
+BEGIN
+  SELECT n.note_id, l.lookup_value AS note_type, n.note_flag AS note_for, n.note_name, n.note_desc,
+         CONCAT(u.first_name, ' ', u.last_name) AS created_by_name, n.creation_date
+  FROM ms_notes n LEFT JOIN ms_lookup l ON l.lookup_id = n.note_type_id
+  LEFT JOIN app_UADData.ws_users u ON u.user_id = n.created_by
+  WHERE n.case_id = caseId AND n.note_flag = 'CASE' AND n.end_date IS NULL
+  ORDER BY n.creation_date DESC, n.note_id DESC;
+END$$
+
+CREATE PROCEDURE sp_get_notes_for_contact_id(IN contactId INT)
+BEGIN
+  SELECT n.note_id, l.lookup_value AS note_type, n.note_flag AS note_for, n.note_name, n.note_desc,
+         CONCAT(u.first_name, ' ', u.last_name) AS created_by_name, n.creation_date
+  FROM ms_notes n LEFT JOIN ms_lookup l ON l.lookup_id = n.note_type_id
+  LEFT JOIN app_UADData.ws_users u ON u.user_id = n.created_by
+  WHERE n.contact_id = contactId AND n.note_flag = 'CONTACT' AND n.end_date IS NULL
+  ORDER BY n.creation_date DESC, n.note_id DESC;
+END$$
+
+CREATE PROCEDURE sp_get_notes_by_note_id(IN noteId INT)
+BEGIN
+  SELECT note_id, note_name, note_desc, note_type_id, note_flag, case_id, contact_id
+  FROM ms_notes WHERE note_id = noteId;
+END$$
+
+CREATE PROCEDURE sp_insert_notes(IN noteName VARCHAR(200), IN noteDesc TEXT, IN caseId INT, IN userId INT, IN noteFlag VARCHAR(20),
+  IN contactId INT, IN noteTypeId INT, IN claimantId INT)
+BEGIN
+  INSERT INTO ms_notes (note_name, note_desc, case_id, contact_id, claimant_id, note_flag, note_type_id,
+    created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (noteName, noteDesc, NULLIF(caseId, 0), NULLIF(contactId, 0), NULLIF(claimantId, 0), noteFlag, noteTypeId,
+    userId, NOW(), userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_update_note(IN noteName VARCHAR(200), IN noteDesc TEXT, IN userId INT, IN noteId INT, IN noteTypeId INT)
+BEGIN
+  UPDATE ms_notes SET note_name = noteName, note_desc = noteDesc, note_type_id = noteTypeId,
+    last_updated_by = userId, last_update_date = NOW()
+  WHERE note_id = noteId;
+END$$
+
+DELIMITER ;
+
+INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
+  ('CONTACT_POINT_TYPE', 'Email', 'Email'),
+  ('CONTACT_POINT_TYPE', 'Fax', 'Fax'),
+  ('CONTACT_POINT_TYPE', 'Cell', 'Mobile'),
+  ('CONTACT_POINT_TYPE', 'Telephone', 'Telephone'),
+  ('CONTACT_RELATIONSHIP', 'Assistant', 'Assistant'),
+  ('NOTE_TYPE', 'General', 'General'),
+  ('NOTE_TYPE', 'Phone Call', 'Phone call'),
+  ('NOTE_TYPE', 'Meeting', 'Meeting'),
+  ('TASK_TYPE', 'Call', 'Call'),
+  ('TASK_TYPE', 'Follow-up', 'Follow-up'),
+  ('TASK_TYPE', 'Paperwork', 'Paperwork'),
+  ('TASK_STATUS', 'Open', 'Open'),
+  ('TASK_STATUS', 'In Progress', 'In progress'),
+  ('TASK_STATUS', 'Completed', 'Completed');
+
+-- Seed contacts: brokers, attorneys, an adjuster, claimants and an assistant, with PUBLIC,
+-- PRIVATE and GROUP access across groups 1 and 2, created by the seeded users (1 executive,
+-- 2 admin, 3 agent, 4 agent2), so that each role's search shows different rows.
+INSERT INTO ms_contact (contact_id, fname, lname, contact_type_id, company_name, address1, city, zip, date_of_birth, sex,
+  access, group_id, created_by, creation_date, last_updated_by, last_update_date)
+SELECT s.id, s.fname, s.lname, l.lookup_id, s.company, s.address, s.city, s.zip, s.dob, s.sex, s.access, s.grp, s.owner, NOW(), s.owner, NOW()
+FROM (
+  SELECT 1 id, 'Robert' fname, 'Sterling' lname, 'Structure Broker' ctype, 'Sterling Structures' company, '100 Bay St' address, 'Miami' city, 33101 zip, DATE('1965-04-12') dob, 'M' sex, 'PUBLIC' access, 1 grp, 1 owner
+  UNION ALL SELECT 2, 'Linda', 'Hayes', 'Structure Broker', 'Hayes Settlement Group', '22 Lake Ave', 'Orlando', 32801, '1970-09-03', 'F', 'GROUP', 2, 4
+  UNION ALL SELECT 3, 'Michael', 'Carter', 'Attorney', 'Carter & Lowe LLP', '5 Court Sq', 'Tampa', 33602, '1968-01-20', 'M', 'PUBLIC', 1, 2
+  UNION ALL SELECT 4, 'Susan', 'Price', 'Adjuster', 'Atlantic Casualty', '40 Harbor Rd', 'Miami', 33131, '1975-06-30', 'F', 'GROUP', 1, 3
+  UNION ALL SELECT 5, 'James', 'Walker', 'Claimant', '', '9 Pine Ln', 'Jacksonville', 32202, '1982-11-15', 'M', 'PRIVATE', 1, 3
+  UNION ALL SELECT 6, 'Nancy', 'Brooks', 'Claimant', '', '71 Oak Dr', 'Tallahassee', 32301, '1990-02-08', 'F', 'PRIVATE', 2, 4
+  UNION ALL SELECT 7, 'Paul', 'Denton', 'Attorney', 'Denton Law', '3 Main St', 'Tampa', 33606, '1972-07-22', 'M', 'PRIVATE', 1, 2
+  UNION ALL SELECT 8, 'Karen', 'Miles', 'Assistant', 'Sterling Structures', '100 Bay St', 'Miami', 33101, '1985-03-14', 'F', 'PUBLIC', 1, 1
+) s JOIN ms_lookup l ON l.lookup_type = 'CONTACT_TYPE' AND l.lookup_value = s.ctype;
+
+INSERT INTO ms_contact_point (contact_id, contact_point_type_id, email_address, area_code, telephone_number, set_primary, created_by, creation_date)
+SELECT s.cid, l.lookup_id, s.email, s.fax, s.phone, 'Y', 1, NOW()
+FROM (
+  SELECT 1 cid, 'Email' ptype, 'rsterling@sterlingstructures.example' email, NULL fax, NULL phone
+  UNION ALL SELECT 1, 'Telephone', NULL, NULL, '305-555-0101'
+  UNION ALL SELECT 1, 'Fax', NULL, '305-555-0102', NULL
+  UNION ALL SELECT 2, 'Email', 'linda@hayessettlement.example', NULL, NULL
+  UNION ALL SELECT 2, 'Cell', NULL, NULL, '407-555-0120'
+  UNION ALL SELECT 3, 'Email', 'mcarter@carterlowe.example', NULL, NULL
+  UNION ALL SELECT 3, 'Telephone', NULL, NULL, '813-555-0130'
+  UNION ALL SELECT 4, 'Telephone', NULL, NULL, '305-555-0140'
+  UNION ALL SELECT 5, 'Cell', NULL, NULL, '904-555-0150'
+  UNION ALL SELECT 8, 'Email', 'kmiles@sterlingstructures.example', NULL, NULL
+) s JOIN ms_lookup l ON l.lookup_type = 'CONTACT_POINT_TYPE' AND l.lookup_value = s.ptype;
+
+INSERT INTO ms_contact_relationship (relationship_id, contact_id, related_contact_id, created_by, creation_date)
+SELECT lookup_id, 1, 8, 1, NOW() FROM ms_lookup WHERE lookup_type = 'CONTACT_RELATIONSHIP' AND lookup_value = 'Assistant';
+
 -- ==== case dialogs: co-brokers, broker notes, case-data insurance, admit details, document lists (issue 6) ====
 
 CREATE TABLE ms_case_co_broker (
@@ -455,7 +656,7 @@ CREATE TABLE case_data (
   last_update_date DATETIME
 );
 
-CREATE TABLE IF NOT EXISTS ms_case_financial_company (
+CREATE TABLE ms_case_financial_company (
   case_financial_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   case_id INT,
   company_id INT,
@@ -1100,3 +1301,546 @@ FROM (
   UNION ALL SELECT 1003, 2, 'No', 3002, '2024-03-01', 6000, 0, '0000-00-00', 'N'
   UNION ALL SELECT 1004, 3, 'Yes', 3003, '2023-03-20', 1800, 4410, '2023-04-12', 'Y'
 ) s JOIN ms_cases cs ON cs.case_number = s.num;
+
+-- ==== Claimants and annuities (issue 5) ====
+-- Claimants (annuitants), their payees and beneficiaries are contacts with one ms_annuitant row
+-- each on the case; payees and beneficiaries point at their annuitant's contact. An annuity is
+-- one header, one annuitant and one details row.
+
+CREATE TABLE ms_annuitant (
+  annuitant_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT NOT NULL,
+  contact_id INT NOT NULL,
+  contact_type_id INT NOT NULL,
+  annuitant_contact_id INT NULL,
+  primary_contingent_percentage INT NOT NULL DEFAULT 0,
+  relationship_to_annuitant_id INT,
+  other_relationship VARCHAR(100),
+  primary_or_contingent_id INT,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+CREATE TABLE ms_annuity_header (
+  annuity_header_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  case_id INT NOT NULL,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+CREATE TABLE ms_annuity_annuitant (
+  annuitant_sno INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  annuity_header_id INT NOT NULL,
+  contact_id INT NOT NULL,
+  joint_annuitant_id INT NULL,
+  company_id INT NOT NULL,
+  funding_date DATE,
+  lock_in_date DATE,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME,
+  end_date DATE NULL
+);
+
+CREATE TABLE ms_annuity_details (
+  annuity_details_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  annuity_header_id INT NOT NULL,
+  annuity_type VARCHAR(30) NOT NULL,
+  payment_mode VARCHAR(20) NOT NULL DEFAULT '',
+  first_pay_date DATE NULL,
+  end_pay_date DATE,
+  pay_years INT NOT NULL DEFAULT 0,
+  pay_months INT NOT NULL DEFAULT 0,
+  incr DOUBLE NOT NULL DEFAULT 0,
+  premium DOUBLE NOT NULL DEFAULT 0,
+  benefit_amount DOUBLE NOT NULL DEFAULT 0,
+  guaranteed_amount DOUBLE NOT NULL DEFAULT 0,
+  expected_amount DOUBLE NOT NULL DEFAULT 0,
+  description TEXT,
+  created_by INT,
+  creation_date DATETIME,
+  last_updated_by INT,
+  last_update_date DATETIME
+);
+
+DELIMITER $$
+
+CREATE FUNCTION fun_annuitant_lookup_id(lookupType VARCHAR(50), lookupValue VARCHAR(100)) RETURNS INT
+READS SQL DATA
+BEGIN
+  RETURN (SELECT MIN(lookup_id) FROM ms_lookup WHERE lookup_type = lookupType AND lookup_value = lookupValue);
+END$$
+
+-- Adds, changes or (empty value) removes one contact point of a contact; used by the annuitant and
+-- beneficiary procedures for the telephone, mobile and email boxes.
+CREATE PROCEDURE sp_save_annuitant_contact_point(IN contactId INT, IN pointId INT, IN pointType VARCHAR(20), IN pointValue VARCHAR(100), IN userId INT)
+BEGIN
+  IF pointId > 0 AND IFNULL(pointValue, '') = '' THEN
+    DELETE FROM ms_contact_point WHERE contact_point_id = pointId AND contact_id = contactId;
+  ELSEIF pointId > 0 THEN
+    UPDATE ms_contact_point SET email_address = IF(pointType = 'Email', pointValue, NULL),
+      telephone_number = IF(pointType = 'Email', NULL, pointValue), last_updated_by = userId, last_update_date = NOW()
+    WHERE contact_point_id = pointId AND contact_id = contactId;
+  ELSEIF IFNULL(pointValue, '') <> '' THEN
+    INSERT INTO ms_contact_point (contact_id, contact_point_type_id, email_address, telephone_number, set_primary, created_by, creation_date, last_updated_by, last_update_date)
+    VALUES (contactId, fun_annuitant_lookup_id('CONTACT_POINT_TYPE', pointType), IF(pointType = 'Email', pointValue, NULL),
+      IF(pointType = 'Email', NULL, pointValue), 'Y', userId, NOW(), userId, NOW());
+  END IF;
+END$$
+
+CREATE FUNCTION fun_annuitant_contact_point_id(contactId INT, pointType VARCHAR(20)) RETURNS INT
+READS SQL DATA
+BEGIN
+  RETURN IFNULL((SELECT MAX(contact_point_id) FROM ms_contact_point
+    WHERE contact_id = contactId AND contact_point_type_id = fun_annuitant_lookup_id('CONTACT_POINT_TYPE', pointType)), 0);
+END$$
+
+CREATE PROCEDURE sp_check_annuitant_for_case(IN caseId INT, IN firstName VARCHAR(50), IN middleName VARCHAR(50), IN lastName VARCHAR(50))
+BEGIN
+  SELECT COUNT(*) FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+  WHERE a.case_id = caseId AND a.annuitant_contact_id IS NULL AND a.end_date IS NULL
+    AND c.fname = firstName AND IFNULL(c.mname, '') = IFNULL(middleName, '') AND c.lname = lastName;
+END$$
+
+CREATE PROCEDURE sp_get_annuitant_by_case_id(IN caseId INT)
+BEGIN
+  SELECT a.annuitant_id, c.contact_id, CONCAT_WS(' ', c.fname, NULLIF(c.mname, ''), c.lname) AS name, c.ssn,
+    c.date_of_birth, c.sex, c.address1, c.city
+  FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+  WHERE a.case_id = caseId AND a.annuitant_contact_id IS NULL AND a.end_date IS NULL
+  ORDER BY a.annuitant_id;
+END$$
+
+CREATE PROCEDURE sp_get_annuitant_by_case_id_header(IN caseId INT)
+BEGIN
+  SELECT a.annuitant_id, c.contact_id, CONCAT_WS(' ', c.fname, NULLIF(c.mname, ''), c.lname) AS name, c.ssn,
+    c.date_of_birth, c.sex, c.address1, c.city
+  FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+  WHERE a.case_id = caseId AND a.annuitant_contact_id IS NULL AND a.end_date IS NULL
+  ORDER BY a.annuitant_id LIMIT 1;
+END$$
+
+CREATE PROCEDURE sp_get_annuitant_list_by_case_id(IN caseId INT)
+BEGIN
+  SELECT c.contact_id, CONCAT_WS(' ', c.fname, NULLIF(c.mname, ''), c.lname) AS Name, c.date_of_birth, c.sex,
+    a.annuitant_id, c.life_expectancy
+  FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+  WHERE a.case_id = caseId AND a.annuitant_contact_id IS NULL AND a.end_date IS NULL
+  ORDER BY a.annuitant_id;
+END$$
+
+CREATE PROCEDURE sp_get_claimant_details_by_id(IN caseId INT, IN contactId INT, IN annuitantId INT)
+BEGIN
+  SELECT c.contact_id, c.fname, c.mname, c.lname, c.address1, c.apartment_no, c.city, c.state_id, c.zip, c.country_id,
+    c.date_of_birth, c.sex, c.ssn,
+    fun_annuitant_contact_point_id(c.contact_id, 'Telephone') AS telephoneId,
+    fun_annuitant_contact_point_id(c.contact_id, 'Cell') AS mobileId,
+    fun_annuitant_contact_point_id(c.contact_id, 'Email') AS emailId,
+    (SELECT telephone_number FROM ms_contact_point WHERE contact_point_id = fun_annuitant_contact_point_id(c.contact_id, 'Telephone')) AS telephone,
+    (SELECT telephone_number FROM ms_contact_point WHERE contact_point_id = fun_annuitant_contact_point_id(c.contact_id, 'Cell')) AS mobile,
+    (SELECT email_address FROM ms_contact_point WHERE contact_point_id = fun_annuitant_contact_point_id(c.contact_id, 'Email')) AS email
+  FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+  WHERE a.case_id = caseId AND a.contact_id = contactId AND a.annuitant_id = annuitantId AND a.end_date IS NULL;
+END$$
+
+CREATE PROCEDURE sp_get_payee_details_by_id(IN caseId INT, IN contactId INT)
+BEGIN
+  SELECT c.contact_id, c.fname, c.mname, c.lname, c.address1, c.apartment_no, c.city, c.state_id, c.zip
+  FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+  WHERE a.case_id = caseId AND a.annuitant_contact_id = contactId AND a.end_date IS NULL
+    AND a.contact_type_id = fun_annuitant_lookup_id('CONTACT_TYPE', 'Payee');
+END$$
+
+CREATE PROCEDURE sp_insert_contact_annuitant(IN caseId INT, IN pfname VARCHAR(50), IN pmname VARCHAR(50), IN plname VARCHAR(50),
+  IN paddress1 VARCHAR(200), IN pcity VARCHAR(100), IN pzip INT, IN pstate_id INT, IN papartment_no VARCHAR(50),
+  IN pdate_of_birth DATE, IN userId INT, IN psex VARCHAR(10), IN telephone VARCHAR(30), IN mobile VARCHAR(30),
+  IN email VARCHAR(100), IN SSNum VARCHAR(20), IN countryId INT)
+BEGIN
+  DECLARE newContactId INT;
+  INSERT INTO ms_contact (fname, mname, lname, contact_type_id, address1, apartment_no, city, state_id, zip, country_id,
+    date_of_birth, sex, ssn, created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (pfname, pmname, plname, fun_annuitant_lookup_id('CONTACT_TYPE', 'Claimant'), paddress1, papartment_no, pcity, pstate_id, pzip, countryId,
+    pdate_of_birth, psex, SSNum, userId, NOW(), userId, NOW());
+  SET newContactId = LAST_INSERT_ID();
+  CALL sp_save_annuitant_contact_point(newContactId, 0, 'Telephone', telephone, userId);
+  CALL sp_save_annuitant_contact_point(newContactId, 0, 'Cell', mobile, userId);
+  CALL sp_save_annuitant_contact_point(newContactId, 0, 'Email', email, userId);
+  INSERT INTO ms_annuitant (case_id, contact_id, contact_type_id, created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (caseId, newContactId, fun_annuitant_lookup_id('CONTACT_TYPE', 'Claimant'), userId, NOW(), userId, NOW());
+  SELECT newContactId;
+END$$
+
+CREATE PROCEDURE sp_update_contact_annuitant(IN caseId INT, IN pfname VARCHAR(50), IN pmname VARCHAR(50), IN plname VARCHAR(50),
+  IN paddress1 VARCHAR(200), IN pcity VARCHAR(100), IN pzip INT, IN pstate_id INT, IN papartment_no VARCHAR(50),
+  IN pdate_of_birth DATE, IN userId INT, IN psex VARCHAR(10), IN telephone VARCHAR(30), IN telephoneId INT,
+  IN mobile VARCHAR(30), IN mobileId INT, IN email VARCHAR(100), IN emailId INT, IN SSNum VARCHAR(20), IN countryId INT, IN contactId INT)
+BEGIN
+  CALL sp_save_annuitant_contact_point(contactId, telephoneId, 'Telephone', telephone, userId);
+  CALL sp_save_annuitant_contact_point(contactId, mobileId, 'Cell', mobile, userId);
+  CALL sp_save_annuitant_contact_point(contactId, emailId, 'Email', email, userId);
+  UPDATE ms_contact SET fname = pfname, mname = pmname, lname = plname, address1 = paddress1, apartment_no = papartment_no,
+    city = pcity, state_id = pstate_id, zip = pzip, country_id = countryId, date_of_birth = pdate_of_birth, sex = psex,
+    ssn = SSNum, last_updated_by = userId, last_update_date = NOW()
+  WHERE contact_id = contactId
+    AND EXISTS (SELECT 1 FROM ms_annuitant a WHERE a.case_id = caseId AND a.contact_id = contactId AND a.end_date IS NULL);
+END$$
+
+CREATE PROCEDURE sp_insert_contact_payee(IN caseId INT, IN pfname VARCHAR(50), IN pmname VARCHAR(50), IN plname VARCHAR(50),
+  IN paddress1 VARCHAR(200), IN pcity VARCHAR(100), IN pzip INT, IN pstate_id INT, IN papartment_no VARCHAR(50),
+  IN annuitantContactId INT, IN userId INT)
+BEGIN
+  INSERT INTO ms_contact (fname, mname, lname, contact_type_id, address1, apartment_no, city, state_id, zip,
+    created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (pfname, pmname, plname, fun_annuitant_lookup_id('CONTACT_TYPE', 'Payee'), paddress1, papartment_no, pcity, pstate_id, pzip,
+    userId, NOW(), userId, NOW());
+  INSERT INTO ms_annuitant (case_id, contact_id, contact_type_id, annuitant_contact_id, created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (caseId, LAST_INSERT_ID(), fun_annuitant_lookup_id('CONTACT_TYPE', 'Payee'), annuitantContactId, userId, NOW(), userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_update_contact_payee(IN pfname VARCHAR(50), IN pmname VARCHAR(50), IN plname VARCHAR(50),
+  IN paddress1 VARCHAR(200), IN pcity VARCHAR(100), IN pzip INT, IN pstate_id INT, IN papartment_no VARCHAR(50),
+  IN annuitantContactId INT, IN userId INT)
+BEGIN
+  UPDATE ms_contact SET fname = pfname, mname = pmname, lname = plname, address1 = paddress1, apartment_no = papartment_no,
+    city = pcity, state_id = pstate_id, zip = pzip, last_updated_by = userId, last_update_date = NOW()
+  WHERE contact_id = (SELECT MAX(a.contact_id) FROM ms_annuitant a WHERE a.annuitant_contact_id = annuitantContactId
+    AND a.end_date IS NULL AND a.contact_type_id = fun_annuitant_lookup_id('CONTACT_TYPE', 'Payee'));
+END$$
+
+CREATE PROCEDURE sp_insert_contact_beneficiary(IN caseId INT, IN pfname VARCHAR(50), IN pmname VARCHAR(50), IN plname VARCHAR(50),
+  IN paddress1 VARCHAR(200), IN pcity VARCHAR(100), IN pzip INT, IN pstate_id INT, IN papartment_no VARCHAR(50), IN userId INT,
+  IN telephone VARCHAR(30), IN mobile VARCHAR(30), IN beneficiaryTypeId INT, IN SSNum VARCHAR(20), IN annuitantContactId INT,
+  IN primaryContingentPercentage INT, IN relationshipToAnnuitantId INT, IN otherRelationShip VARCHAR(100), IN primaryORContigentId INT)
+BEGIN
+  DECLARE newContactId INT;
+  INSERT INTO ms_contact (fname, mname, lname, contact_type_id, address1, apartment_no, city, state_id, zip, ssn,
+    created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (pfname, pmname, plname, beneficiaryTypeId, paddress1, papartment_no, pcity, pstate_id, pzip, SSNum,
+    userId, NOW(), userId, NOW());
+  SET newContactId = LAST_INSERT_ID();
+  CALL sp_save_annuitant_contact_point(newContactId, 0, 'Telephone', telephone, userId);
+  CALL sp_save_annuitant_contact_point(newContactId, 0, 'Cell', mobile, userId);
+  INSERT INTO ms_annuitant (case_id, contact_id, contact_type_id, annuitant_contact_id, primary_contingent_percentage,
+    relationship_to_annuitant_id, other_relationship, primary_or_contingent_id, created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (caseId, newContactId, beneficiaryTypeId, annuitantContactId, primaryContingentPercentage,
+    relationshipToAnnuitantId, otherRelationShip, primaryORContigentId, userId, NOW(), userId, NOW());
+  SELECT LAST_INSERT_ID();
+END$$
+
+CREATE PROCEDURE sp_get_contact_beneficiary_list(IN caseId INT, IN annuitantContactId INT)
+BEGIN
+  SELECT a.annuitant_id, CONCAT_WS(' ', c.fname, NULLIF(c.mname, ''), c.lname) AS Name, c.fname, c.city, c.ssn,
+    a.primary_contingent_percentage, COALESCE(NULLIF(a.other_relationship, ''), r.lookup_value) AS relationshipType,
+    c.contact_id, a.contact_type_id
+  FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+    LEFT JOIN ms_lookup r ON r.lookup_id = a.relationship_to_annuitant_id
+  WHERE a.case_id = caseId AND a.annuitant_contact_id = annuitantContactId AND a.end_date IS NULL
+    AND a.contact_type_id <> IFNULL(fun_annuitant_lookup_id('CONTACT_TYPE', 'Payee'), 0)
+  ORDER BY a.annuitant_id;
+END$$
+
+CREATE PROCEDURE sp_get_claimant_beneficiary_details(IN caseId INT, IN annuitantId INT, IN contactId INT)
+BEGIN
+  SELECT c.contact_id, c.fname, c.mname, c.lname, c.address1, c.apartment_no, c.city, c.state_id, c.zip, c.ssn,
+    a.contact_type_id, a.primary_contingent_percentage, a.relationship_to_annuitant_id, a.other_relationship,
+    a.primary_or_contingent_id,
+    fun_annuitant_contact_point_id(c.contact_id, 'Telephone') AS telephoneId,
+    fun_annuitant_contact_point_id(c.contact_id, 'Cell') AS mobileId,
+    (SELECT telephone_number FROM ms_contact_point WHERE contact_point_id = fun_annuitant_contact_point_id(c.contact_id, 'Telephone')) AS telephone,
+    (SELECT telephone_number FROM ms_contact_point WHERE contact_point_id = fun_annuitant_contact_point_id(c.contact_id, 'Cell')) AS mobile
+  FROM ms_annuitant a JOIN ms_contact c ON c.contact_id = a.contact_id
+  WHERE a.case_id = caseId AND a.annuitant_id = annuitantId AND a.contact_id = contactId AND a.end_date IS NULL;
+END$$
+
+CREATE PROCEDURE sp_update_contact_beneficiary(IN caseId INT, IN pfname VARCHAR(50), IN pmname VARCHAR(50), IN plname VARCHAR(50),
+  IN paddress1 VARCHAR(200), IN pcity VARCHAR(100), IN pzip INT, IN pstate_id INT, IN papartment_no VARCHAR(50), IN userId INT,
+  IN telephone VARCHAR(30), IN telephoneId INT, IN mobile VARCHAR(30), IN mobileId INT, IN beneficiaryTypeId INT,
+  IN SSNum VARCHAR(20), IN contactId INT, IN primaryContingentPercentage INT, IN relationshipToAnnuitantId INT,
+  IN otherRelationShip VARCHAR(100), IN primaryORContigentId INT)
+BEGIN
+  CALL sp_save_annuitant_contact_point(contactId, telephoneId, 'Telephone', telephone, userId);
+  CALL sp_save_annuitant_contact_point(contactId, mobileId, 'Cell', mobile, userId);
+  UPDATE ms_contact SET fname = pfname, mname = pmname, lname = plname, address1 = paddress1, apartment_no = papartment_no,
+    city = pcity, state_id = pstate_id, zip = pzip, ssn = SSNum, last_updated_by = userId, last_update_date = NOW()
+  WHERE contact_id = contactId;
+  UPDATE ms_annuitant SET contact_type_id = beneficiaryTypeId, primary_contingent_percentage = primaryContingentPercentage,
+    relationship_to_annuitant_id = relationshipToAnnuitantId, other_relationship = otherRelationShip,
+    primary_or_contingent_id = primaryORContigentId, last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND contact_id = contactId AND annuitant_contact_id IS NOT NULL AND end_date IS NULL;
+END$$
+
+CREATE PROCEDURE sp_delete_beneficiary(IN caseId INT, IN contactTypeId INT, IN userId INT, IN contactId INT)
+BEGIN
+  UPDATE ms_annuitant SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
+  WHERE case_id = caseId AND contact_id = contactId AND contact_type_id = contactTypeId AND end_date IS NULL;
+END$$
+
+CREATE PROCEDURE sp_get_life_company_list()
+BEGIN
+  SELECT company_name, company_id FROM ms_company_list ORDER BY company_name;
+END$$
+
+CREATE PROCEDURE sp_get_annuity_list_by_case_id(IN caseId INT)
+BEGIN
+  SELECT CONCAT_WS(' ', c.fname, NULLIF(c.mname, ''), c.lname) AS contactName, d.annuity_type, d.benefit_amount, d.payment_mode,
+    d.first_pay_date, d.pay_years, d.pay_months, d.end_pay_date, d.incr, d.premium, d.guaranteed_amount, d.expected_amount,
+    cm.company_name, d.annuity_details_id, a.joint_annuitant_id, a.company_id, a.funding_date, a.annuitant_sno, a.lock_in_date,
+    a.contact_id, CONCAT_WS(' ', j.fname, NULLIF(j.mname, ''), j.lname) AS jointAnnuitantName, h.annuity_header_id
+  FROM ms_annuity_header h
+    JOIN ms_annuity_annuitant a ON a.annuity_header_id = h.annuity_header_id
+    JOIN ms_annuity_details d ON d.annuity_header_id = h.annuity_header_id
+    JOIN ms_contact c ON c.contact_id = a.contact_id
+    LEFT JOIN ms_contact j ON j.contact_id = a.joint_annuitant_id
+    LEFT JOIN ms_company_list cm ON cm.company_id = a.company_id
+  WHERE h.case_id = caseId AND h.end_date IS NULL AND a.end_date IS NULL
+  ORDER BY h.annuity_header_id;
+END$$
+
+CREATE PROCEDURE sp_get_annyity_list_by_claimant_id(IN caseId INT, IN claimantId INT)
+BEGIN
+  SELECT h.annuity_header_id, d.annuity_details_id, CONCAT_WS(' ', c.fname, NULLIF(c.mname, ''), c.lname) AS name,
+    c.date_of_birth, cm.company_name, d.annuity_type, d.benefit_amount, d.payment_mode, d.premium,
+    d.guaranteed_amount, d.expected_amount, d.description
+  FROM ms_annuity_header h
+    JOIN ms_annuity_annuitant a ON a.annuity_header_id = h.annuity_header_id
+    JOIN ms_annuity_details d ON d.annuity_header_id = h.annuity_header_id
+    JOIN ms_contact c ON c.contact_id = a.contact_id
+    LEFT JOIN ms_company_list cm ON cm.company_id = a.company_id
+  WHERE h.case_id = caseId AND a.contact_id = claimantId AND h.end_date IS NULL AND a.end_date IS NULL
+  ORDER BY h.annuity_header_id;
+END$$
+
+-- One financial row per life company that the case's active annuities use; rows of companies no
+-- longer used are ended.
+CREATE PROCEDURE sp_update_case_financial_company(IN userId INT, IN caseId INT)
+BEGIN
+  INSERT INTO ms_case_financial_company (case_id, company_id, annuity_funding_date, created_by, creation_date, last_updated_by, last_update_date)
+  SELECT caseId, a.company_id, MAX(a.funding_date), userId, NOW(), userId, NOW()
+  FROM ms_annuity_header h JOIN ms_annuity_annuitant a ON a.annuity_header_id = h.annuity_header_id
+  WHERE h.case_id = caseId AND h.end_date IS NULL AND a.end_date IS NULL
+    AND NOT EXISTS (SELECT 1 FROM ms_case_financial_company f WHERE f.case_id = caseId AND f.company_id = a.company_id AND f.end_date IS NULL)
+  GROUP BY a.company_id;
+  UPDATE ms_case_financial_company f SET f.end_date = CURDATE(), f.last_updated_by = userId, f.last_update_date = NOW()
+  WHERE f.case_id = caseId AND f.end_date IS NULL
+    AND NOT EXISTS (SELECT 1 FROM ms_annuity_header h JOIN ms_annuity_annuitant a ON a.annuity_header_id = h.annuity_header_id
+      WHERE h.case_id = caseId AND a.company_id = f.company_id AND h.end_date IS NULL AND a.end_date IS NULL);
+END$$
+
+CREATE PROCEDURE sp_insert_annuity(IN caseId INT, IN userId INT, IN contactId INT, IN jointAnnuitant INT, IN companyId INT,
+  IN annuityType VARCHAR(30), IN firstPayDate DATE, IN endPayDate DATE, IN paymentMode VARCHAR(20), IN payYears INT,
+  IN payMonths INT, IN incrPercent DOUBLE, IN premiumAmt DOUBLE, IN benefitAmt DOUBLE, IN guaranteedAmt DOUBLE,
+  IN expectedAmt DOUBLE, IN description TEXT, IN fundingDate DATE, IN lockInDate DATE)
+BEGIN
+  DECLARE headerId INT;
+  INSERT INTO ms_annuity_header (case_id, created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (caseId, userId, NOW(), userId, NOW());
+  SET headerId = LAST_INSERT_ID();
+  INSERT INTO ms_annuity_annuitant (annuity_header_id, contact_id, joint_annuitant_id, company_id, funding_date, lock_in_date,
+    created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (headerId, contactId, jointAnnuitant, companyId, fundingDate, lockInDate, userId, NOW(), userId, NOW());
+  INSERT INTO ms_annuity_details (annuity_header_id, annuity_type, payment_mode, first_pay_date, end_pay_date, pay_years, pay_months,
+    incr, premium, benefit_amount, guaranteed_amount, expected_amount, description, created_by, creation_date, last_updated_by, last_update_date)
+  VALUES (headerId, annuityType, IFNULL(paymentMode, ''), firstPayDate, endPayDate, payYears, payMonths, incrPercent, premiumAmt,
+    benefitAmt, guaranteedAmt, expectedAmt, description, userId, NOW(), userId, NOW());
+  CALL sp_update_case_financial_company(userId, caseId);
+END$$
+
+CREATE PROCEDURE sp_update_annuity(IN caseId INT, IN userId INT, IN contactId INT, IN jointAnnuitantId INT, IN companyId INT,
+  IN annuityType VARCHAR(30), IN firstPayDate DATE, IN lastPayDate DATE, IN paymentMode VARCHAR(20), IN years INT,
+  IN months INT, IN incrPercent DOUBLE, IN premiumAmount DOUBLE, IN benefitAmount DOUBLE, IN guaranteedAmount DOUBLE,
+  IN expectedAmount DOUBLE, IN benDescription TEXT, IN fundingDate DATE, IN lockInDate DATE, IN annuitantSno INT,
+  IN annuityDetailsId INT)
+BEGIN
+  UPDATE ms_annuity_annuitant SET contact_id = contactId, joint_annuitant_id = jointAnnuitantId, company_id = companyId,
+    funding_date = fundingDate, lock_in_date = lockInDate, last_updated_by = userId, last_update_date = NOW()
+  WHERE annuitant_sno = annuitantSno;
+  UPDATE ms_annuity_details d JOIN ms_annuity_header h ON h.annuity_header_id = d.annuity_header_id
+  SET d.annuity_type = annuityType, d.payment_mode = IFNULL(paymentMode, ''), d.first_pay_date = firstPayDate,
+    d.end_pay_date = lastPayDate, d.pay_years = years, d.pay_months = months, d.incr = incrPercent, d.premium = premiumAmount,
+    d.benefit_amount = benefitAmount, d.guaranteed_amount = guaranteedAmount, d.expected_amount = expectedAmount,
+    d.description = benDescription, d.last_updated_by = userId, d.last_update_date = NOW()
+  WHERE d.annuity_details_id = annuityDetailsId AND h.case_id = caseId;
+END$$
+
+-- Ends the annuity by ending its header; every read of annuities filters the header's end_date.
+-- For CALL, MariaDB reports the rows changed by all the statements run (triggers and called
+-- procedures included), and Annuity.deleteAnnuity wants exactly 1, so the annuitant row and the
+-- case's financial row are left: sp_update_case_financial_company ends a company's row once no
+-- active annuity uses it, at the next insert or update. companyCount is therefore not used.
+CREATE PROCEDURE sp_delete_annuity(IN userId INT, IN annuityHeaderId INT, IN annuitantSno INT, IN annuityDetailsId INT,
+  IN caseId INT, IN companyId INT, IN companyCount INT)
+BEGIN
+  IF EXISTS (SELECT 1 FROM ms_annuity_annuitant WHERE annuitant_sno = annuitantSno AND annuity_header_id = annuityHeaderId) THEN
+    UPDATE ms_annuity_header SET end_date = CURDATE(), last_updated_by = userId, last_update_date = NOW()
+    WHERE annuity_header_id = annuityHeaderId AND case_id = caseId AND end_date IS NULL;
+  END IF;
+END$$
+
+-- Life-contingent annuities (those paid while someone lives) of the case.
+CREATE FUNCTION fun_get_life_annuity_count(caseId INT) RETURNS INT
+READS SQL DATA
+BEGIN
+  RETURN (SELECT COUNT(*) FROM ms_annuity_header h
+    JOIN ms_annuity_annuitant a ON a.annuity_header_id = h.annuity_header_id
+    JOIN ms_annuity_details d ON d.annuity_header_id = h.annuity_header_id
+    WHERE h.case_id = caseId AND h.end_date IS NULL AND a.end_date IS NULL
+      AND d.annuity_type IN ('Life', 'Life Only', 'Joint Life', 'Temp Life'));
+END$$
+
+DELIMITER ;
+
+INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
+  ('CONTACT_TYPE', 'Payee', 'Payee'),
+  ('CONTACT_TYPE', 'Beneficiary', 'Beneficiary'),
+  ('RELATIONSHIP', 'Spouse', 'Spouse'),
+  ('RELATIONSHIP', 'Child', 'Child'),
+  ('RELATIONSHIP', 'Parent', 'Parent'),
+  ('RELATIONSHIP', 'Sibling', 'Sibling'),
+  ('RELATIONSHIP', 'Other', 'Other'),
+  ('PRIMARY_CONTINGENT', 'Primary', 'Primary'),
+  ('PRIMARY_CONTINGENT', 'Contingent', 'Contingent');
+
+INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning)
+SELECT s.t, s.v, s.v FROM (
+  SELECT 'CONTACT_POINT_TYPE' t, 'Telephone' v UNION ALL SELECT 'CONTACT_POINT_TYPE', 'Cell'
+  UNION ALL SELECT 'CONTACT_POINT_TYPE', 'Email' UNION ALL SELECT 'CONTACT_POINT_TYPE', 'Fax'
+  UNION ALL SELECT 'STATE', 'Florida' UNION ALL SELECT 'STATE', 'Georgia' UNION ALL SELECT 'STATE', 'New York'
+  UNION ALL SELECT 'STATE', 'Texas' UNION ALL SELECT 'COUNTRY', 'United States') s
+WHERE NOT EXISTS (SELECT 1 FROM ms_lookup l WHERE l.lookup_type = s.t AND l.lookup_value = s.v);
+
+-- ==== broker reports, broker commissions and activity tracking (issue 10) ====
+-- Relies on the annuity (ms_annuity_header/_annuitant/_details) and ms_case_financial_company
+-- tables, ms_tracking, the tracking procedures and the report functions of the annuity and case
+-- sections; fun_get_broker_commission_percent reads ms_user_commission below.
+-- Broker commission history: the rate in force at a date is the latest row started on or before
+-- it; a rate ends when the next one starts.
+CREATE TABLE ms_user_commission (
+  user_commission_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  agent_id INT NOT NULL,
+  commission DOUBLE NOT NULL,
+  start_date DATE NOT NULL,
+  created_by INT,
+  creation_date DATETIME
+);
+
+DELIMITER $$
+
+-- Brokers with their current rate: HIGH (executives) sees every group, LOW only userGroup; the
+-- group managers (level meaning 100) are left out, as in Users.getUsersCSVinGroup.
+CREATE PROCEDURE sp_get_user_commission(IN userLevel VARCHAR(10), IN userGroup INT)
+BEGIN
+  SELECT u.user_id, CONCAT(u.first_name, ' ', u.last_name) AS name,
+    IFNULL((SELECT uc.commission FROM ms_user_commission uc WHERE uc.agent_id = u.user_id
+            ORDER BY uc.start_date DESC, uc.user_commission_id DESC LIMIT 1), 0) AS commission
+  FROM app_UADData.ws_users u
+  WHERE u.active = 'Y' AND u.user_id IN
+    (SELECT ug.user_id FROM app_UADData.ws_user_groups ug JOIN app_UADData.ws_lookup l ON l.lookup_id = ug.group_level
+     WHERE l.lookup_meaning <> 100 AND (userLevel = 'HIGH' OR ug.group_id = userGroup))
+  ORDER BY name;
+END$$
+
+CREATE PROCEDURE sp_save_user_commission(IN agentId INT, IN commission DOUBLE, IN userId INT)
+BEGIN
+  INSERT INTO ms_user_commission (agent_id, commission, start_date, created_by, creation_date)
+  VALUES (agentId, commission, CURDATE(), userId, NOW());
+END$$
+
+CREATE PROCEDURE sp_get_agent_comm_history(IN brokerId INT)
+BEGIN
+  SELECT uc.user_commission_id, uc.commission, uc.start_date,
+    (SELECT MIN(n.start_date) FROM ms_user_commission n WHERE n.agent_id = uc.agent_id
+     AND (n.start_date > uc.start_date OR (n.start_date = uc.start_date AND n.user_commission_id > uc.user_commission_id))) AS end_date,
+    app_UADData.fun_get_user_name_by_id(uc.created_by) AS changed_by, uc.creation_date
+  FROM ms_user_commission uc
+  WHERE uc.agent_id = brokerId
+  ORDER BY uc.start_date DESC, uc.user_commission_id DESC;
+END$$
+
+DELIMITER ;
+
+-- Seed: brokers' rates (user 3's changes on 2019-12-01) and cases 5001-5008 for the broker
+-- reports: fixed dates in Oct-Dec 2019 for the reports that take a date range, dates around
+-- today for the late/due reports. Owners 2 and 3 are group 1, owner 4 group 2.
+INSERT INTO ms_user_commission (agent_id, commission, start_date, created_by, creation_date) VALUES
+  (2, 40, '2010-01-01', 1, '2010-01-01'),
+  (3, 50, '2010-01-01', 1, '2010-01-01'),
+  (3, 60, '2019-12-01', 1, '2019-12-01'),
+  (4, 45, '2010-01-01', 1, '2010-01-01');
+
+CREATE TEMPORARY TABLE tmp_report_seed (
+  case_number INT, case_name VARCHAR(100), owner INT, stage VARCHAR(50), odds DOUBLE, worth DOUBLE,
+  anticipated DATE, created DATETIME, updated DATETIME, fname VARCHAR(50), lname VARCHAR(50),
+  company_id INT, lock_in DATE, funding DATE, premium1 DOUBLE, premium2 DOUBLE, first_pay DATE,
+  premium_received DATE, commission_received DATE, policy_due DATE, policy_received_id INT);
+
+INSERT INTO tmp_report_seed VALUES
+  (5001, 'Rpt Locked A', 3, 'Funded', 0.9, 200000, '2019-11-01', '2019-10-15', '2019-12-10', 'Ada', 'Rptlocked',
+   1, '2019-11-05', '2019-11-25', 100000, 50000, '2019-12-01', '2019-11-28', '2019-12-10', NULL, 0),
+  (5002, 'Rpt Locked B', 2, 'Locked-In', 0.8, 90000, '2019-12-01', '2019-11-20', '2019-12-02', 'Ben', 'Rptlatefund',
+   2, '2019-12-02', '2019-12-20', 80000, NULL, '2020-01-15', NULL, NULL, NULL, 0),
+  (5003, 'Rpt Locked C', 4, 'Funded', 0.7, 70000, '2019-11-15', '2019-11-12', '2019-12-15', 'Cy', 'Rptothergroup',
+   3, '2019-11-10', '2019-11-30', 70000, NULL, '2019-12-20', '2019-12-05', '2019-12-15', NULL, 0),
+  (5004, 'Rpt Lost', 3, 'Case-Lost', 0.5, 60000, '2020-02-01', '2019-09-10', '2019-11-18', 'Dee', 'Rptlost',
+   4, '0000-00-00', '0000-00-00', 60000, NULL, '2020-03-01', NULL, NULL, NULL, 0),
+  (5005, 'Rpt Late Commission', 3, 'Funded', 0.9, 50000, CURDATE() - INTERVAL 95 DAY, NOW() - INTERVAL 100 DAY, NOW(), 'Eve', 'Rptlatecomm',
+   1, CURDATE() - INTERVAL 90 DAY, CURDATE() - INTERVAL 70 DAY, 50000, NULL, CURDATE() - INTERVAL 40 DAY,
+   CURDATE() - INTERVAL 60 DAY, NULL, CURDATE() - INTERVAL 120 DAY, 198),
+  (5006, 'Rpt Commission Due', 2, 'Funded', 0.9, 30000, CURDATE() - INTERVAL 45 DAY, NOW() - INTERVAL 50 DAY, NOW(), 'Fay', 'Rptcommdue',
+   2, CURDATE() - INTERVAL 40 DAY, CURDATE() - INTERVAL 20 DAY, 30000, NULL, CURDATE() + INTERVAL 10 DAY,
+   CURDATE() - INTERVAL 10 DAY, NULL, NULL, 0),
+  (5007, 'Rpt Funding Due', 3, 'Locked-In', 0.95, 20000, CURDATE() - INTERVAL 5 DAY, NOW() - INTERVAL 30 DAY, NOW(), 'Gus', 'Rptfunddue',
+   3, CURDATE() - INTERVAL 5 DAY, CURDATE() + INTERVAL 10 DAY, 20000, NULL, CURDATE() + INTERVAL 40 DAY, NULL, NULL, NULL, 0),
+  (5008, 'Rpt Funded D', 2, 'Funded', 1, 40000, '2019-09-01', '2019-08-01', '2019-11-05', 'Hal', 'Rptfunded',
+   4, '2019-10-10', '2019-10-20', 40000, NULL, '2020-03-01', '2019-10-25', '2019-11-05', NULL, 0);
+
+INSERT INTO ms_contact (fname, mname, lname, contact_type_id, access, created_by, creation_date)
+  SELECT s.fname, '', s.lname, l.lookup_id, 'PUBLIC', s.owner, s.created
+  FROM tmp_report_seed s JOIN ms_lookup l ON l.lookup_type = 'CONTACT_TYPE' AND l.lookup_value = 'Claimant';
+
+INSERT INTO ms_cases (case_number, case_name, circuit_court_id, case_stage_id, filing_date, case_owner, odds, case_worth,
+    structured_amount, anticipated_lock_in_date, created_by, creation_date, last_updated_by, last_update_date)
+  SELECT s.case_number, s.case_name, 0, l.lookup_id, DATE(s.created), s.owner, s.odds, s.worth, s.worth, s.anticipated,
+    s.owner, s.created, s.owner, s.updated
+  FROM tmp_report_seed s JOIN ms_lookup l ON l.lookup_type = 'STAGE' AND l.lookup_value = s.stage;
+
+INSERT INTO ms_case_contact (case_id, contact_id, primary_flag, case_role, created_by, creation_date)
+  SELECT cs.case_id, c.contact_id, 'Y', l.lookup_id, s.owner, s.created
+  FROM tmp_report_seed s JOIN ms_cases cs ON cs.case_number = s.case_number JOIN ms_contact c ON c.lname = s.lname
+    JOIN ms_lookup l ON l.lookup_type = 'CASE_ROLE' AND l.lookup_value = 'Claimant';
+
+INSERT INTO ms_annuity_header (case_id, created_by, creation_date)
+  SELECT cs.case_id, s.owner, s.created FROM tmp_report_seed s JOIN ms_cases cs ON cs.case_number = s.case_number;
+
+INSERT INTO ms_annuity_annuitant (annuity_header_id, contact_id, company_id, funding_date, lock_in_date, created_by, creation_date)
+  SELECT h.annuity_header_id, c.contact_id, s.company_id, s.funding, s.lock_in, s.owner, s.created
+  FROM tmp_report_seed s JOIN ms_cases cs ON cs.case_number = s.case_number
+    JOIN ms_annuity_header h ON h.case_id = cs.case_id JOIN ms_contact c ON c.lname = s.lname;
+
+INSERT INTO ms_annuity_details (annuity_header_id, annuity_type, payment_mode, first_pay_date, premium, created_by, creation_date)
+  SELECT h.annuity_header_id, 'Life', 'Monthly', s.first_pay, s.premium1, s.owner, s.created
+  FROM tmp_report_seed s JOIN ms_cases cs ON cs.case_number = s.case_number JOIN ms_annuity_header h ON h.case_id = cs.case_id
+  UNION ALL
+  SELECT h.annuity_header_id, 'Period Certain', 'Monthly', s.first_pay, s.premium2, s.owner, s.created
+  FROM tmp_report_seed s JOIN ms_cases cs ON cs.case_number = s.case_number JOIN ms_annuity_header h ON h.case_id = cs.case_id
+  WHERE s.premium2 IS NOT NULL;
+
+INSERT INTO ms_case_financial_company (case_id, company_id, premium_reviceived_date, commission_received_date, policy_due_date,
+    policy_received_id, annuity_funding_date, created_by, creation_date)
+  SELECT cs.case_id, s.company_id, s.premium_received, s.commission_received, s.policy_due, s.policy_received_id, s.funding,
+    s.owner, s.created
+  FROM tmp_report_seed s JOIN ms_cases cs ON cs.case_number = s.case_number;
+
+DROP TEMPORARY TABLE tmp_report_seed;
+
+-- Case saves tracked in the 2019 range, for the cases-actively-worked report.
+INSERT INTO ms_tracking (table_name, primary_column, primary_column_value, action_type, created_by, creation_date) VALUES
+  ('case_form', 'case_number', 5001, 'UPDATE', 3, '2019-11-12 10:00:00'),
+  ('case_form', 'case_number', 5002, 'UPDATE', 2, '2019-12-03 11:00:00'),
+  ('case_form', 'case_number', 5003, 'UPDATE', 4, '2019-11-20 09:00:00');

@@ -22,6 +22,13 @@ namespace GALVOMEX
         public object oldMedicalSentDate = null;
         public string contactFormEmail { get; set; }
         public string contactFormPhone { get; set; }
+
+        public enum SaveMode
+        {
+            Insert,
+            Update
+        }
+
         public frmCases()
         {
             InitializeComponent();
@@ -274,12 +281,12 @@ namespace GALVOMEX
                     formalCaseNumber.Text = r["formal_case_number"].ToString();
                     txtFilingDate.Value = Convert.ToDateTime(r["filing_date"]);
                     txtCaseURL.Text = r["web_link"].ToString();
-                    cmbCaseOwner.SelectedValue = r["case_owner"].ToString();
-                    cmbCaseSource.SelectedValue = r["case_source_id"].ToString();
-                    cmbCaseType.SelectedValue = r["case_type_id"].ToString();
-                    cmbStage.SelectedValue = r["case_stage_id"].ToString();
-                    cmbStatus.SelectedValue = r["circuit_court_id"].ToString();
-                    cmbPriority.SelectedValue = r["priority_id"].ToString();
+                    cmbCaseOwner.SelectedValue = r["case_owner"];
+                    cmbCaseSource.SelectedValue = r["case_source_id"];
+                    cmbCaseType.SelectedValue = r["case_type_id"];
+                    cmbStage.SelectedValue = r["case_stage_id"];
+                    cmbStatus.SelectedValue = r["circuit_court_id"];
+                    cmbPriority.SelectedValue = r["priority_id"];
                     cmbOdds.Text = r["odds"].ToString();
                     txtCaseWorth.Text = string.Format("{0:c}", r["case_worth"]);
                     txtPotentialPremium.Text = string.Format("{0:c}", r["structured_amount"]);
@@ -316,7 +323,6 @@ namespace GALVOMEX
                         }
                     }
 
-                    calculateRevenue();
                     fillLopCaseInfo();
                 }
             }
@@ -435,6 +441,29 @@ namespace GALVOMEX
             }
         }
         #endregion
+        /// <summary>
+        /// Puts the contact handed in by the caller into the grid as the primary contact of the new
+        /// case, the same way cmdAddContact_Click adds the first contact of an unsaved case.
+        /// </summary>
+        private void fillContactDetailsFromContactForm()
+        {
+            BRILETECLookup cLook = new BRILETECLookup();
+            DataTable roleTable = cLook.getLookupValuesByType("CASE_ROLE");
+            gridCaseContacts.Rows.Add();
+            DataGridViewRow row = gridCaseContacts.Rows[gridCaseContacts.Rows.Count - 1];
+            row.Cells["contactId"].Value = contactFormId;
+            row.Cells["colContactName"].Value = contactFormName;
+            row.Cells["colContactType"].Value = contactFormType;
+            row.Cells["colPrimary"].Value = 1;
+            row.Cells["colIsPrimary"].Value = "Y";
+            row.Cells["colEmail"].Value = contactFormEmail;
+            row.Cells["colPhone"].Value = contactFormPhone;
+            DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)row.Cells["colCaseRole"];
+            cell.DataSource = roleTable;
+            cell.ValueMember = "lookup_id";
+            cell.DisplayMember = "lookup_value";
+        }
+
         #region Portal Case Summary
         private void kryptonButton2_Click(object sender, EventArgs e)
         {
@@ -679,6 +708,61 @@ namespace GALVOMEX
 
         #endregion
 
+        /// <summary>
+        /// Records the save of an existing case in the audit trail, keyed by the case number.
+        /// </summary>
+        private void TrackUser()
+        {
+            ClassTracking tracking = new ClassTracking();
+            tracking.InsertTrackingData(ClassTracking.form_name.case_form.ToString(), "case_number", Convert.ToInt32(txtCaseNumber.Text), "update");
+        }
+
+        #region Case Buttons
+        private void cmdNewCase_Click(object sender, EventArgs e)
+        {
+            frmCases newCase = new frmCases();
+            newCase.MdiParent = this.MdiParent;
+            newCase.WindowState = FormWindowState.Maximized;
+            newCase.Show();
+        }
+
+        private void cmdDelete_Click(object sender, EventArgs e)
+        {
+            if (caseId > 0)
+            {
+                DialogResult dr = ComponentFactory.Krypton.Toolkit.KryptonMessageBox.Show("This will delete the case permanently.\n Do you want to continue?", "Delete Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                if (dr == DialogResult.Yes)
+                {
+                    deleteCase();
+                }
+            }
+        }
+
+        private void deleteCase()
+        {
+            Cases c = new Cases();
+            if (c.deleteCase(caseId))
+            {
+                this.Close();
+            }
+        }
+
+        private void cmdList_Click(object sender, EventArgs e)
+        {
+            frmCaseList caseList = new frmCaseList();
+            caseList.MdiParent = this.MdiParent;
+            caseList.Show();
+        }
+
+        private void btnOpenUrl_Click(object sender, EventArgs e)
+        {
+            if (ClassGeneral.isValidURL(txtCaseURL.Text.Trim()))
+            {
+                Process.Start(txtCaseURL.Text.Trim());
+            }
+        }
+        #endregion
+
         #region CaseDataUpdate
         #region UpdateCaseInfo
         private void updateCaseInfo()
@@ -754,6 +838,12 @@ namespace GALVOMEX
                 // The insert returns the new id, which becomes caseId. The primary contact is read
                 // from whatever rows the contact grid holds at this point.
                 caseId = c.insertCaseInfo(txtCaseShortName.Text.Trim(), txtCaseLongName.Text.Trim(), formalCaseNumber.Text.Trim(), Convert.ToInt32(cmbStatus.SelectedValue), Convert.ToInt32(cmbStage.SelectedValue), Convert.ToInt32(cmbCaseType.SelectedValue), Convert.ToInt32(cmbCaseSource.SelectedValue), txtFilingDate.Value, txtCaseURL.Text.Trim(), Convert.ToInt32(cmbCaseOwner.SelectedValue), odds, aLockInDate, getPrimaryContactId());
+                // A failed insert (0 or -1) leaves the form a new, unsaved case.
+                if (caseId <= 0)
+                {
+                    caseId = 0;
+                    return;
+                }
                 CaseDocument cDoc = new CaseDocument();
                 // A document record is created for each new case right after the case row exists.
                 cDoc.inserCaseDocument(caseId);

@@ -18,6 +18,15 @@ namespace GALVOMEX
         private ToolStripMenuItem mnuLogout;
         private ToolStripMenuItem mnuSetup;
         private ToolStripMenuItem mnuLookup;
+        private ToolStripMenuItem mnuReports;
+        private ToolStripMenuItem mnuBrokerReports;
+        private ToolStripMenuItem mnuBrokerCommission;
+        private ToolStripMenuItem mnuActivity;
+        private ToolStripMenuItem mnuContacts;
+        private ToolStripMenuItem mnuContactSearch;
+        private ToolStripMenuItem mnuCases;
+        private ToolStripMenuItem mnuNewCase;
+        private ToolStripMenuItem mnuCaseList;
         private StatusStrip statusMain;
         private ToolStripStatusLabel lblUser;
         private ToolStripStatusLabel lblCreatedBy;
@@ -76,6 +85,39 @@ namespace GALVOMEX
             showChild<frmLookup>();
         }
 
+        private void mnuBrokerReports_Click(object sender, EventArgs e)
+        {
+            showChild<frmBrokerReports>();
+        }
+
+        private void mnuBrokerCommission_Click(object sender, EventArgs e)
+        {
+            showChild<frmBrokerCommission>();
+        }
+
+        private void mnuActivity_Click(object sender, EventArgs e)
+        {
+            showChild<frmActivity>();
+        }
+
+        private void mnuContactSearch_Click(object sender, EventArgs e)
+        {
+            showChild<frmContactSearch>();
+        }
+
+        private void mnuNewCase_Click(object sender, EventArgs e)
+        {
+            frmCases frm = new frmCases();
+            frm.MdiParent = this;
+            frm.WindowState = FormWindowState.Maximized;
+            frm.Show();
+        }
+
+        private void mnuCaseList_Click(object sender, EventArgs e)
+        {
+            showChild<frmCaseList>();
+        }
+
         private void mnuLogout_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -108,6 +150,15 @@ namespace GALVOMEX
             this.mnuLogout = new ToolStripMenuItem();
             this.mnuSetup = new ToolStripMenuItem();
             this.mnuLookup = new ToolStripMenuItem();
+            this.mnuReports = new ToolStripMenuItem();
+            this.mnuBrokerReports = new ToolStripMenuItem();
+            this.mnuBrokerCommission = new ToolStripMenuItem();
+            this.mnuActivity = new ToolStripMenuItem();
+            this.mnuContacts = new ToolStripMenuItem();
+            this.mnuContactSearch = new ToolStripMenuItem();
+            this.mnuCases = new ToolStripMenuItem();
+            this.mnuNewCase = new ToolStripMenuItem();
+            this.mnuCaseList = new ToolStripMenuItem();
             this.statusMain = new StatusStrip();
             this.lblUser = new ToolStripStatusLabel();
             this.lblCreatedBy = new ToolStripStatusLabel();
@@ -121,7 +172,7 @@ namespace GALVOMEX
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuSetup });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuCases, this.mnuContacts, this.mnuSetup, this.mnuReports });
             this.menuMain.MdiWindowListItem = this.mnuFile;
             this.menuMain.Name = "menuMain";
             // 
@@ -137,6 +188,29 @@ namespace GALVOMEX
             this.mnuLogout.Text = "&Logout";
             this.mnuLogout.Click += new EventHandler(this.mnuLogout_Click);
             // 
+            // mnuContacts
+            // 
+            this.mnuContacts.DropDownItems.AddRange(new ToolStripItem[] { this.mnuContactSearch });
+            this.mnuContacts.Name = "mnuContacts";
+            this.mnuContacts.Text = "&Contacts";
+            // 
+            // mnuContactSearch
+            // 
+            this.mnuContactSearch.Name = "mnuContactSearch";
+            this.mnuContactSearch.Text = "Contact &Search";
+            this.mnuContactSearch.Click += new EventHandler(this.mnuContactSearch_Click);
+            // mnuCases
+            // 
+            this.mnuCases.DropDownItems.AddRange(new ToolStripItem[] { this.mnuNewCase, this.mnuCaseList });
+            this.mnuCases.Name = "mnuCases";
+            this.mnuCases.Text = "&Cases";
+            this.mnuNewCase.Name = "mnuNewCase";
+            this.mnuNewCase.Text = "&New Case";
+            this.mnuNewCase.Click += new EventHandler(this.mnuNewCase_Click);
+            this.mnuCaseList.Name = "mnuCaseList";
+            this.mnuCaseList.Text = "Case &List";
+            this.mnuCaseList.Click += new EventHandler(this.mnuCaseList_Click);
+            // 
             // mnuSetup
             // 
             this.mnuSetup.DropDownItems.AddRange(new ToolStripItem[] { this.mnuLookup });
@@ -148,6 +222,21 @@ namespace GALVOMEX
             this.mnuLookup.Name = "mnuLookup";
             this.mnuLookup.Text = "&Lookups";
             this.mnuLookup.Click += new EventHandler(this.mnuLookup_Click);
+            // 
+            // mnuReports
+            // 
+            this.mnuReports.DropDownItems.AddRange(new ToolStripItem[] { this.mnuBrokerReports, this.mnuBrokerCommission, this.mnuActivity });
+            this.mnuReports.Name = "mnuReports";
+            this.mnuReports.Text = "&Reports";
+            this.mnuBrokerReports.Name = "mnuBrokerReports";
+            this.mnuBrokerReports.Text = "&Broker Reports";
+            this.mnuBrokerReports.Click += new EventHandler(this.mnuBrokerReports_Click);
+            this.mnuBrokerCommission.Name = "mnuBrokerCommission";
+            this.mnuBrokerCommission.Text = "Broker &Commission";
+            this.mnuBrokerCommission.Click += new EventHandler(this.mnuBrokerCommission_Click);
+            this.mnuActivity.Name = "mnuActivity";
+            this.mnuActivity.Text = "&Activity";
+            this.mnuActivity.Click += new EventHandler(this.mnuActivity_Click);
             // 
             // statusMain
             // 
