@@ -27,6 +27,9 @@ namespace GALVOMEX
         private ToolStripMenuItem mnuCases;
         private ToolStripMenuItem mnuNewCase;
         private ToolStripMenuItem mnuCaseList;
+        private ToolStripMenuItem mnuTasks;
+        private ToolStripMenuItem mnuTaskList;
+        private ToolStripMenuItem mnuTaskCalendar;
         private StatusStrip statusMain;
         private ToolStripStatusLabel lblUser;
         private ToolStripStatusLabel lblCreatedBy;
@@ -113,6 +116,16 @@ namespace GALVOMEX
             frm.Show();
         }
 
+        private void mnuTaskList_Click(object sender, EventArgs e)
+        {
+            showChild<frmTaskList>();
+        }
+
+        private void mnuTaskCalendar_Click(object sender, EventArgs e)
+        {
+            showChild<frmTaskCal>();
+        }
+
         private void mnuCaseList_Click(object sender, EventArgs e)
         {
             showChild<frmCaseList>();
@@ -159,6 +172,9 @@ namespace GALVOMEX
             this.mnuCases = new ToolStripMenuItem();
             this.mnuNewCase = new ToolStripMenuItem();
             this.mnuCaseList = new ToolStripMenuItem();
+            this.mnuTasks = new ToolStripMenuItem();
+            this.mnuTaskList = new ToolStripMenuItem();
+            this.mnuTaskCalendar = new ToolStripMenuItem();
             this.statusMain = new StatusStrip();
             this.lblUser = new ToolStripStatusLabel();
             this.lblCreatedBy = new ToolStripStatusLabel();
@@ -172,7 +188,7 @@ namespace GALVOMEX
             // 
             // menuMain
             // 
-            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuCases, this.mnuContacts, this.mnuSetup, this.mnuReports });
+            this.menuMain.Items.AddRange(new ToolStripItem[] { this.mnuFile, this.mnuCases, this.mnuContacts, this.mnuTasks, this.mnuSetup, this.mnuReports });
             this.menuMain.MdiWindowListItem = this.mnuFile;
             this.menuMain.Name = "menuMain";
             // 
@@ -210,6 +226,18 @@ namespace GALVOMEX
             this.mnuCaseList.Name = "mnuCaseList";
             this.mnuCaseList.Text = "Case &List";
             this.mnuCaseList.Click += new EventHandler(this.mnuCaseList_Click);
+            // 
+            // mnuTasks
+            // 
+            this.mnuTasks.DropDownItems.AddRange(new ToolStripItem[] { this.mnuTaskList, this.mnuTaskCalendar });
+            this.mnuTasks.Name = "mnuTasks";
+            this.mnuTasks.Text = "&Tasks";
+            this.mnuTaskList.Name = "mnuTaskList";
+            this.mnuTaskList.Text = "Task &List";
+            this.mnuTaskList.Click += new EventHandler(this.mnuTaskList_Click);
+            this.mnuTaskCalendar.Name = "mnuTaskCalendar";
+            this.mnuTaskCalendar.Text = "Task &Calendar";
+            this.mnuTaskCalendar.Click += new EventHandler(this.mnuTaskCalendar_Click);
             // 
             // mnuSetup
             // 

@@ -41,6 +41,7 @@ namespace GALVOMEX
             this.colAssignedTo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colCaseId = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ColContactId = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colContactName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonPanel1)).BeginInit();
             this.kryptonPanel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.kryptonGroupBox1)).BeginInit();
@@ -214,7 +215,8 @@ namespace GALVOMEX
             this.colTaskId,
             this.colAssignedTo,
             this.colCaseId,
-            this.ColContactId});
+            this.ColContactId,
+            this.colContactName});
             this.gridTaskCal.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridTaskCal.Location = new System.Drawing.Point(0, 102);
             this.gridTaskCal.Name = "gridTaskCal";
@@ -322,6 +324,13 @@ namespace GALVOMEX
             this.ColContactId.Name = "ColContactId";
             this.ColContactId.Visible = false;
             // 
+            // colContactName
+            // 
+            this.colContactName.DataPropertyName = "contactName";
+            this.colContactName.HeaderText = "Contact";
+            this.colContactName.Name = "colContactName";
+            this.colContactName.Visible = false;
+            // 
             // frmTaskCal
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -365,6 +374,7 @@ namespace GALVOMEX
         private System.Windows.Forms.DataGridViewTextBoxColumn colAssignedTo;
         private System.Windows.Forms.DataGridViewTextBoxColumn colCaseId;
         private System.Windows.Forms.DataGridViewTextBoxColumn ColContactId;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colContactName;
         private ComponentFactory.Krypton.Toolkit.KryptonTextBox txtToDate;
         private ComponentFactory.Krypton.Toolkit.KryptonTextBox txtFromDate;
         private ComponentFactory.Krypton.Toolkit.KryptonButton cmdSearch;

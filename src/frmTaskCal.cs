@@ -144,6 +144,7 @@ namespace GALVOMEX
                     if (task["assignedTo"] != null) { row.Cells["colAssignedTo"].Value = task["assignedTo"].ToString(); }
                     if (task["case_id"] != null) { row.Cells["colCaseId"].Value = task["case_id"].ToString(); }
                     if (task["contact_id"] != null) { row.Cells["ColContactId"].Value = task["contact_id"].ToString(); }
+                    if (task["contactName"] != null) { row.Cells["colContactName"].Value = task["contactName"].ToString(); }
                 }
             }
         }
@@ -158,7 +159,8 @@ namespace GALVOMEX
         {
             if (gridTaskCal.Rows.Count > 0)
             {
-                if (e.RowIndex >= 0 && gridTaskCal.Columns[e.ColumnIndex].Name == "colViewTask")
+                // Date header rows carry no task to open.
+                if (e.RowIndex >= 0 && gridTaskCal.Columns[e.ColumnIndex].Name == "colViewTask" && gridTaskCal.Rows[e.RowIndex].Cells["colTaskId"].Value != null)
                 {
                     int caseId = 0;
                     // FullRowSelect makes the clicked row the selected one, so SelectedRows[0] is
@@ -374,9 +376,12 @@ namespace GALVOMEX
             // row's value for that field.
             string DueDate = string.Empty, TaskName = string.Empty, CaseSource = string.Empty, FilingDate = string.Empty,
               CreationDate = string.Empty, TaskDescription = string.Empty, AssignedBy = string.Empty, TaskType = string.Empty,
-              TaskID = string.Empty, DueTime = string.Empty, ContactId = string.Empty;
+              TaskID = string.Empty, DueTime = string.Empty, ContactName = string.Empty;
             foreach (DataGridViewRow row in gridTaskCal.Rows)
             {
+                // Date header rows carry no task.
+                if (row.Cells["colTaskId"].Value == null)
+                    continue;
                 if (row.Cells["colDueDate"].Value != null)
                     DueDate = row.Cells["colDueDate"].Value.ToString();
                 if (row.Cells["colTaskName"].Value != null)
@@ -397,12 +402,12 @@ namespace GALVOMEX
                     TaskID = row.Cells["colTaskId"].Value.ToString();
                 if (row.Cells["colCreationDate"].Value != null)
                     DueTime = row.Cells["colCreationDate"].Value.ToString();
-                if (row.Cells["ColContactId"].Value != null)
-                    ContactId = row.Cells["ColContactId"].Value.ToString();
+                if (row.Cells["colContactName"].Value != null)
+                    ContactName = row.Cells["colContactName"].Value.ToString();
 
                 // Arguments are positional and must follow the TaskData column order. The priority
                 // text goes into the DueTime slot.
-                _taskData.AddTaskDataRow(DueDate, TaskName, CaseSource, ContactId, FilingDate,
+                _taskData.AddTaskDataRow(DueDate, TaskName, CaseSource, ContactName, FilingDate,
                   DueTime, TaskType, TaskDescription, AssignedBy, TaskID);
             }
 
