@@ -242,11 +242,11 @@ INSERT INTO qt_lookup (lookup_type, lookup_value) VALUES
 INSERT INTO qt_software (software_id, application_name) VALUES
   (1, 'Allied Life'), (2, 'Beacon Mutual'), (3, 'Cornerstone Annuity'), (4, 'Delta Assurance');
 
--- A finished process (quoted by the engine) whose report is on the FTP server as
+-- A finished process of case 1001 (quoted by the engine) whose report is on the FTP server as
 -- db/ftp/QT/1/Quotes/Allied_Life_Standard_Quote.pdf.
 INSERT INTO qt_process (process_id, case_name, case_key, case_number, quote_date, purchase_date,
   total_budget, assignment_fee, reprocess_id, broker_id, from_sq, created_by, creation_date) VALUES
-  (1, 'Seed Quote Case', '9001', 9001, '2024-01-15', '2024-03-01', 250000, 'N', 0, 3, 'N', 3, '2024-01-15 10:00:00');
+  (1, 'Walker v. Atlantic', '1001', 1001, '2024-01-15', '2024-03-01', 250000, 'N', 0, 3, 'N', 3, '2024-01-15 10:00:00');
 INSERT INTO qt_client_details (client_id, process_id, serial_number, first_name, middle_name, last_name,
   gender, date_of_birth, contract_age, rated_age, amount, percentage, created_by, creation_date) VALUES
   (1, 1, 1, 'Sam', '', 'Seed', 'Male', '1970-06-01', 53, 58, 250000, 100, 3, '2024-01-15 10:00:00');

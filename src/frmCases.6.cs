@@ -843,6 +843,46 @@ namespace GALVOMEX
                 gridQuote.DataSource = dt;
             }
         }
+
+        private void btnAddQuote_Click(object sender, EventArgs e)
+        {
+            openQuoteRequest(0);
+        }
+
+        /// <summary>
+        /// A quote request for this case: a new one, or a rerun of the given process. The quotes
+        /// list is read again once the request is written.
+        /// </summary>
+        private void openQuoteRequest(int reprocessId)
+        {
+            frmQuoteRequest frm = new frmQuoteRequest();
+            frm.caseName = txtCaseShortName.Text;
+            frm.caseKey = txtCaseNumber.Text;
+            int.TryParse(txtCaseNumber.Text, out int caseNumber);
+            frm.caseNumber = caseNumber;
+            frm.reprocessId = reprocessId;
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                showQuotingData();
+            }
+        }
+
+        private void gridQuote_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0)
+                return;
+            int processId = Convert.ToInt32(gridQuote.Rows[e.RowIndex].Cells["colProcessId"].Value);
+            if (gridQuote.Columns[e.ColumnIndex].Name == "colRerunQuote")
+            {
+                openQuoteRequest(processId);
+            }
+            else if (gridQuote.Columns[e.ColumnIndex].Name == "colReports")
+            {
+                frmQtReports frm = new frmQtReports();
+                frm.processId = processId;
+                frm.ShowDialog();
+            }
+        }
         #endregion
     }
 }

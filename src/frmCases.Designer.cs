@@ -1712,6 +1712,7 @@ namespace GALVOMEX
             this.gridQuote.MultiSelect = false;
             this.gridQuote.AutoGenerateColumns = false;
             this.gridQuote.ReadOnly = true;
+            this.gridQuote.CellClick += new DataGridViewCellEventHandler(this.gridQuote_CellClick);
             this.gridQuote.Columns.AddRange(new DataGridViewColumn[] { this.colRerunQuote, this.colReports, this.colCaseKey, this.colTotalBudget, this.colQuoteCreationDate, this.colQuoteResult, this.colProcessId });
             this.colRerunQuote.HeaderText = "Rerun";
             this.colRerunQuote.Name = "colRerunQuote";
@@ -1745,6 +1746,7 @@ namespace GALVOMEX
             this.btnAddQuote.Name = "btnAddQuote";
             this.btnAddQuote.TabIndex = 0;
             this.btnAddQuote.Text = "Add Quote";
+            this.btnAddQuote.Click += new EventHandler(this.btnAddQuote_Click);
             this.label45.Location = new Point(130, 9);
             this.label45.AutoSize = true;
             this.label45.Name = "label45";
