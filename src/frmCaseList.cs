@@ -80,6 +80,7 @@ namespace GALVOMEX
             this.lblSearchBy.Text = "Search by";
             this.cmbSearchBy.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbSearchBy.Items.AddRange(new object[] { "CASE_NAME", "CASE_NUMBER", "CONTACT_NAME" });
+            this.cmbSearchBy.SelectedIndex = 1;
             this.cmbSearchBy.Location = new Point(70, 8);
             this.cmbSearchBy.Size = new Size(140, 21);
             this.cmbSearchBy.Name = "cmbSearchBy";
