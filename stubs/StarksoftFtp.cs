@@ -82,9 +82,14 @@ namespace Starksoft.Net.Ftp
         {
             try
             {
-                using (FtpWebResponse response = (FtpWebResponse)Request(path, WebRequestMethods.Ftp.GetFileSize).GetResponse())
+                // Mono sends SIZE in ASCII mode, which servers such as pyftpdlib refuse: the size is
+                // read from the file's LIST line instead (a missing file answers 550).
+                using (WebResponse response = Request(path, WebRequestMethods.Ftp.ListDirectoryDetails).GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    return response.ContentLength;
+                    string line = reader.ReadLine();
+                    if (line == null) throw new WebException("No such file: " + path);
+                    return long.Parse(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[4]);
                 }
             }
             catch (WebException ex)
