@@ -180,7 +180,8 @@ namespace GALVOMEX.Tests
             frmCases frm = NewSavedCase();
             int caseId = frm.caseId;
             int caseNumber = Convert.ToInt32(Text(frm, "txtCaseNumber"));
-            Assert.True(new Notes().insertNotes("Subject " + tag, "Note " + tag, caseId, contactId, "CASE", 206, 0));
+            Func<string, int> firstLookup = type => Convert.ToInt32(Scalar("app_crdcom", "SELECT MIN(lookup_id) FROM ms_lookup WHERE lookup_type = @p0", type));
+            Assert.True(new Notes().insertNotes("Subject " + tag, "Note " + tag, caseId, contactId, "CASE", firstLookup("NOTE_TYPE"), 0));
             Scalar("app_crdcom", "INSERT INTO ms_annuitant (case_id, contact_id, contact_type_id, created_by, creation_date) VALUES (@p0, @p1, 0, 3, NOW())", caseId, contactId);
             Assert.True(new CaseCoBroker().insertCoBroker(caseId, contactId, 30));
             Assert.True(new CaseDataInsurance().insertCaseDataInsurance("Insured " + tag, "Carrier", 250000, caseId));
@@ -190,7 +191,7 @@ namespace GALVOMEX.Tests
             Documents docs = new Documents();
             int caseDetailsId = docs.insertDocumentCaseDetails(caseId, 0, ClassGeneral.CRD_SOFTWARE_ID, caseNumber, "Case " + tag, string.Empty);
             Assert.True(docs.insertDocuments(caseDetailsId, 1, "Doc " + tag, "hidden.pdf", "note", "1", "file.pdf"));
-            Assert.True(docs.insertUploadingDocuments(caseDetailsId, 35, caseId, contactId));
+            Assert.True(docs.insertUploadingDocuments(caseDetailsId, firstLookup("DOCUMENT_TYPE"), caseId, contactId));
             frm.Close();
 
             frm = Open(caseId);
