@@ -597,7 +597,6 @@ namespace GALVOMEX
             this.colContactType.ReadOnly = true;
             this.colCaseRole.HeaderText = "Case Role";
             this.colCaseRole.Name = "colCaseRole";
-            this.colCaseRole.ReadOnly = true;
             this.colEmail.HeaderText = "Email";
             this.colEmail.Name = "colEmail";
             this.colEmail.ReadOnly = true;
