@@ -127,6 +127,21 @@ DELIMITER ;
 -- Task types and statuses are CRD lookups (TASK_TYPE, TASK_STATUS; task_status holds the id as
 -- text); case and contact names come from CRD. A contact task has no case: case_id stays NULL.
 
+-- Every task with its type, status, people, case and contact as the task lists show them.
+CREATE VIEW vw_tasks AS
+  SELECT t.assigned_to AS assigned_to_id, t.task_id, t.task_name, t.task_desc, t.task_priority, tt.lookup_value AS taskType, ts.lookup_value AS taskStatus,
+         CONCAT(ut.first_name, ' ', ut.last_name) AS assignedTo, CONCAT(ub.first_name, ' ', ub.last_name) AS assignedBy,
+         t.task_creation_date, t.task_due_date,
+         IFNULL(DATE_FORMAT(t.task_completion_date, '%Y-%m-%d %H:%i:%s'), '0000-00-00 00:00:00') AS task_completion_date,
+         t.percentage_complete, t.case_id, t.contact_id, cs.case_name AS caseName, CONCAT_WS(' ', c.fname, c.lname) AS contactName
+  FROM ws_tasks t
+  LEFT JOIN app_crdcom.ms_lookup tt ON tt.lookup_id = t.task_type_id
+  LEFT JOIN app_crdcom.ms_lookup ts ON ts.lookup_id = t.task_status
+  LEFT JOIN ws_users ut ON ut.user_id = t.assigned_to
+  LEFT JOIN ws_users ub ON ub.user_id = t.assigned_by
+  LEFT JOIN app_crdcom.ms_cases cs ON cs.case_id = t.case_id
+  LEFT JOIN app_crdcom.ms_contact c ON c.contact_id = t.contact_id;
+
 DELIMITER $$
 
 CREATE PROCEDURE sp_get_users_by_group_id(IN groupId INT)
@@ -138,36 +153,12 @@ END$$
 
 CREATE PROCEDURE sp_get_task_by_case_id(IN caseId INT)
 BEGIN
-  SELECT t.task_id, t.task_name, t.task_desc, t.task_priority, tt.lookup_value AS taskType, ts.lookup_value AS taskStatus,
-         CONCAT(ut.first_name, ' ', ut.last_name) AS assignedTo, CONCAT(ub.first_name, ' ', ub.last_name) AS assignedBy,
-         t.task_creation_date, t.task_due_date,
-         IFNULL(DATE_FORMAT(t.task_completion_date, '%Y-%m-%d %H:%i:%s'), '0000-00-00 00:00:00') AS task_completion_date,
-         t.percentage_complete, t.case_id, t.contact_id, cs.case_name AS caseName, CONCAT_WS(' ', c.fname, c.lname) AS contactName
-  FROM ws_tasks t
-  LEFT JOIN app_crdcom.ms_lookup tt ON tt.lookup_id = t.task_type_id
-  LEFT JOIN app_crdcom.ms_lookup ts ON ts.lookup_id = t.task_status
-  LEFT JOIN ws_users ut ON ut.user_id = t.assigned_to
-  LEFT JOIN ws_users ub ON ub.user_id = t.assigned_by
-  LEFT JOIN app_crdcom.ms_cases cs ON cs.case_id = t.case_id
-  LEFT JOIN app_crdcom.ms_contact c ON c.contact_id = t.contact_id
-  WHERE t.case_id = caseId ORDER BY t.task_due_date, t.task_id;
+  SELECT * FROM vw_tasks WHERE case_id = caseId ORDER BY task_due_date, task_id;
 END$$
 
 CREATE PROCEDURE sp_get_task_by_contact_id(IN contactId INT)
 BEGIN
-  SELECT t.task_id, t.task_name, t.task_desc, t.task_priority, tt.lookup_value AS taskType, ts.lookup_value AS taskStatus,
-         CONCAT(ut.first_name, ' ', ut.last_name) AS assignedTo, CONCAT(ub.first_name, ' ', ub.last_name) AS assignedBy,
-         t.task_creation_date, t.task_due_date,
-         IFNULL(DATE_FORMAT(t.task_completion_date, '%Y-%m-%d %H:%i:%s'), '0000-00-00 00:00:00') AS task_completion_date,
-         t.percentage_complete, t.case_id, t.contact_id, cs.case_name AS caseName, CONCAT_WS(' ', c.fname, c.lname) AS contactName
-  FROM ws_tasks t
-  LEFT JOIN app_crdcom.ms_lookup tt ON tt.lookup_id = t.task_type_id
-  LEFT JOIN app_crdcom.ms_lookup ts ON ts.lookup_id = t.task_status
-  LEFT JOIN ws_users ut ON ut.user_id = t.assigned_to
-  LEFT JOIN ws_users ub ON ub.user_id = t.assigned_by
-  LEFT JOIN app_crdcom.ms_cases cs ON cs.case_id = t.case_id
-  LEFT JOIN app_crdcom.ms_contact c ON c.contact_id = t.contact_id
-  WHERE t.contact_id = contactId AND t.case_id IS NULL ORDER BY t.task_due_date, t.task_id;
+  SELECT * FROM vw_tasks WHERE contact_id = contactId AND case_id IS NULL ORDER BY task_due_date, task_id;
 END$$
 
 CREATE PROCEDURE sp_get_task_by_id(IN taskId INT)
@@ -213,18 +204,9 @@ DELIMITER $$
 
 CREATE PROCEDURE sp_get_tasks_by_users(IN userId INT, IN startDate DATE, IN endDate DATE)
 BEGIN
-  SELECT t.task_id, t.task_name, t.task_desc, t.task_priority, tt.lookup_value AS taskType,
-         CONCAT(ut.first_name, ' ', ut.last_name) AS assignedTo, CONCAT(ub.first_name, ' ', ub.last_name) AS assignedBy,
-         t.task_creation_date, t.task_due_date, t.case_id, t.contact_id, cs.case_name AS caseName,
-         CONCAT_WS(' ', c.fname, c.lname) AS contactName
-  FROM ws_tasks t
-  LEFT JOIN app_crdcom.ms_lookup tt ON tt.lookup_id = t.task_type_id
-  LEFT JOIN ws_users ut ON ut.user_id = t.assigned_to
-  LEFT JOIN ws_users ub ON ub.user_id = t.assigned_by
-  LEFT JOIN app_crdcom.ms_cases cs ON cs.case_id = t.case_id
-  LEFT JOIN app_crdcom.ms_contact c ON c.contact_id = t.contact_id
-  WHERE t.assigned_to = userId AND DATE(t.task_due_date) BETWEEN startDate AND endDate
-  ORDER BY t.task_due_date, t.task_id;
+  SELECT * FROM vw_tasks
+  WHERE assigned_to_id = userId AND DATE(task_due_date) BETWEEN startDate AND endDate
+  ORDER BY task_due_date, task_id;
 END$$
 
 CREATE PROCEDURE sp_get_users_task(IN userId INT, IN displayMode VARCHAR(10))
