@@ -42,6 +42,7 @@ namespace GALVOMEX
         private KryptonButton cmdAddAssistant;
         private KryptonButton cmdNewNote;
         private KryptonButton cmdNewTask;
+        private KryptonButton cmdNewCase;
         private KryptonDataGridView gridContactPoints;
         private KryptonDataGridView gridAssistants;
         private KryptonDataGridView gridNotes;
@@ -107,6 +108,23 @@ namespace GALVOMEX
             fRelationship.relationShipId = new BRILETECLookup().getLookupIdByValue("CONTACT_RELATIONSHIP", "Assistant");
             fRelationship.ShowDialog();
             fillAssistants();
+        }
+
+        /// <summary>
+        /// Starts a new case with this contact as its primary contact.
+        /// </summary>
+        private void cmdNewCase_Click(object sender, EventArgs e)
+        {
+            ContactPoints contactPoints = new ContactPoints();
+            frmCases frm = new frmCases();
+            frm.contactFormId = ContactId;
+            frm.contactFormName = lblContactName.Text;
+            frm.contactFormType = string.Empty;
+            frm.contactFormEmail = contactPoints.getContactPointValue(ContactId, ContactPoints.CotactPointType.EMAIL);
+            frm.contactFormPhone = contactPoints.getContactPointValue(ContactId, ContactPoints.CotactPointType.PHONE);
+            frm.MdiParent = this.MdiParent;
+            frm.WindowState = FormWindowState.Maximized;
+            frm.Show();
         }
 
         private void cmdNewNote_Click(object sender, EventArgs e)
@@ -252,6 +270,8 @@ namespace GALVOMEX
             this.cmdAddAssistant = newButton("cmdAddAssistant", "Add Assistant", this.cmdAddAssistant_Click);
             this.cmdNewNote = newButton("cmdNewNote", "New Note", this.cmdNewNote_Click);
             this.cmdNewTask = newButton("cmdNewTask", "New Task", this.cmdNewTask_Click);
+            this.cmdNewCase = newButton("cmdNewCase", "New Case", this.cmdNewCase_Click);
+            this.cmdNewCase.Location = new Point(650, 6);
             this.gridContactPoints = newGrid("gridContactPoints", "contact_point_id:", "lookup_value:Type", "email_address:Email Address",
                 "area_code:Fax", "telephone_number:Telephone / Mobile #", "set_primary:Primary");
             this.gridAssistants = newGrid("gridAssistants", "related_contact_id:", "relationship:Relationship", "name:Name",
@@ -277,6 +297,7 @@ namespace GALVOMEX
             // panelTop
             // 
             this.panelTop.Controls.Add(this.lblContactName);
+            this.panelTop.Controls.Add(this.cmdNewCase);
             this.panelTop.Dock = DockStyle.Top;
             this.panelTop.Name = "panelTop";
             this.panelTop.Size = new Size(800, 40);

@@ -278,6 +278,29 @@ namespace GALVOMEX.Tests
         }
 
         [Fact]
+        public void ANewCaseFromTheContactWindowHasTheContactAsItsPrimary()
+        {
+            int contactId = contact("Primary", "PUBLIC", 1, 2);
+            frmLogin.login("admin", "admin1");
+            frmMain main = new frmMain();
+            main.Show();
+            frmContactDetails details = new frmContactDetails { ContactId = contactId, ContactName = "Primary " + tag, MdiParent = main };
+            details.Show();
+            Call(details, "cmdNewCase_Click", null, EventArgs.Empty);
+
+            frmCases frm = main.MdiChildren.OfType<frmCases>().Single();
+            Get<Control>(frm, "txtCaseShortName").Text = "Case " + tag;
+            foreach (string combo in new[] { "cmbStatus", "cmbStage", "cmbCaseType", "cmbCaseSource", "cmbCaseOwner", "cmbPriority" })
+                Get<ComboBox>(frm, combo).SelectedIndex = 1;
+            Call(frm, "cmdSaveCase_Click", null, EventArgs.Empty);
+
+            DataRow primary = new Cases().getCaseContact(frm.caseId).Rows.Cast<DataRow>().Single();
+            Assert.Equal(contactId, Convert.ToInt32(primary["contact_id"]));
+            Assert.Equal("Y", primary["primary_flag"]);
+            Assert.True(new Cases().deleteCase(frm.caseId));
+        }
+
+        [Fact]
         public void AContactDocumentDownloadsFromTheFtpServer()
         {
             frmLogin.login("agent", "agent1");
