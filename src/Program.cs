@@ -13,6 +13,9 @@ namespace GALVOMEX
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An error in an event handler is shown as .NET shows it when no handler is set (Mono
+            // would end the program instead); Quit ends the program, Continue goes on.
+            Application.ThreadException += (s, e) => { if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort) Application.Exit(); };
 
             using (frmLogin login = new frmLogin())
             {

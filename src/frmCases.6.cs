@@ -361,7 +361,8 @@ namespace GALVOMEX
                                 bool blnDeleted = objCaseDataIns.deleteCaseDataInsurance(intCDatacompId,caseId);
                                 if (blnDeleted)
                                 {
-                                    fillCaseDataInsurance();
+                                    // Re-bound once the click is handled: Mono still reads the clicked row after this handler.
+                                    BeginInvoke(new MethodInvoker(fillCaseDataInsurance));
                                 }
                                 else
                                 {

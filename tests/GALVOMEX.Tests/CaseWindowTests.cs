@@ -301,6 +301,27 @@ namespace GALVOMEX.Tests
             Assert.Equal("$90,000.00", viewer.report.DataDefinition.ParameterFields["DemandAmount"].CurrentValue);
             Assert.Equal("Test Primary " + tag, viewer.report.DataDefinition.ParameterFields["KeyContact"].CurrentValue);
             viewer.Close();
+
+            // The only insurance row deleted with a click on its Delete cell, answered Yes.
+            Assert.True(new CaseDataInsurance().insertCaseDataInsurance("Insured " + tag, "Carrier", 250000, caseId));
+            Get<TabControl>(frm, "tabControl1").SelectedTab = Get<TabPage>(frm, "tabCaseData");
+            Call(frm, "fillCaseDataInsurance");
+            DataGridView insurance = Get<DataGridView>(frm, "gridCaseDataInsurance");
+            System.Drawing.Rectangle cell = insurance.GetCellDisplayRectangle(insurance.Columns["caseDataInsuranceDelete"].Index, 0, false);
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 };
+            yes.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.Text == "Delete Confirm") { open.DialogResult = DialogResult.Yes; break; }
+                }
+            };
+            yes.Start();
+            Call(insurance, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+            yes.Stop();
+            Application.DoEvents();
+            Assert.Equal(0, insurance.Rows.Count);
+            Assert.Equal(0, new CaseDataInsurance().getCaseDataInsuranceByCase(caseId).Rows.Count);
             Call(frm, "deleteCase");
         }
 
