@@ -727,8 +727,8 @@ namespace GALVOMEX
                         // read back and saved below.
                         gridClosingDocument.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = setDateCellValue(gridClosingDocument.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString());
                     }
-                    // The sent date is saved each time this cell is validated, even when it did
-                    // not change.
+                    // The sent date is saved each time an edit of this cell ends, even when it
+                    // did not change.
                     if (e.RowIndex >= 0)
                     {
                         // Rows without a case-detail id have no stored record to update, so

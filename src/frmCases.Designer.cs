@@ -1259,7 +1259,8 @@ namespace GALVOMEX
             this.txtDateMedicalSent.Size = new Size(100, 20);
             this.txtDateMedicalSent.Name = "txtDateMedicalSent";
             this.txtDateMedicalSent.TabIndex = 1;
-            // Mono validates every child when the window closes; this box's check asks for a claimant.
+            // Mono validates every child when the window closes, .NET only the active one: this box
+            // (whose check asks for a claimant) takes part in validation only while it is edited.
             this.txtDateMedicalSent.CausesValidation = false;
             this.cmdAddNewRatedAge.Location = new Point(290, 33);
             this.cmdAddNewRatedAge.Size = new Size(90, 25);
@@ -2003,14 +2004,15 @@ namespace GALVOMEX
             this.gridCaseCoBroker.KeyDown += new KeyEventHandler(this.gridCaseCoBroker_KeyDown);
             this.gridCaseCoBroker.CellClick += new DataGridViewCellEventHandler(this.gridCaseCoBroker_CellClick);
             this.gridPostSettlements.CellValidating += new DataGridViewCellValidatingEventHandler(this.gridPostSettlements_CellValidating);
-            this.gridPostSettlements.CellValidated += new DataGridViewCellEventHandler(this.gridPostSettlements_CellValidated);
+            // Mono raises CellValidated before it stores the edited value (.NET after); CellEndEdit follows the store on both.
+            this.gridPostSettlements.CellEndEdit += new DataGridViewCellEventHandler(this.gridPostSettlements_CellValidated);
             this.gridPostSettlements.CellEndEdit += new DataGridViewCellEventHandler(this.gridPostSettlements_CellEndEdit);
             this.gridInvoice.SelectionChanged += new EventHandler(this.gridInvoice_SelectionChanged);
             this.gridInvoice.CellMouseEnter += new DataGridViewCellEventHandler(this.gridInvoice_CellMouseEnter);
             this.gridInvoice.KeyDown += new KeyEventHandler(this.gridInvoice_KeyDown);
             this.gridInvoice.CellClick += new DataGridViewCellEventHandler(this.gridInvoice_CellClick);
             this.gridRatedAge.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.gridRatedAge_CellBeginEdit);
-            this.gridRatedAge.CellValidated += new DataGridViewCellEventHandler(this.gridRatedAge_CellValidated);
+            this.gridRatedAge.CellEndEdit += new DataGridViewCellEventHandler(this.gridRatedAge_CellValidated);
             this.gridRatedAge.CellValidating += new DataGridViewCellValidatingEventHandler(this.gridRatedAge_CellValidating);
             this.gridRatedAgeNote.CellMouseEnter += new DataGridViewCellEventHandler(this.gridRatedAgeNote_CellMouseEnter);
             this.gridRatedAgeNote.KeyDown += new KeyEventHandler(this.gridRatedAgeNote_KeyDown);
@@ -2022,7 +2024,7 @@ namespace GALVOMEX
             this.gridCaseDataInsurance.KeyDown += new KeyEventHandler(this.gridCaseDataInsurance_KeyDown);
             this.gridCaseDataInsurance.CellMouseClick += new DataGridViewCellMouseEventHandler(this.gridCaseDataInsurance_CellMouseClick);
             this.gridClosingDocument.CellValidating += new DataGridViewCellValidatingEventHandler(this.gridClosingDocument_CellValidating);
-            this.gridClosingDocument.CellValidated += new DataGridViewCellEventHandler(this.gridClosingDocument_CellValidated);
+            this.gridClosingDocument.CellEndEdit += new DataGridViewCellEventHandler(this.gridClosingDocument_CellValidated);
             this.gridClosingDocument.CellMouseEnter += new DataGridViewCellEventHandler(this.gridClosingDocument_CellMouseEnter);
             this.gridClosingDocument.CellContentClick += new DataGridViewCellEventHandler(this.gridClosingDocument_CellContentClick);
             this.gridAdmitData.CellClick += new DataGridViewCellEventHandler(this.gridAdmitData_CellClick);
@@ -2032,6 +2034,8 @@ namespace GALVOMEX
             this.txtInvoiceDate.Validating += new CancelEventHandler(this.txtInvoiceDate_Validating);
             this.txtDateMedicalSent.Validating += new CancelEventHandler(this.txtDateMedicalSent_Validating);
             this.txtDateMedicalSent.Validated += new EventHandler(this.txtDateMedicalSent_Validated);
+            this.txtDateMedicalSent.Enter += (s, e) => this.txtDateMedicalSent.CausesValidation = true;
+            this.txtDateMedicalSent.Validated += (s, e) => this.txtDateMedicalSent.CausesValidation = false;
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(1150, 720);

@@ -84,16 +84,17 @@ namespace GALVOMEX
                             gridContactPoint.Rows[counter].Cells[0].Value = row["contact_point_id"];
                             gridContactPoint.Rows[counter].Cells[1].Value = row["email_address"];
                             // A DBNull field is not null here. Its ToString gives an empty string,
-                            // so the flag becomes 0.
+                            // so the flag becomes false. The check box cell shows bools (Mono draws
+                            // nothing else as ticked).
                             if (row["set_primary"] != null)
                             {
                                 if (row["set_primary"].ToString() == "Y")
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 1;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = true;
                                 }
                                 else
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 0;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = false;
                                 }
                             }
                             counter++;
@@ -121,11 +122,11 @@ namespace GALVOMEX
                             {
                                 if (row["set_primary"].ToString() == "Y")
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 1;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = true;
                                 }
                                 else
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 0;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = false;
                                 }
                             }
                             counter++;
@@ -150,11 +151,11 @@ namespace GALVOMEX
                             {
                                 if (row["set_primary"].ToString() == "Y")
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 1;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = true;
                                 }
                                 else
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 0;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = false;
                                 }
                                 counter++;
                             }
@@ -179,11 +180,11 @@ namespace GALVOMEX
                             {
                                 if (row["set_primary"].ToString() == "Y")
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 1;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = true;
                                 }
                                 else
                                 {
-                                    gridContactPoint.Rows[counter].Cells[2].Value = 0;
+                                    gridContactPoint.Rows[counter].Cells[2].Value = false;
                                 }
                             }
                             counter++;
@@ -191,6 +192,9 @@ namespace GALVOMEX
                     }
                     break;
             }
+            // Mono starts the edit of the first row as Rows.Add makes it current, before its
+            // values are given: its editing box is filled again from the cell.
+            gridContactPoint.RefreshEdit();
         }
 
         private void cmdCancel_Click(object sender, EventArgs e)
@@ -238,7 +242,7 @@ namespace GALVOMEX
                     Data.ContactPoints cp = new Data.ContactPoints();
                     bool primary = false;
                     // Convert.ToInt32 turns null into 0 and a ticked checkbox (true) into 1, so
-                    // both the loaded 1/0 values and user ticks map to the flag.
+                    // both the loaded values and user ticks map to the flag.
                     if (Convert.ToInt32(row.Cells[2].Value) == 1)
                     {
                         primary = true;
@@ -334,7 +338,7 @@ namespace GALVOMEX
                     // e.RowIndex.
                     if (cnt != e.RowIndex)
                     {
-                        row.Cells[2].Value = 0;
+                        row.Cells[2].Value = false;
                     }
                     cnt++;
                 }

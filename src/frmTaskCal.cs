@@ -163,11 +163,10 @@ namespace GALVOMEX
                 if (e.RowIndex >= 0 && gridTaskCal.Columns[e.ColumnIndex].Name == "colViewTask" && gridTaskCal.Rows[e.RowIndex].Cells["colTaskId"].Value != null)
                 {
                     int caseId = 0;
-                    // FullRowSelect makes the clicked row the selected one, so SelectedRows[0] is
-                    // the row that was clicked.
-                    if (gridTaskCal.SelectedRows[0].Cells["colCaseId"].Value != null)
+                    // The clicked row: with MultiSelect, SelectedRows[0] can be a row selected before.
+                    if (gridTaskCal.Rows[e.RowIndex].Cells["colCaseId"].Value != null)
                     {
-                        int.TryParse(gridTaskCal.SelectedRows[0].Cells["colCaseId"].Value.ToString(), out caseId);
+                        int.TryParse(gridTaskCal.Rows[e.RowIndex].Cells["colCaseId"].Value.ToString(), out caseId);
                     }
 
                     // A positive case id takes precedence. The contact is opened only when the row
@@ -204,9 +203,9 @@ namespace GALVOMEX
                     else
                     {
                         int contactId = 0;
-                        if (gridTaskCal.SelectedRows[0].Cells["ColContactId"].Value != null)
+                        if (gridTaskCal.Rows[e.RowIndex].Cells["ColContactId"].Value != null)
                         {
-                            int.TryParse(gridTaskCal.SelectedRows[0].Cells["ColContactId"].Value.ToString(), out contactId);
+                            int.TryParse(gridTaskCal.Rows[e.RowIndex].Cells["ColContactId"].Value.ToString(), out contactId);
                         }
                         bool bExists = false;
                         // Same reuse rule for contact forms, keyed by ContactId.

@@ -32,6 +32,15 @@ namespace GALVOMEX.Tests
             return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
         }
 
+        /// <summary>Edits a cell as a user does: the edit begins, the text is typed, another cell of the row is chosen.</summary>
+        internal static void Type(DataGridView grid, DataGridViewCell cell, string text, string next)
+        {
+            grid.CurrentCell = cell;
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.CurrentCell = grid.Rows[cell.RowIndex].Cells[next];
+        }
+
         private string Text(string name) { return Get<Control>(frm, name).Text; }
         private void Set(string name, string text) { Get<Control>(frm, name).Text = text; }
 

@@ -214,16 +214,16 @@ namespace GALVOMEX.Tests
             Assert.Equal("hidden.pdf", Row(frm, "gridDocuments", "colDocumentName", "Doc " + tag).Cells["colHiddenDocName"].Value);
 
             Select(frm, "tabClosingDoc");
+            Get<TabControl>(frm, "tabControl1").SelectedTab = Get<TabPage>(frm, "tabClosingDoc");
             DataGridView closing = Get<DataGridView>(frm, "gridClosingDocument");
             DataGridViewRow uploaded = Row(frm, "gridClosingDocument", "colClosingCaseDetailId", caseDetailsId);
-            DataGridViewCellEventArgs sent = new DataGridViewCellEventArgs(closing.Columns["colClosindDocSentDate"].Index, uploaded.Index);
-            uploaded.Cells["colClosindDocSentDate"].Value = "03152024";
-            Call(frm, "gridClosingDocument_CellValidated", closing, sent);
             string sentSql = "SELECT IFNULL(CAST(sent_date AS CHAR), '') FROM ms_uploading_document WHERE case_details_id = @p0";
+            Type(closing, uploaded.Cells["colClosindDocSentDate"], "03152024", "colClosingDocDescription");
             Assert.Equal("2024-03-15", Scalar("app_DMS", sentSql, caseDetailsId));
-            uploaded.Cells["colClosindDocSentDate"].Value = null;
-            Call(frm, "gridClosingDocument_CellValidated", closing, sent);
-            Assert.NotEqual("2024-03-15", Scalar("app_DMS", sentSql, caseDetailsId));
+            Type(closing, uploaded.Cells["colClosindDocSentDate"], "03/20/2024", "colClosingDocDescription");
+            Assert.Equal("2024-03-20", Scalar("app_DMS", sentSql, caseDetailsId));
+            Type(closing, uploaded.Cells["colClosindDocSentDate"], "", "colClosingDocDescription");
+            Assert.Equal("0000-00-00", Scalar("app_DMS", sentSql, caseDetailsId));
             uploaded.Cells["colClosindDocCompleted"].Value = true;
             Call(frm, "gridClosingDocument_CellContentClick", closing, new DataGridViewCellEventArgs(closing.Columns["colClosindDocCompleted"].Index, uploaded.Index));
             Assert.Equal("1", Scalar("app_DMS", "SELECT completed FROM ms_uploading_document WHERE case_details_id = @p0", caseDetailsId));
@@ -342,14 +342,19 @@ namespace GALVOMEX.Tests
             Set(frm, "txtDateMedicalSent", "3/1/2024");
             Call(frm, "cmdAddNewRatedAge_Click", null, EventArgs.Empty);
             Assert.True(Convert.ToInt32(grid.Rows[0].Cells["colCompanyClaimantId"].Value) > 0);
-            grid.Rows[0].Cells["colRatedAge"].Value = 72;
-            Call(frm, "gridRatedAge_CellValidated", grid, new DataGridViewCellEventArgs(grid.Columns["colRatedAge"].Index, 0));
-            string ageSql = "SELECT IFNULL(rated_age, 0) FROM ms_claimant_rated_age WHERE claimant_company_id = @p0";
+            Get<TabControl>(frm, "tabControl1").SelectedTab = Get<TabPage>(frm, "tabRatedAge");
+            Type(grid, grid.Rows[0].Cells["colRatedAge"], "72", "colRatedAgeReceivedDate");
+            Type(grid, grid.Rows[0].Cells["colRatedAgeReceivedDate"], "12/01/2026", "colRatedAge");
+            string ageSql = "SELECT CONCAT(IFNULL(rated_age, 0), ' ', IFNULL(date_received, '')) FROM ms_claimant_rated_age WHERE claimant_company_id = @p0";
             int companyClaimantId = Convert.ToInt32(grid.Rows[0].Cells["colCompanyClaimantId"].Value);
-            WaitFor(() => Convert.ToInt32(Scalar("app_crdcom", ageSql, companyClaimantId)) == 72);
+            WaitFor(() => Convert.ToString(Scalar("app_crdcom", ageSql, companyClaimantId)) == "72 2026-12-01");
 
-            Set(frm, "txtDateMedicalSent", "04052024");
-            Call(frm, "txtDateMedicalSent_Validated", null, EventArgs.Empty);
+            // The box is typed into and left for another control, as a user does.
+            WaitFor(() => Get<object>(frm, "oldMedicalSentDate") != null);
+            TextBox medicalSent = Get<TextBox>(frm, "txtDateMedicalSent");
+            frm.ActiveControl = medicalSent;
+            medicalSent.Text = "04052024";
+            frm.ActiveControl = grid;
             WaitFor(() => "2024-04-05" == Convert.ToString(Scalar("app_crdcom", "SELECT CAST(date_medicals_sent AS CHAR) FROM ms_claimant WHERE annuitant_id = @p0", annuitantId)));
 
             Call(frm, "cmdPrintRatedAge_Click", null, EventArgs.Empty);
@@ -397,6 +402,9 @@ namespace GALVOMEX.Tests
             Select(frm, "tabFinancial");
             DataGridView grid = Get<DataGridView>(frm, "gridPostSettlements");
             Assert.Equal(1, grid.Rows.Count);
+            Get<TabControl>(frm, "tabControl1").SelectedTab = Get<TabPage>(frm, "tabFinancial");
+            Type(grid, grid.Rows[0].Cells["colCommissionReceivedDate"], "12282026", "colPremiumReceivedDate");
+            Assert.Equal("2026-12-28", Scalar("app_crdcom", "SELECT CAST(commission_received_date AS CHAR) FROM ms_case_financial_company WHERE case_id = @p0", frm.caseId));
             grid.Rows[0].Cells["colPremiumReceivedDate"].Value = "3/1/2024";
             Call(frm, "gridPostSettlements_CellEndEdit", grid, new DataGridViewCellEventArgs(grid.Columns["colPremiumReceivedDate"].Index, 0));
             grid.Rows[0].Cells["colPoicyReceived"].Value = true;

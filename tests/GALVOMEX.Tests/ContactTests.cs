@@ -130,7 +130,7 @@ namespace GALVOMEX.Tests
                 {
                     Call(f, "cmdAdd_Click", null, EventArgs.Empty);
                     grid.Rows[0].Cells[1].Value = point.Item2;
-                    grid.Rows[0].Cells[2].Value = 1;
+                    grid.Rows[0].Cells[2].Value = true;
                     Call(f, "cmdSave_Click", null, EventArgs.Empty);
                 });
                 object shown = null;
@@ -143,8 +143,20 @@ namespace GALVOMEX.Tests
                 grid.Rows[0].Cells[1].Value = "second@" + tag + ".example";
                 Call(f, "cmdSave_Click", null, EventArgs.Empty);
             });
+            // Opened again, the address and its primary tick show; moving through Primary and saving
+            // without retyping (the grid's edit ends as Save takes the focus) keeps both.
+            modal(frmContactPoint.contactPointType.EMAIL, (f, grid) =>
+            {
+                Assert.Equal(true, grid.Rows[0].Cells[2].FormattedValue);
+                grid.CurrentCell = grid.Rows[0].Cells[2];
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Assert.Equal("second@" + tag + ".example", grid.EditingControl.Text);
+                grid.EndEdit();
+                Call(f, "cmdSave_Click", null, EventArgs.Empty);
+            });
             ContactPoints points = new ContactPoints();
             Assert.Equal("second@" + tag + ".example", points.getContactPointValue(contactId, ContactPoints.CotactPointType.EMAIL));
+            Assert.Equal("Y", points.getContactPointsByContactId(contactId).Rows.Cast<DataRow>().Single(r => r["lookup_value"].ToString() == "Email")["set_primary"]);
             Assert.Equal(string.Empty, points.getContactPointValue(contactId, ContactPoints.CotactPointType.PHONE));
 
             foreach (DataRow row in points.getContactPointsByContactId(contactId).Rows)

@@ -83,7 +83,6 @@ namespace GALVOMEX.Tests
             foreach (string name in new[] { "Call the adjuster", "Birthday card" })
             {
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["colTaskName"].Value == name);
-                row.Selected = true;
                 Call(cal, "gridTaskCal_CellClick", null, new DataGridViewCellEventArgs(view, row.Index));
             }
             Assert.Contains(main.MdiChildren, f => f is frmCases && ((frmCases)f).caseId.ToString() == (string)grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["colTaskName"].Value == "Call the adjuster").Cells["colCaseId"].Value);
