@@ -234,13 +234,13 @@ SELECT s.name, s.descr, s.priority, s.by_user, s.to_user, NOW() - INTERVAL 7 DAY
   cs.case_id, s.contact, st.lookup_id, 0, tt.lookup_id, 1, s.by_user, NOW() - INTERVAL 7 DAY, s.by_user, NOW() - INTERVAL 7 DAY
 FROM (
   SELECT 'Call the adjuster' name, 'Ask for the settlement offer' descr, 'High' priority, 2 by_user, 3 to_user, 0 due, 1001 case_number, 4 contact, 'Call' task_type
-  UNION ALL SELECT 'Send the quote', 'Email the best quote to the attorney', 'Medium', 3, 3, 0, 1002, 3, 'Follow-up'
+  UNION ALL SELECT 'Send the quote', 'Email the best quote to the attorney', 'Medium', 3, 3, 0, 1002, 7, 'Follow-up'
   UNION ALL SELECT 'Collect medical records', 'Records for the rated ages', 'Low', 2, 3, 2, 1001, 5, 'Paperwork'
   UNION ALL SELECT 'Welcome call', 'First call to the new broker', 'Medium', 3, 3, 1, NULL, 1, 'Call'
   UNION ALL SELECT 'Birthday card', 'Send a card to the claimant', 'Low', 3, 3, -2, NULL, 5, 'Follow-up'
-  UNION ALL SELECT 'Review the closing documents', 'Check the signed releases', 'High', 2, 3, 10, 1002, 3, 'Paperwork'
+  UNION ALL SELECT 'Review the closing documents', 'Check the signed releases', 'High', 2, 3, 10, 1002, 6, 'Paperwork'
   UNION ALL SELECT 'Lunch with the broker', 'Discuss new referrals', 'Low', 3, 3, -12, NULL, 1, 'Call'
-  UNION ALL SELECT 'Call the claimant', 'Confirm the payment schedule', 'High', 1, 4, 0, 1003, 6, 'Call'
+  UNION ALL SELECT 'Call the claimant', 'Confirm the payment schedule', 'High', 1, 4, 0, 1003, 5, 'Call'
   UNION ALL SELECT 'File the invoice', 'Invoice the life company', 'Medium', 1, 4, 5, 1004, 2, 'Paperwork'
   UNION ALL SELECT 'Follow up with the attorney', 'Contact-only follow-up', 'Medium', 2, 4, 3, NULL, 7, 'Follow-up'
 ) s

@@ -15,8 +15,8 @@ namespace GALVOMEX
     /// Uploads a file for a case: the file goes to the FTP server under BRILETEC_FTP_PATH + case
     /// number + "/DRAFT/" or "/FINAL/" with a stored (hidden) name, where frmDownloadFile fetches
     /// it, and its records go to the document database: a case folder, the document with its next
-    /// version and, when a closing-document type is chosen, the case's uploaded document of that
-    /// type.
+    /// version and, when a closing-document type is chosen for a FINAL upload, the case's uploaded
+    /// document of that type.
     /// </summary>
     public class frmDocumentUpload : KryptonForm
     {
@@ -158,8 +158,9 @@ namespace GALVOMEX
                 return false;
             }
 
-            // A closing document of a type the case already has replaces the earlier upload.
-            if (cmbDocumentType.SelectedValue != null)
+            // A closing document of a type the case already has replaces the earlier upload. Only a
+            // FINAL upload becomes one: the Closing Documents tab downloads from the FINAL folder.
+            if (cmbDocumentType.SelectedValue != null && documentCat == "FINAL")
             {
                 int docTypeId = Convert.ToInt32(cmbDocumentType.SelectedValue);
                 if (documents.getUploadingDocumentCount(caseId, docTypeId) > 0)

@@ -214,11 +214,11 @@ namespace GALVOMEX.Tests
             Assert.False(admits.deleteAdmitDetails(Convert.ToInt32(row["id"])));
         }
 
-        private frmDocumentUpload Upload(string file, string name, int typeId)
+        private frmDocumentUpload Upload(string file, string name, int typeId, int category = 2)
         {
             frmDocumentUpload upload = new frmDocumentUpload { caseId = caseId, caseType = "LOP", uploadType = frmDocumentUpload.UploadFor.Case, caseName = "Dialog case", caseNumber = caseNumber };
             upload.Show();
-            Control<KryptonComboBox>(upload, "cmbCategory").SelectedValue = 2;
+            Control<KryptonComboBox>(upload, "cmbCategory").SelectedValue = category;
             Control<KryptonComboBox>(upload, "cmbDocumentType").SelectedValue = typeId;
             Control<KryptonTextBox>(upload, "txtFilePath").Text = file;
             Control<KryptonTextBox>(upload, "txtDocumentName").Text = name;
@@ -259,6 +259,10 @@ namespace GALVOMEX.Tests
                 Thread.Sleep(20);
             }
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(Path.GetTempPath() + local));
+
+            // A draft does not become the closing document: the Closing Documents tab reads FINAL only.
+            Assert.Equal(DialogResult.OK, Upload(file, "Draft " + name, typeId, 1).DialogResult);
+            Assert.Equal(Convert.ToInt32(latest["case_details_id"]), Convert.ToInt32(Sql(MyCon.dataBase.DMS, "SELECT case_details_id FROM ms_uploading_document WHERE case_id = @p0", caseId)));
         }
     }
 }

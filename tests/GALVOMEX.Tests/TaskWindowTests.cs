@@ -133,6 +133,16 @@ namespace GALVOMEX.Tests
             DataGridViewRow row = Get<DataGridView>(list, "gridTaskCal").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["colTaskId"].Value == taskId.ToString());
             Assert.Equal(description, row.Cells["colTaskDesc"].Value);
             Assert.Equal(string.Empty, row.Cells["colCaseId"].Value);
+
+            // Each of the agent's case tasks opens with its contact chosen among the case's, so it saves.
+            foreach (DataRow caseTask in new ClassTaskCalander().getUserTask(3).Rows.Cast<DataRow>().Where(r => r["case_id"] != DBNull.Value))
+            {
+                frmCaseTask open = new frmCaseTask { caseId = Convert.ToInt32(caseTask["case_id"]), taskId = Convert.ToInt32(caseTask["task_id"]) };
+                open.Show();
+                Assert.Equal(caseTask["contact_id"].ToString(), Convert.ToString(((ComboBox)typeof(frmCaseTask).GetField("cmbContact", Any).GetValue(open)).SelectedValue));
+                typeof(frmCaseTask).GetMethod("cmdSave_Click", Any).Invoke(open, new object[] { null, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, open.DialogResult);
+            }
         }
     }
 }
