@@ -6,7 +6,8 @@ namespace GALVOMEX
     static class Program
     {
         /// <summary>
-        /// Signs the user in, then runs the main window. Closing the login ends the program.
+        /// Signs the user in, then runs the main window. Closing the login ends the program; logging out
+        /// shows it again.
         /// </summary>
         [STAThread]
         static void Main()
@@ -17,12 +18,17 @@ namespace GALVOMEX
             // would end the program instead); Quit ends the program, Continue goes on.
             Application.ThreadException += (s, e) => { if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort) Application.Exit(); };
 
-            using (frmLogin login = new frmLogin())
+            // File > Logout closes the main window with Retry, which signs in again.
+            frmMain main;
+            do
             {
-                if (login.ShowDialog() != DialogResult.OK)
-                    return;
-            }
-            Application.Run(new frmMain());
+                using (frmLogin login = new frmLogin())
+                {
+                    if (login.ShowDialog() != DialogResult.OK)
+                        return;
+                }
+                Application.Run(main = new frmMain());
+            } while (main.DialogResult == DialogResult.Retry);
         }
     }
 }

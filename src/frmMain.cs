@@ -133,6 +133,7 @@ namespace GALVOMEX
 
         private void mnuLogout_Click(object sender, EventArgs e)
         {
+            this.DialogResult = DialogResult.Retry;
             this.Close();
         }
 

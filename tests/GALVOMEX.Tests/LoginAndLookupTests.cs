@@ -1,7 +1,9 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
 using GALVOMEX.Data;
+using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace GALVOMEX.Tests
@@ -23,6 +25,22 @@ namespace GALVOMEX.Tests
             Assert.True(ClassGeneral.loginHistoryId > 0);
             Assert.True(ClassGeneral.CRDLookupTable.Rows.Count > 0);
             Assert.True(new LoginHistory().updateLogoutTime());
+
+            // File > Logout stamps this login's logout time and closes the main window with Retry,
+            // which Program.Main answers with the login box.
+            frmLogin.login("agent", "agent1");
+            frmMain main = new frmMain();
+            main.Show();
+            CaseWindowRuleTests.Get<ToolStripMenuItem>(main, "mnuLogout").PerformClick();
+            Assert.True(main.IsDisposed);
+            Assert.Equal(DialogResult.Retry, main.DialogResult);
+            using (MySqlConnection con = new MySqlConnection("server=localhost;User Id=root;password=;database=app_crdcom"))
+            {
+                con.Open();
+                MySqlCommand cmd = new MySqlCommand("SELECT logout_time FROM ms_login_history WHERE login_history_id = @id", con);
+                cmd.Parameters.AddWithValue("@id", ClassGeneral.loginHistoryId);
+                Assert.IsType<DateTime>(cmd.ExecuteScalar());
+            }
 
             Assert.Equal(4, frmLogin.login("agent2", "agent2"));
             Assert.Equal(2, ClassGeneral.userGroupId);
