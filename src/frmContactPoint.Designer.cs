@@ -49,6 +49,7 @@ namespace GALVOMEX
             this.gridContactPoint.TabIndex = 0;
             this.gridContactPoint.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridContactPoint_CellClick);
             this.gridContactPoint.CellMouseEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridContactPoint_CellMouseEnter);
+            this.gridContactPoint.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.gridContactPoint_CellEndEdit);
             // 
             // contactPointId
             // 

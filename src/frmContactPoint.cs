@@ -368,6 +368,17 @@ namespace GALVOMEX
         }
 
         /// <summary>
+        /// Mono stores the empty text of an edit that was never typed into, where .NET leaves the
+        /// cell unchanged: a new row's value is put back to null, so the save's check skips it.
+        /// </summary>
+        private void gridContactPoint_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            DataGridViewRow row = gridContactPoint.Rows[e.RowIndex];
+            if (row.Cells[0].Value == null && "".Equals(row.Cells[e.ColumnIndex].Value))
+                row.Cells[e.ColumnIndex].Value = null;
+        }
+
+        /// <summary>
         /// Shows a hand cursor over the delete column and the default cursor over every other
         /// column.
         /// </summary>

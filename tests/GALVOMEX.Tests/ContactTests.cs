@@ -137,6 +137,15 @@ namespace GALVOMEX.Tests
                 modal(point.Item1, (f, grid) => shown = grid.Rows[0].Cells[1].Value);
                 Assert.Equal(point.Item2, shown);
             }
+            // Add, then Save with nothing typed: the edit the grid starts on the new row ends as Save
+            // takes the focus, and no empty entry is stored.
+            modal(frmContactPoint.contactPointType.FAX, (f, grid) =>
+            {
+                Call(f, "cmdAdd_Click", null, EventArgs.Empty);
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                grid.EndEdit();
+                Call(f, "cmdSave_Click", null, EventArgs.Empty);
+            });
 
             modal(frmContactPoint.contactPointType.EMAIL, (f, grid) =>
             {
@@ -158,6 +167,7 @@ namespace GALVOMEX.Tests
             Assert.Equal("second@" + tag + ".example", points.getContactPointValue(contactId, ContactPoints.CotactPointType.EMAIL));
             Assert.Equal("Y", points.getContactPointsByContactId(contactId).Rows.Cast<DataRow>().Single(r => r["lookup_value"].ToString() == "Email")["set_primary"]);
             Assert.Equal(string.Empty, points.getContactPointValue(contactId, ContactPoints.CotactPointType.PHONE));
+            Assert.Equal(2, points.getContactPointsByContactId(contactId).Rows.Count);
 
             foreach (DataRow row in points.getContactPointsByContactId(contactId).Rows)
                 Assert.True(points.deleteContactPoint(Convert.ToInt32(row["contact_point_id"])));
