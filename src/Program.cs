@@ -6,8 +6,8 @@ namespace GALVOMEX
     static class Program
     {
         /// <summary>
-        /// Signs the user in, then runs the main window. Closing the login ends the program; logging out
-        /// shows it again.
+        /// Signs the user in, then runs the main window. Closing the login ends the program;
+        /// logging out shows it again.
         /// </summary>
         [STAThread]
         static void Main()

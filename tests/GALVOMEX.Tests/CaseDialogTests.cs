@@ -38,7 +38,7 @@ namespace GALVOMEX.Tests
             Sql(MyCon.dataBase.DMS, "DELETE d FROM ms_document d JOIN ms_cases_detail c ON c.case_details_id = d.case_details_id WHERE c.software_case_id = @p0; DELETE FROM ms_cases_detail WHERE software_case_id = @p0; DELETE FROM ms_uploading_document WHERE case_id = @p0", caseId);
         }
 
-        private static object Sql(MyCon.dataBase db, string sql, params object[] args)
+        internal static object Sql(MyCon.dataBase db, string sql, params object[] args)
         {
             MySqlCommand cmd = new MySqlCommand(sql, new MyCon(db).getConnection);
             for (int i = 0; i < args.Length; i++)

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using GALVOMEX.Data;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace GALVOMEX.Tests
@@ -34,13 +33,7 @@ namespace GALVOMEX.Tests
             CaseWindowRuleTests.Get<ToolStripMenuItem>(main, "mnuLogout").PerformClick();
             Assert.True(main.IsDisposed);
             Assert.Equal(DialogResult.Retry, main.DialogResult);
-            using (MySqlConnection con = new MySqlConnection("server=localhost;User Id=root;password=;database=app_crdcom"))
-            {
-                con.Open();
-                MySqlCommand cmd = new MySqlCommand("SELECT logout_time FROM ms_login_history WHERE login_history_id = @id", con);
-                cmd.Parameters.AddWithValue("@id", ClassGeneral.loginHistoryId);
-                Assert.IsType<DateTime>(cmd.ExecuteScalar());
-            }
+            Assert.IsNotType<DBNull>(CaseDialogTests.Sql(MyCon.dataBase.CRD, "SELECT logout_time FROM ms_login_history WHERE login_history_id = @p0", ClassGeneral.loginHistoryId));
 
             Assert.Equal(4, frmLogin.login("agent2", "agent2"));
             Assert.Equal(2, ClassGeneral.userGroupId);
