@@ -246,11 +246,11 @@ namespace GALVOMEX
                     {
                         // Temporary Life text has no end date; it states a maximum term in years
                         // instead, so sEndDate is not used for "T".
-                        sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + "year(s)";
+                        sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + " year(s)";
                     }
                     else
                     {
-                        sResult = sResult + " beginning on " + sBegDate.ToString("d") + " increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear.ToString() + "year(s)";
+                        sResult = sResult + " beginning on " + sBegDate.ToString("d") + " increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear.ToString() + " year(s)";
                     }
                 }
 
@@ -524,11 +524,11 @@ namespace GALVOMEX
                             sResult = sResult + " payable monthly,";
                             if (cola == 0)
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + "year(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + " year(s)";
                             }
                             else
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + "year(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + " year(s)";
                             }
                         }
                         else
@@ -536,11 +536,11 @@ namespace GALVOMEX
                             sResult = sResult + " payable monthly,";
                             if (cola == 0)
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + "year(s), " + sMonth + " month(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + " year(s), " + sMonth + " month(s)";
                             }
                             else
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + "year(s), " + sMonth + " month(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + " year(s), " + sMonth + " month(s)";
                             }
                         }
                     }
@@ -553,11 +553,11 @@ namespace GALVOMEX
                             sResult = sResult + " semi-annually,";
                             if (cola == 0)
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + "year(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + " year(s)";
                             }
                             else
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + "year(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + " year(s)";
                             }
                         }
                         else
@@ -565,11 +565,11 @@ namespace GALVOMEX
                             sResult = sResult + " semi-annually,";
                             if (cola == 0)
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + "year(s), " + sMonth + " month(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + " year(s), " + sMonth + " month(s)";
                             }
                             else
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + "year(s), " + sMonth + " month(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + " year(s), " + sMonth + " month(s)";
                             }
                         }
                     }
@@ -582,11 +582,11 @@ namespace GALVOMEX
                             sResult = sResult + " quarterly,";
                             if (cola == 0)
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + "year(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + " year(s)";
                             }
                             else
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + "year(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + " year(s)";
                             }
                         }
                         else
@@ -594,11 +594,11 @@ namespace GALVOMEX
                             sResult = sResult + " quarterly,";
                             if (cola == 0)
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + "year(s), " + sMonth + " month(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + " for a maximum of " + sYear.ToString() + " year(s), " + sMonth + " month(s)";
                             }
                             else
                             {
-                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + "year(s), " + sMonth + " month(s)";
+                                sResult = sResult + " beginning on " + sBegDate.ToString("d") + "  increasing at a rate of " + cola.ToString() + "% compounded annually, for a maximum of " + sYear + " year(s), " + sMonth + " month(s)";
                             }
                         }
                     }
@@ -806,15 +806,15 @@ namespace GALVOMEX
         }
 
         /// <summary>
-        /// Only single quotes are escaped, with a backslash, for building MySQL string literals;
-        /// backslashes already in the input are not doubled. Null input throws at Length.
+        /// Backslashes and single quotes are escaped, with a backslash, for building MySQL string
+        /// literals. Null input throws at Length.
         /// </summary>
         public static string addSlashes(string str)
         {
-            // Escape single quotes, if any
+            // Escape backslashes, then single quotes, if any
             if (str.Length > 0)
             {
-                str = (str.Replace(@"'", @"\'"));
+                str = (str.Replace(@"\", @"\\").Replace(@"'", @"\'"));
                 
             }
             return str;

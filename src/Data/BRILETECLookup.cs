@@ -41,9 +41,8 @@ namespace GALVOMEX.Data
                     da.Fill(dt);
                     row["lookup_value"] = "";
                     row["lookup_id"] = "-1";
-                    // On the database path the blank entry goes last, while the cached path puts
-                    // it first; a combobox bound to either gets the blank at a different position.
-                    dt.Rows.Add(row);
+                    // The blank entry goes first, as on the cached path.
+                    dt.Rows.InsertAt(row, 0);
                     return dt;
                 }
                 catch (Exception ex)

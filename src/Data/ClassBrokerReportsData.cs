@@ -139,7 +139,7 @@ namespace GALVOMEX.Data
                     var objLateFunding = new LateFunding();
                     objLateFunding.CaseName = mySqlDataReader["case_name"].ToString();
                     objLateFunding.ClaimantName = mySqlDataReader["name"].ToString();
-                    if (mySqlDataReader["circuit_court_id"] != null)
+                    if (mySqlDataReader["circuit_court_id"] != DBNull.Value)
                     {
                         objLateFunding.CircuitCourtId = Convert.ToInt32(mySqlDataReader["circuit_court_id"]);
                     }
@@ -373,7 +373,7 @@ namespace GALVOMEX.Data
                 {
                     sqlStatementt =
                       "SELECT fc.case_financial_id,cs.case_name,cm.company_name,cs.case_owner,(d.premium) as premium,(d.premium *0.04 *((SELECT fun_get_delta_commission_percent(cs.case_owner,a.lock_in_date))/100)* " +
-                      "(Select fun_get_deltapercentage(cs.case_id))/100 )as deltacommission,sum(d.premium*0.04*(Select fun_get_deltapercentage(cs.case_id)/100)) revenue,(select fun_get_primary_contact(cs.case_id)) as primarycontact,fc.premium_reviceived_date " +
+                      "(Select fun_get_deltapercentage(cs.case_id))/100 )as deltacommission,(d.premium*0.04*(Select fun_get_deltapercentage(cs.case_id)/100)) revenue,(select fun_get_primary_contact(cs.case_id)) as primarycontact,fc.premium_reviceived_date " +
                       "FROM ms_cases cs,ms_annuity_details d,ms_annuity_header h,ms_annuity_annuitant a,ms_case_financial_company " +
                       "fc,ms_company_list cm WHERE h.case_id=cs.case_id AND d.annuity_header_id=h.annuity_header_id AND " +
                       "h.annuity_header_id=a.annuity_header_id AND fc.case_id= cs.case_id AND " +

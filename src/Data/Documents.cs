@@ -196,10 +196,10 @@ namespace GALVOMEX.Data
                     mySqlCommand.Parameters.Add(new MySqlParameter("@documentName", documentName));
                     versionObj = mySqlCommand.ExecuteScalar();
                     // A DBNull result is not null, so it reaches TryParse; its text does not
-                    // parse, and TryParse then sets version to 0, not -1.
-                    if (versionObj != null)
+                    // parse, and version is then put back to -1.
+                    if (versionObj != null && !int.TryParse(versionObj.ToString(), out version))
                     {
-                        int.TryParse(versionObj.ToString(), out version);
+                        version = -1;
                     }
                     mycon.closeConnection();
                 }
@@ -269,9 +269,9 @@ namespace GALVOMEX.Data
                     mySqlCommand.Parameters.Add(new MySqlParameter("@docForId", docForId));
                     mySqlCommand.Parameters.Add(new MySqlParameter("@documentName", documentName));
                     versionObj = mySqlCommand.ExecuteScalar();
-                    if (versionObj != null)
+                    if (versionObj != null && !int.TryParse(versionObj.ToString(), out version))
                     {
-                        int.TryParse(versionObj.ToString(), out version);
+                        version = -1;
                     }
                     mycon.closeConnection();
                 }
@@ -338,9 +338,9 @@ namespace GALVOMEX.Data
                 // The timestamp comes from the client clock, not the database server.
                 mySqlCommand.Parameters.Add(new MySqlParameter("pcreation_date", DateTime.Now));
                 object returnValue = mySqlCommand.ExecuteScalar();
-                if (returnValue != null)
+                if (returnValue != null && !int.TryParse(returnValue.ToString(),out result))
                 {
-                    int.TryParse(returnValue.ToString(),out result);
+                    result = -1;
                 }
                 mycon.closeConnection();
             }
@@ -437,9 +437,9 @@ namespace GALVOMEX.Data
                 mySqlCommand.Parameters.Add(new MySqlParameter("@caseId", caseId));
                 mySqlCommand.Parameters.Add(new MySqlParameter("@documentTypeId", documentTypeId));
                 object returnValue = mySqlCommand.ExecuteScalar();
-                if (returnValue != null)
+                if (returnValue != null && !int.TryParse(returnValue.ToString(), out result))
                 {
-                    int.TryParse(returnValue.ToString(), out result);
+                    result = -1;
                 }
                 mycon.closeConnection();
             }
@@ -460,9 +460,8 @@ namespace GALVOMEX.Data
             {
                 return false;
             }
-            // This rejects only when caseId is at most 0 and contactId is negative, so caseId 0
-            // with contactId 0 is accepted.
-            if (caseId <= 0 && contactId < 0)
+            // At least one of caseId and contactId must be positive.
+            if (caseId <= 0 && contactId <= 0)
             {
                 return false;
             }

@@ -233,7 +233,7 @@ namespace GALVOMEX.Data
                             retCon = uadCon;
                             break;
                         case dataBase.QT:
-                            if ((qtCon.State == ConnectionState.Closed) || (qtCon.State == ConnectionState.Broken) || (crdCon.State == ConnectionState.Connecting))
+                            if ((qtCon.State == ConnectionState.Closed) || (qtCon.State == ConnectionState.Broken) || (qtCon.State == ConnectionState.Connecting))
                             {
                                 qtCon.Open();
                                 MySqlCommand cmd = new MySqlCommand("set net_write_timeout=99999; set net_read_timeout=99999", qtCon);
@@ -360,6 +360,7 @@ namespace GALVOMEX.Data
                     }
                 }
             }
+            con = newCon;
             // Same session timeout setup as the shared connections. It must follow Open on the
             // same connection.
             try
@@ -371,6 +372,7 @@ namespace GALVOMEX.Data
             }
             catch (Exception ex)
             {
+                newCon.Close();
                 System.Windows.Forms.MessageBox.Show("Error! " + ex.Message);
                 return null;
             }
@@ -419,8 +421,14 @@ namespace GALVOMEX.Data
             }
         }
 
+        /// <summary>
+        /// Closes the connection that getNewConnection built for this instance. The shared
+        /// connections stay open for the process.
+        /// </summary>
         public void closeConnection()
         {
+            if (con != null)
+                con.Close();
         }
     }
 }

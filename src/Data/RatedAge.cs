@@ -480,11 +480,12 @@ namespace GALVOMEX.Data
           }
 
           /// <summary>
-          /// The result is stored in the public medicalSentDate field as well as returned. When the
-          /// function yields null, the field keeps whatever an earlier call left in it.
+          /// The result is stored in the public medicalSentDate field as well as returned. The
+          /// field is cleared first, so a failed call leaves no earlier annuitant's date in it.
           /// </summary>
           public DateTime getDateMedicalSent(int annuitantId)
           {
+              medicalSentDate = DateTime.MinValue;
               // A non-positive id returns MinValue, which is the same value callers get for a date
               // that is not set.
               if (annuitantId <= 0) { return DateTime.MinValue; }

@@ -125,9 +125,10 @@ namespace GALVOMEX.Data
             MyCon myDB = new MyCon(MyCon.dataBase.UAD);
             MySqlCommand cmd = new MySqlCommand(commandText, myDB.getConnection);
             cmd.Parameters.Add(new MySqlParameter("@groupId", ClassGeneral.userGroupId));
+            MySqlDataReader dr = null;
             try
             {
-                MySqlDataReader dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader();
                 string ret=string.Empty;
                 if (dr != null)
                 {
@@ -146,6 +147,9 @@ namespace GALVOMEX.Data
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "Error");
+                // A reader left open would block every later command on the shared connection.
+                if (dr != null && !dr.IsClosed)
+                    dr.Close();
                 return string.Empty;
             }
         }

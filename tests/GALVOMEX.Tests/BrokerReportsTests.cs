@@ -87,11 +87,10 @@ namespace GALVOMEX.Tests
             var funded = seeded(data.GetFundedCases(from, to, group1, orderBy, "CONSOLIDATED"), r => r.CaseName);
             Assert.Equal(new[] { "Rpt Funded D", "Rpt Locked A" }, funded.Select(r => r.CaseName));
             Assert.Equal(1600 - 960, funded[0].BrokerComm, 6);
-            // INDIVIDUAL sums without grouping: one row for everything in the range.
-            var all = data.GetFundedCases(from, to, group1, orderBy, "CONSOLIDATED");
-            var ind = data.GetFundedCases(from, to, group1, orderBy, "INDIVIDUAL");
-            Assert.Single(ind);
-            Assert.Equal(all.Sum(r => r.GrossComm), ind[0].GrossComm, 6);
+            // INDIVIDUAL gives a row for each premium, each with its own revenue.
+            var ind = seeded(data.GetFundedCases(from, to, group1, orderBy, "INDIVIDUAL"), r => r.CaseName);
+            Assert.Equal(new[] { "Rpt Funded D", "Rpt Locked A", "Rpt Locked A" }, ind.Select(r => r.CaseName));
+            Assert.Equal(new[] { 4000.0, 2000.0 }, ind.Skip(1).Select(r => r.GrossComm).OrderByDescending(g => g));
 
             // Broker 3 went from 50% to 60% on 2019-12-01; the commission came on 2019-12-10.
             var received = seeded(data.GetCommissionReceived(from, to, group1, orderBy, "CONSOLIDATED"), r => r.CaseName);
@@ -109,6 +108,16 @@ namespace GALVOMEX.Tests
         public void LateAndDueReportsCountFromToday()
         {
             Assert.Equal("Rpt Locked B", seeded(data.GetLateFunding(from, to, group1, orderBy, "CONSOLIDATED"), r => r.CaseName).Single().CaseName);
+            // A case with no circuit court set is still listed.
+            CaseDialogTests.Sql(MyCon.dataBase.CRD, "UPDATE ms_cases SET circuit_court_id = NULL WHERE case_number = 5002");
+            try
+            {
+                Assert.Equal("Rpt Locked B", seeded(data.GetLateFunding(from, to, group1, orderBy, "CONSOLIDATED"), r => r.CaseName).Single().CaseName);
+            }
+            finally
+            {
+                CaseDialogTests.Sql(MyCon.dataBase.CRD, "UPDATE ms_cases SET circuit_court_id = 0 WHERE case_number = 5002");
+            }
             Assert.Equal("Rpt Late Commission", seeded(data.GetLateCommission(from, to, group1, orderBy, "CONSOLIDATED"), r => r.CaseName).Single().CaseName);
             Assert.Equal("Rpt Late Commission", seeded(data.GetLatePlolicies(from, to, group1, orderBy, "CONSOLIDATED"), r => r.CaseName).Single().CaseName);
             var due = seeded(data.GetCommissionDue(from, to, group1, orderBy, "INDIVIDUAL"), r => r.CaseName).Single();

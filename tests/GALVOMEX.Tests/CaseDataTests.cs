@@ -125,6 +125,8 @@ namespace GALVOMEX.Tests
         public void RatedAgeCellsAndMedicalSentDateAreSavedPerClaimant()
         {
             int annuitantId = 900000 + new Random().Next(99999);
+            // Each call opens a connection of its own; closed, they go back to the pool.
+            int connections = Convert.ToInt32(crd("select count(*) from information_schema.processlist"));
             RatedAge ra = new RatedAge();
             Assert.False(ra.checkExistingClaimant(annuitantId));
             Assert.True(ra.insertClaimant(annuitantId, 1, DateTime.MinValue));
@@ -149,6 +151,7 @@ namespace GALVOMEX.Tests
             Assert.Equal(DateTime.MinValue, new RatedAge().getDateMedicalSent(annuitantId));
             Assert.True(ra.updateMedicalSentDate(annuitantId, 1, new DateTime(2025, 7, 8)));
             Assert.Equal(new DateTime(2025, 7, 8), new RatedAge().getDateMedicalSent(annuitantId));
+            Assert.True(Convert.ToInt32(crd("select count(*) from information_schema.processlist")) <= connections + 1);
 
             ra.deleteRatedAges(annuitantId);
             Assert.Empty(ra.getRatedAgeListByCaseId(1, annuitantId).Rows);

@@ -79,9 +79,10 @@ namespace GALVOMEX.Tests
         }
 
         [Fact]
-        public void AddSlashesEscapesSingleQuotes()
+        public void AddSlashesEscapesSingleQuotesAndBackslashes()
         {
             Assert.Equal(@"O\'Brien", ClassGeneral.addSlashes("O'Brien"));
+            Assert.Equal(@"C:\\docs\\O\'Brien", ClassGeneral.addSlashes(@"C:\docs\O'Brien"));
             Assert.Equal(string.Empty, ClassGeneral.addSlashes(string.Empty));
         }
     }
