@@ -237,10 +237,10 @@ namespace GALVOMEX
                                 case "GROUP":
                                     if (contact["group_id"] != null)
                                     {
-                                        // Unlike the ADMIN branch, Convert.ToInt32 throws on a
-                                        // DBNull or non-numeric group_id. The null check above
-                                        // does not catch DBNull.
-                                        int groupId = Convert.ToInt32(contact["group_id"]);
+                                        // As in the ADMIN branch, a DBNull or non-numeric group_id
+                                        // is compared as group 0.
+                                        int groupId = 0;
+                                        int.TryParse(contact["group_id"].ToString(), out groupId);
                                         if (groupId == ClassGeneral.userGroupId)
                                         {
                                             row = dt2.NewRow();
@@ -295,7 +295,7 @@ namespace GALVOMEX
 
         private void gridSearchContact_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex > 0)
+            if (e.RowIndex >= 0)
             {
                 if (gridSearchContact.Columns[e.ColumnIndex].Name == "colSelect")
                 {

@@ -225,6 +225,9 @@ namespace GALVOMEX
                     DialogResult dr = MessageBox.Show("This will delete the record permanently.\n Do you want to continue?", "Delete Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     if (dr == DialogResult.Yes)
                     {
+                        int delidval = Convert.ToInt32(gridContactPoint.SelectedRows[0].Cells[0].Value);
+                        Data.ContactPoints delid = new Data.ContactPoints();
+                        delid.deleteContactPoint(delidval);
                         gridContactPoint.Rows.Remove(gridContactPoint.SelectedRows[0]);
                     }
                 }

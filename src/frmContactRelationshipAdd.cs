@@ -336,9 +336,8 @@ namespace GALVOMEX
 
         private void gridSearchContact_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            // The cursor changes only for rows after the first. The header and row 0 leave it as
-            // it was.
-            if (e.RowIndex > 0)
+            // The cursor changes only over data rows. The header leaves it as it was.
+            if (e.RowIndex >= 0)
             {
                 if (gridSearchContact.Columns[e.ColumnIndex].Name == "colSelect")
                 {

@@ -61,7 +61,9 @@ namespace GALVOMEX
         private void frmDocumentUpload_Load(object sender, EventArgs e)
         {
             int.TryParse(ConfigurationManager.AppSettings.Get("DRAFT_DOCUMENT"), out draftId);
-            int.TryParse(ConfigurationManager.AppSettings.Get("FTP_PORT"), out ftpPort);
+            int port;
+            if (int.TryParse(ConfigurationManager.AppSettings.Get("FTP_PORT"), out port))
+                ftpPort = port;
             fileServerPath = ConfigurationManager.AppSettings.Get("BRILETEC_FTP_PATH");
 
             lblCase.Values.Text = "Case " + caseNumber + "  " + caseName + "  (" + caseType + ")";

@@ -204,7 +204,10 @@ namespace GALVOMEX
         {
             int.TryParse(ConfigurationManager.AppSettings.Get("DRAFT_DOCUMENT"), out draftId);
             int.TryParse(ConfigurationManager.AppSettings.Get("FINAL_DOCUMENT"), out finalId);
-            int.TryParse(ConfigurationManager.AppSettings.Get("FTP_PORT"), out ftpPort);
+            int port;
+            // A missing or non-numeric setting keeps the default port.
+            if (int.TryParse(ConfigurationManager.AppSettings.Get("FTP_PORT"), out port))
+                ftpPort = port;
           
             fileServerPath = ConfigurationManager.AppSettings.Get("BRILETEC_FTP_PATH");
 
@@ -218,6 +221,12 @@ namespace GALVOMEX
 
         private void bgw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A download that failed on the worker thread is reported before the form closes. A
+            // file that arrived but has no program to open it (as under Mono) is not.
+            if (e.Error != null && !(e.Error is Win32Exception))
+            {
+                KryptonMessageBox.Show("Error! " + e.Error.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             this.Close();
         }
         private void bgw_DoWork(object sender, DoWorkEventArgs e)

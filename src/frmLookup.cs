@@ -195,17 +195,17 @@ namespace GALVOMEX
             // Clears old markers so that only the first empty field is flagged, checked in the
             // order meaning, type, value.
             errorProvider1.Clear();
-            if (txtLookupMeaning.Text == string.Empty)
+            if (txtLookupMeaning.Text.Trim() == string.Empty)
             {
                 errorProvider1.SetError(txtLookupMeaning, "Please enter lookup meaning.");
                 return false;
             }
-            if (txtLookupType.Text == string.Empty)
+            if (txtLookupType.Text.Trim() == string.Empty)
             {
                 errorProvider1.SetError(txtLookupType, "Please enter lookup type.");
                 return false;
             }
-            if (txtLookupValue.Text == string.Empty)
+            if (txtLookupValue.Text.Trim() == string.Empty)
             {
                 errorProvider1.SetError(txtLookupValue, "Please enter lookup value.");
                 return false;

@@ -87,6 +87,7 @@ namespace GALVOMEX
                     f.softwareCaseId = processId;
                     f.softwareId = 4;
                     f.ShowDialog();
+                    f.Dispose();
                 }
             }
         }

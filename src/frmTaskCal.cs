@@ -135,7 +135,7 @@ namespace GALVOMEX
                     else { row.Cells["colCaseSource"].Value = "N/A"; }
                     // colFilingDate holds the task's creation date and colCreationDate holds its
                     // priority. These column names do not match the data they carry.
-                    if (task["task_creation_date"] != null) { row.Cells["colFilingDate"].Value = Convert.ToDateTime(task["task_creation_date"]).ToString("d"); }
+                    if (task["task_creation_date"] != DBNull.Value) { row.Cells["colFilingDate"].Value = Convert.ToDateTime(task["task_creation_date"]).ToString("d"); }
                     if (task["task_priority"] != null) { row.Cells["colCreationDate"].Value = task["task_priority"].ToString(); }
                     if (task["task_desc"] != null) { row.Cells["colTaskDesc"].Value = task["task_desc"].ToString(); }
                     if (task["assignedBy"] != null) { row.Cells["colAssignedBy"].Value = task["assignedBy"].ToString(); }
@@ -371,8 +371,8 @@ namespace GALVOMEX
             rptTasks _rptTasks = new rptTasks();
             QuoteReports.TaskDataDataTable _taskData = new QuoteReports.TaskDataDataTable();
  
-            // These are declared outside the loop, so a row whose cell is null reuses the previous
-            // row's value for that field.
+            // These are declared outside the loop and cleared for each row, so a row whose cell is
+            // null prints that field empty.
             string DueDate = string.Empty, TaskName = string.Empty, CaseSource = string.Empty, FilingDate = string.Empty,
               CreationDate = string.Empty, TaskDescription = string.Empty, AssignedBy = string.Empty, TaskType = string.Empty,
               TaskID = string.Empty, DueTime = string.Empty, ContactName = string.Empty;
@@ -381,6 +381,7 @@ namespace GALVOMEX
                 // Date header rows carry no task.
                 if (row.Cells["colTaskId"].Value == null)
                     continue;
+                DueDate = TaskName = CaseSource = FilingDate = CreationDate = TaskDescription = AssignedBy = TaskType = TaskID = DueTime = ContactName = string.Empty;
                 if (row.Cells["colDueDate"].Value != null)
                     DueDate = row.Cells["colDueDate"].Value.ToString();
                 if (row.Cells["colTaskName"].Value != null)

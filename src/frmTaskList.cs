@@ -190,6 +190,8 @@ namespace GALVOMEX
             string contactName = string.Empty;
             foreach (DataGridViewRow oRow in gridTaskCal.Rows)
             {
+                // A cell left empty prints empty, not the previous task's value.
+                taskDueDate = taskName = caseName = fillingDate = creationDate = taskDesc = assignedBy = taskType = taskId = taskPriority = contactName = string.Empty;
                 if (oRow.Cells["colDueDate"].Value != null)
                 {
                     taskDueDate = oRow.Cells["colDueDate"].Value.ToString();

@@ -175,6 +175,21 @@ namespace GALVOMEX.Tests
         }
 
         [Fact]
+        public void CaseContactSearchShowsAnAgentTheContactsOfItsGroup()
+        {
+            frmLogin.login("agent", "agent1");
+            contact("GroupOne", "GROUP", 1, 1);
+            int noGroup = contact("NoGroup", "GROUP", 1, 1);
+            Sql("app_crdcom", "UPDATE ms_contact SET group_id = NULL WHERE contact_id = @p0", noGroup);
+
+            frmCaseContactAdd add = new frmCaseContactAdd();
+            add.Show();
+            Get<Control>(add, "txtSearchValue").Text = tag;
+            Call(add, "cmdSearchContact_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "GroupOne" }, column(Get<DataGridView>(add, "gridSearchContact"), "colName").Select(n => n.Replace(" " + tag, "")));
+        }
+
+        [Fact]
         public void AnAssistantChosenInTheSearchIsLinkedAndShownOnTheContact()
         {
             frmLogin.login("agent", "agent1");
