@@ -93,6 +93,7 @@ namespace GALVOMEX
                 DataRow annuitantDr = this.AnnuitantDataSet.NewRow();
                 annuitantDr["Name"] = "";
                 annuitantDr["contact_id"] = "-1";
+                AnnuitantDataSet.Rows.InsertAt(annuitantDr, 0);
             }
 
             annuityObj = new Annuity();
@@ -100,6 +101,7 @@ namespace GALVOMEX
             DataRow lifeCompanyDr = this.LifeCompanyTable.NewRow();
             lifeCompanyDr["company_name"] = "";
             lifeCompanyDr["company_id"] = "-1";
+            LifeCompanyTable.Rows.InsertAt(lifeCompanyDr, 0);
 
             lookupObj = new BRILETECLookup();
             if (AnnuitantDataSet != null)
@@ -1186,7 +1188,9 @@ namespace GALVOMEX
                 INCPer)
                 .ToString("c");
 
-            txtGuaranteed.Text = Guaranteedamount;
+            // With no term the guaranteed box stays blank, as set above.
+            if (years > 0 || months > 0)
+                txtGuaranteed.Text = Guaranteedamount;
             txtExpected.Text = ExpectedAmount;
         }
 

@@ -304,9 +304,7 @@ namespace GALVOMEX
                     // The form must be hosted with a frmMain as its parent for this cast to work.
                     frmMain fMain = (frmMain)this.ParentForm;
                     fMain.setCreatedBy(r["createdUser"].ToString());
-                    // This null check always passes for DBNull; Convert.ToDateTime then throws on
-                    // DBNull, and init reports the exception.
-                    if (r["creation_date"] != null)
+                    if (r["creation_date"] != DBNull.Value)
                     {
                         fMain.setCreationDate(Convert.ToDateTime(r["creation_date"]));
                     }
@@ -699,9 +697,9 @@ namespace GALVOMEX
                 }
                 else
                 {
-                    // After this insert lopCaseHeaderId stays 0, so a second save on the same form
-                    // inserts the header again.
+                    // Reading the header back sets lopCaseHeaderId, so a second save updates it.
                     insertLopCaseHeader();
+                    fillLopCaseInfo();
                 }
             }
         }

@@ -313,22 +313,21 @@ namespace GALVOMEX
                 BackgroundWorker DateMedicalUpdateWorker = new BackgroundWorker();
                 DateMedicalUpdateWorker.DoWork += new DoWorkEventHandler(DateMedicalUpdateWorker_DoWork);
                 DateMedicalUpdateWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(DateMedicalUpdateWorker_RunWorkerCompleted);
-                // The worker reads txtDateMedicalSent itself, so the argument is only a fresh
-                // carrier for UpdateComplete.
-                DateMedicalUpdateWorker.RunWorkerAsync(new GALVOMEX.Data.RatedAge());
+                // The date read here travels to the worker in the carrier, which also brings back
+                // UpdateComplete.
+                DateMedicalUpdateWorker.RunWorkerAsync(new GALVOMEX.Data.RatedAge { medicalSentDate = medcialSentDate });
             }
         }
         #endregion
         #region DateMedicalUpdateWorker_DoWork
         /// <summary>
-        /// Reads the text box from the worker thread. medDate stays MinValue when the text is
-        /// empty. When annuitantId is not positive, e.Result is left null.
+        /// Takes the date the UI thread read from the box; it is MinValue when the box was empty.
+        /// When annuitantId is not positive, e.Result is left null.
         /// </summary>
         private void DateMedicalUpdateWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             GALVOMEX.Data.RatedAge rAge = e.Argument as GALVOMEX.Data.RatedAge;
-            DateTime medDate = DateTime.MinValue;
-            DateTime.TryParse(txtDateMedicalSent.Text, out medDate);
+            DateTime medDate = rAge.medicalSentDate;
             if (annuitantId > 0)
             {
                 rAge.updateMedicalSentDate(annuitantId, caseId, medDate);
@@ -344,7 +343,8 @@ namespace GALVOMEX
         private void DateMedicalUpdateWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             GALVOMEX.Data.RatedAge rAge = e.Result as GALVOMEX.Data.RatedAge;
-            if (!rAge.UpdateComplete)
+            // No result means no claimant was chosen, so nothing was saved.
+            if (rAge == null || !rAge.UpdateComplete)
             {
                 KryptonMessageBox.Show("Error occured while updating 'Date Medical Sent'. Please try again"
                     , "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -543,9 +543,9 @@ namespace GALVOMEX
                 }
                 #endregion
 
-                // ClaimantName and Consultant are both set from the claimant combo text.
+                // The consultant is the case owner the tab shows beside the claimant.
                 rpt.SetParameterValue("ClaimantName", cmbRatedAgeClaimant.Text);                
-                rpt.SetParameterValue("Consultant", cmbRatedAgeClaimant.Text);
+                rpt.SetParameterValue("Consultant", lblCaseOwner.Text);
 
                 // An empty or unparsable box sends DateTime.MinValue to the report, not null.
                 DateTime medicalSentDt = DateTime.MinValue;
@@ -567,7 +567,7 @@ namespace GALVOMEX
         #region getRatedAgeNoteData
         /// <summary>
         /// Copies the note grid into the report table. A row with no broker name is still added but
-        /// has neither field set. A broker name without a note makes ToString throw.
+        /// has neither field set. A broker name without a note gets an empty note.
         /// </summary>
         private Data.QuoteReports.RatedAgeNoteDataTable getRatedAgeNoteData()
         {
@@ -579,7 +579,7 @@ namespace GALVOMEX
                 if (row.Cells["colNoteBrokerName"].Value != null)
                 {
                     tRow.BrokerName = row.Cells["colNoteBrokerName"].Value.ToString();
-                    tRow.Note = row.Cells["colBrokerNote"].Value.ToString();
+                    tRow.Note = Convert.ToString(row.Cells["colBrokerNote"].Value);
                 }
                 tbl.Rows.Add(tRow);
             }
@@ -721,7 +721,7 @@ namespace GALVOMEX
         /// </summary>
         private void gridDocuments_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex > 0)
+            if (e.ColumnIndex > 0 && e.RowIndex >= 0)
             {
                 // && binds tighter than ||, so the document-id check applies only to the delete
                 // column.

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using GALVOMEX;
@@ -139,11 +140,11 @@ namespace GALVOMEX
                {
                    string strCaseReceivedDate = tb.Text;
 
-                   if(strCaseReceivedDate.Length == 8)
+                   if(strCaseReceivedDate.Length == 8 && strCaseReceivedDate.All(char.IsDigit))
                    {
-                       // An eight-character entry is treated as digits with no separators and
-                       // rebuilt as "xx-xx-xxxx" before parsing; for example "01152020" becomes
-                       // "01-15-2020". Entries of any other length are parsed as typed.
+                       // An eight-digit entry has no separators and is rebuilt as "xx-xx-xxxx"
+                       // before parsing; for example "01152020" becomes "01-15-2020". Any other
+                       // entry, such as "1/5/2020", is parsed as typed.
                        strCaseReceivedDate = strCaseReceivedDate.Substring(0,2) + "-" + strCaseReceivedDate.Substring(2,2) + "-" + strCaseReceivedDate.Substring(4,4);
                    }
 

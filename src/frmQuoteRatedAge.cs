@@ -64,6 +64,8 @@ namespace GALVOMEX
 
         private void saveToolStripButton_Click_1(object sender, EventArgs e)
         {
+            // A toolbar button takes no focus, so the cell being typed in is committed here.
+            gridRatedAge.EndEdit();
             if (validateForm())
             {
                 // Clear and refill keeps the list object the caller passed in. Entries come back

@@ -112,6 +112,25 @@ namespace GALVOMEX.Tests
         }
 
         [Fact]
+        public void MedicalSentDateWithNoClaimantIsNotSaved()
+        {
+            // The worker saves nothing and hands back no result when no claimant is chosen.
+            bool told = false;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open.Text == "ERROR") { told = true; open.DialogResult = DialogResult.OK; break; }
+            };
+            Set("txtDateMedicalSent", "3/1/2024");
+            answer.Start();
+            Call(frm, "DateMedicalUpdateWorker_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, null, false));
+            answer.Stop();
+            Assert.True(told);
+            Assert.Equal(string.Empty, Text("txtDateMedicalSent"));
+        }
+
+        [Fact]
         public void LockInAndInvoiceDatesAreNormalisedOrRefused()
         {
             var e = new System.ComponentModel.CancelEventArgs();
@@ -126,6 +145,9 @@ namespace GALVOMEX.Tests
             Set("txtInvoiceDate", "01152020");
             Call(frm, "txtInvoiceDate_Validating", Get<Control>(frm, "txtInvoiceDate"), e);
             Assert.Equal("1/15/2020", Text("txtInvoiceDate"));
+            Set("txtInvoiceDate", "1/5/2020");
+            Call(frm, "txtInvoiceDate_Validating", Get<Control>(frm, "txtInvoiceDate"), e);
+            Assert.Equal("1/5/2020", Text("txtInvoiceDate"));
             Assert.False(e.Cancel);
         }
 

@@ -109,7 +109,11 @@ namespace GALVOMEX.Tests
                 Assert.Equal((string)age != "55", e.Cancel);
             }
 
-            field<DataGridView>(f, "gridRatedAge").Rows[0].Cells["colRatedAge"].Value = 57;
+            // Typed, and saved from the toolbar while the cell is still being edited.
+            DataGridView grid = field<DataGridView>(f, "gridRatedAge");
+            grid.CurrentCell = grid.Rows[0].Cells["colRatedAge"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "57";
             call(f, "saveToolStripButton_Click_1", null, EventArgs.Empty);
             Assert.Equal(new[] { 57, 60 }, list.Select(s => s.ratedAge));
             Assert.True(f.IsDisposed);
