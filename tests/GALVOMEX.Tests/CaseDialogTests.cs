@@ -261,17 +261,7 @@ namespace GALVOMEX.Tests
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(Path.GetTempPath() + local));
 
             // A download that fails on its worker says so before the window closes.
-            bool told = false;
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "ERROR");
-                if (box != null) { told = true; box.DialogResult = DialogResult.OK; }
-            };
-            answer.Start();
-            Call(new frmDownloadFile(), "bgw_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new IOException("Connection refused"), false));
-            answer.Stop();
-            Assert.True(told);
+            Assert.True(CaseWindowRuleTests.Answer("ERROR", DialogResult.OK, () => Call(new frmDownloadFile(), "bgw_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, new IOException("Connection refused"), false))));
 
             // A draft does not become the closing document: the Closing Documents tab reads FINAL only.
             Assert.Equal(DialogResult.OK, Upload(file, "Draft " + name, typeId, 1).DialogResult);

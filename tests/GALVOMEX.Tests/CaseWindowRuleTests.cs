@@ -41,6 +41,22 @@ namespace GALVOMEX.Tests
             grid.CurrentCell = grid.Rows[cell.RowIndex].Cells[next];
         }
 
+        /// <summary>Runs an action that shows a message box with this caption, and answers the box; true when it was shown.</summary>
+        internal static bool Answer(string caption, DialogResult answer, Action action)
+        {
+            bool shown = false;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open.Text == caption) { shown = true; open.DialogResult = answer; break; }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return shown;
+        }
+
         private string Text(string name) { return Get<Control>(frm, name).Text; }
         private void Set(string name, string text) { Get<Control>(frm, name).Text = text; }
 
@@ -115,18 +131,8 @@ namespace GALVOMEX.Tests
         public void MedicalSentDateWithNoClaimantIsNotSaved()
         {
             // The worker saves nothing and hands back no result when no claimant is chosen.
-            bool told = false;
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms)
-                    if (open.Text == "ERROR") { told = true; open.DialogResult = DialogResult.OK; break; }
-            };
             Set("txtDateMedicalSent", "3/1/2024");
-            answer.Start();
-            Call(frm, "DateMedicalUpdateWorker_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, null, false));
-            answer.Stop();
-            Assert.True(told);
+            Assert.True(Answer("ERROR", DialogResult.OK, () => Call(frm, "DateMedicalUpdateWorker_RunWorkerCompleted", null, new System.ComponentModel.RunWorkerCompletedEventArgs(null, null, false))));
             Assert.Equal(string.Empty, Text("txtDateMedicalSent"));
         }
 

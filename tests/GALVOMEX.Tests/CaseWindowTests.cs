@@ -308,17 +308,7 @@ namespace GALVOMEX.Tests
             Call(frm, "fillCaseDataInsurance");
             DataGridView insurance = Get<DataGridView>(frm, "gridCaseDataInsurance");
             System.Drawing.Rectangle cell = insurance.GetCellDisplayRectangle(insurance.Columns["caseDataInsuranceDelete"].Index, 0, false);
-            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 100 };
-            yes.Tick += (s, e) =>
-            {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (open.Text == "Delete Confirm") { open.DialogResult = DialogResult.Yes; break; }
-                }
-            };
-            yes.Start();
-            Call(insurance, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
-            yes.Stop();
+            Answer("Delete Confirm", DialogResult.Yes, () => Call(insurance, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0)));
             Application.DoEvents();
             Assert.Equal(0, insurance.Rows.Count);
             Assert.Equal(0, new CaseDataInsurance().getCaseDataInsuranceByCase(caseId).Rows.Count);
