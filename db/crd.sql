@@ -198,7 +198,7 @@ INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
 INSERT INTO ms_company_list (company_id, company_name) VALUES
   (1, 'Allied Life'), (2, 'Beacon Mutual'), (3, 'Cornerstone Annuity'), (4, 'Delta Assurance');
 
--- ==== Contacts: search, contact points, relationships, case and contact notes (issue 4) ====
+-- ==== Contacts: search, contact points, relationships, case and contact notes ====
 
 -- One row per e-mail address, fax, telephone or mobile number of a contact; the type is a
 -- CONTACT_POINT_TYPE lookup. A fax number is kept in area_code, telephone and mobile numbers in
@@ -399,7 +399,7 @@ FROM (
 INSERT INTO ms_contact_relationship (relationship_id, contact_id, related_contact_id, created_by, creation_date)
 SELECT lookup_id, 1, 8, 1, NOW() FROM ms_lookup WHERE lookup_type = 'CONTACT_RELATIONSHIP' AND lookup_value = 'Assistant';
 
--- ==== case dialogs: co-brokers, broker notes, case-data insurance, admit details, document lists (issue 6) ====
+-- ==== case dialogs: co-brokers, broker notes, case-data insurance, admit details, document lists ====
 
 CREATE TABLE ms_case_co_broker (
   co_broker_id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
@@ -601,7 +601,7 @@ INSERT INTO ms_lookup (lookup_type, lookup_value, lookup_meaning) VALUES
   ('DOCUMENT_TYPE', 'Beneficiary Designation Form', 'Closing document'),
   ('DOCUMENT_TYPE', 'Copy of Birth Certificate or Proof of Birth', 'Closing document');
 
--- ==== The case window: cases, case contacts, LOP headers, case data, post settlements, invoices, rated ages, tracking (issue 7) ====
+-- ==== The case window: cases, case contacts, LOP headers, case data, post settlements, invoices, rated ages, tracking ====
 -- Deletes end-date the row (end_date set); readers keep rows whose end_date is NULL or zero.
 -- Dates that the window shows without parsing come back NULL, not zero: the driver prints a zero
 -- date in the UI culture's pattern, so the window's "0/0/0000" test fails outside en-US.
@@ -1302,7 +1302,7 @@ FROM (
   UNION ALL SELECT 1004, 3, 'Yes', 3003, '2023-03-20', 1800, 4410, '2023-04-12', 'Y'
 ) s JOIN ms_cases cs ON cs.case_number = s.num;
 
--- ==== Claimants and annuities (issue 5) ====
+-- ==== Claimants and annuities ====
 -- Claimants (annuitants), their payees and beneficiaries are contacts with one ms_annuitant row
 -- each on the case; payees and beneficiaries point at their annuitant's contact. An annuity is
 -- one header, one annuitant and one details row.
@@ -1715,7 +1715,7 @@ SELECT s.t, s.v, s.v FROM (
   UNION ALL SELECT 'STATE', 'Texas' UNION ALL SELECT 'COUNTRY', 'United States') s
 WHERE NOT EXISTS (SELECT 1 FROM ms_lookup l WHERE l.lookup_type = s.t AND l.lookup_value = s.v);
 
--- ==== broker reports, broker commissions and activity tracking (issue 10) ====
+-- ==== broker reports, broker commissions and activity tracking ====
 -- Relies on the annuity (ms_annuity_header/_annuitant/_details) and ms_case_financial_company
 -- tables, ms_tracking, the tracking procedures and the report functions of the annuity and case
 -- sections; fun_get_broker_commission_percent reads ms_user_commission below.

@@ -26,7 +26,7 @@ CREATE TABLE ms_document (
   end_date DATE NULL
 );
 
--- ==== document upload: case folders, documents, versions and uploaded closing documents (issue 6) ====
+-- ==== document upload: case folders, documents, versions and uploaded closing documents ====
 
 -- One row per closing document of a type uploaded for a case: case_details_id is the folder of
 -- the latest upload (its ms_document row holds the stored FTP name); the type ids are CRD
@@ -96,7 +96,7 @@ END$$
 
 DELIMITER ;
 
--- ==== The case window: documents of a case, closing documents (issue 7) ====
+-- ==== The case window: documents of a case, closing documents ====
 -- Closing-document types are the CRD lookup rows of type DOCUMENT_TYPE (app_crdcom.ms_lookup).
 
 DELIMITER $$
@@ -154,7 +154,7 @@ END$$
 
 DELIMITER ;
 
--- ==== Contact documents (issue 4) ====
+-- ==== Contact documents ====
 -- A contact's documents hang from its own ms_cases_detail row (software_case_id 0); the file is on
 -- the FTP server under BRILETEC_FTP_PATH + contact id + "/DRAFT|FINAL/" + hidden_document_name.
 

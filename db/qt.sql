@@ -1,6 +1,6 @@
 -- dev_qt: quote requests for the quote engine and the reports it produced.
 
--- ==== Quoting (issue 9) ====
+-- ==== Quoting ====
 -- A quote request is a process with its claimants (clients), their benefits, report options and
 -- rated ages per life company ("software"); the request is queued in qt_engine_scheduling for the
 -- quote engine (a server outside the program), which writes qt_reports and uploads the files to

@@ -99,7 +99,7 @@ INSERT INTO ws_user_groups (user_id, group_id, group_level) VALUES
   (1, 1, 1), (2, 1, 2), (3, 1, 2),
   (1, 2, 1), (4, 2, 2);
 
--- ==== Quoting: brokers of a group (issue 9) ====
+-- ==== Quoting: brokers of a group ====
 DELIMITER $$
 
 CREATE PROCEDURE sp_get_broker_list(IN groupId INT)
@@ -112,7 +112,7 @@ END$$
 
 DELIMITER ;
 
--- ==== The case window: case owners (issue 7) ====
+-- ==== The case window: case owners ====
 
 DELIMITER $$
 
@@ -123,7 +123,7 @@ END$$
 
 DELIMITER ;
 
--- ==== Tasks of a case or a contact (issue 4) ====
+-- ==== Tasks of a case or a contact ====
 -- Task types and statuses are CRD lookups (TASK_TYPE, TASK_STATUS; task_status holds the id as
 -- text); case and contact names come from CRD. A contact task has no case: case_id stays NULL.
 
@@ -196,7 +196,7 @@ END$$
 
 DELIMITER ;
 
--- ==== Task list and task calendar of a user (issue 8) ====
+-- ==== Task list and task calendar of a user ====
 -- Tasks assigned to the user, with the case and contact names from CRD, ordered by due date (the
 -- calendar starts a new date header whenever the due date changes).
 

@@ -11,7 +11,7 @@ using Xunit;
 namespace GALVOMEX.Tests
 {
     /// <summary>
-    /// The broker reports on the seeded cases 5001-5008 (db/crd.sql, issue 10): owners 2 and 3 are
+    /// The broker reports on the seeded cases 5001-5008 (db/crd.sql): owners 2 and 3 are
     /// group 1, owner 4 group 2. Only the seeded rows (names starting with "Rpt") are counted.
     /// </summary>
     public class BrokerReportsTests
