@@ -151,8 +151,8 @@ namespace GALVOMEX
             this.kryptonPanel2.Dock = System.Windows.Forms.DockStyle.Top;
             this.kryptonPanel2.Location = new System.Drawing.Point(0, 0);
             this.kryptonPanel2.Name = "kryptonPanel2";
-            this.kryptonPanel2.PaletteMode = (ComponentFactory.Krypton.Toolkit.PaletteMode)3;
-            this.kryptonPanel2.PanelBackStyle = (ComponentFactory.Krypton.Toolkit.PaletteBackStyle)50;
+            this.kryptonPanel2.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Office2007Blue;
+            this.kryptonPanel2.PanelBackStyle = ComponentFactory.Krypton.Toolkit.PaletteBackStyle.PanelClient;
             this.kryptonPanel2.Size = new System.Drawing.Size(776, 71);
             this.kryptonPanel2.TabIndex = 27;
             this.kryptonPanel2.Paint += new System.Windows.Forms.PaintEventHandler(this.kryptonPanel2_Paint);
@@ -203,7 +203,7 @@ namespace GALVOMEX
             "City"});
             this.cmbSearchCrieteria.Location = new System.Drawing.Point(76, 6);
             this.cmbSearchCrieteria.Name = "cmbSearchCrieteria";
-            this.cmbSearchCrieteria.PaletteMode = (ComponentFactory.Krypton.Toolkit.PaletteMode)6;
+            this.cmbSearchCrieteria.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Office2010Blue;
             this.cmbSearchCrieteria.Size = new System.Drawing.Size(132, 27);
             this.cmbSearchCrieteria.StateActive.ComboBox.Border.DrawBorders = ComponentFactory.Krypton.Toolkit.PaletteDrawBorders.All;
             this.cmbSearchCrieteria.StateActive.ComboBox.Border.Rounding = 4;
@@ -237,8 +237,8 @@ namespace GALVOMEX
             this.kryptonPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.kryptonPanel1.Location = new System.Drawing.Point(0, 0);
             this.kryptonPanel1.Name = "kryptonPanel1";
-            this.kryptonPanel1.PaletteMode = (ComponentFactory.Krypton.Toolkit.PaletteMode)3;
-            this.kryptonPanel1.PanelBackStyle = (ComponentFactory.Krypton.Toolkit.PaletteBackStyle)49;
+            this.kryptonPanel1.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Office2007Blue;
+            this.kryptonPanel1.PanelBackStyle = ComponentFactory.Krypton.Toolkit.PaletteBackStyle.PanelAlternate;
             this.kryptonPanel1.Size = new System.Drawing.Size(776, 35);
             this.kryptonPanel1.TabIndex = 2;
             // 
@@ -247,7 +247,7 @@ namespace GALVOMEX
             this.lblDetailsFor.LabelStyle = ComponentFactory.Krypton.Toolkit.LabelStyle.TitleControl;
             this.lblDetailsFor.Location = new System.Drawing.Point(9, 3);
             this.lblDetailsFor.Name = "lblDetailsFor";
-            this.lblDetailsFor.PaletteMode = (ComponentFactory.Krypton.Toolkit.PaletteMode)3;
+            this.lblDetailsFor.PaletteMode = ComponentFactory.Krypton.Toolkit.PaletteMode.Office2007Blue;
             this.lblDetailsFor.Size = new System.Drawing.Size(143, 29);
             this.lblDetailsFor.TabIndex = 0;
             this.lblDetailsFor.Values.Text = "Contact Search";

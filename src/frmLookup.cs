@@ -271,7 +271,7 @@ namespace GALVOMEX
             this.kryptonPanel1.Location = new Point(0, 0);
             this.kryptonPanel1.Name = "kryptonPanel1";
             this.kryptonPanel1.PaletteMode = PaletteMode.ProfessionalOffice2003;
-            this.kryptonPanel1.PanelBackStyle = (PaletteBackStyle)49;
+            this.kryptonPanel1.PanelBackStyle = PaletteBackStyle.PanelAlternate;
             this.kryptonPanel1.Size = new Size(776, 35);
             this.kryptonPanel1.TabIndex = 5;
             // 
